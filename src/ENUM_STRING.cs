@@ -1,0 +1,107 @@
+/// <summary>
+/// Values are keys for the display text, so existing numbers must stay fixed. Each block keeps to
+/// its own numeric range, and new entries go inside their block's range.
+/// </summary>
+public enum ENUM_STRING
+{
+    // System Message All About 1 ~ 9
+    LOADING_DOWNLOAD_ERROR = 1,
+    LOGIN_TIMEOUT_AND_RELOGIN = 2,
+    CREATE_ROLE_FAIL_DUPLICATE_NAME = 3,
+    CREATE_ROLE_FAIL_UNKNOWN = 4,
+    SURE_TO_LEAVE_GAME = 5,
+    SURE_TO_GO_TO_MAINPAGE = 6,
+
+
+    //Login String Begin
+    LOGIN_UNKNOWN_USER = 10,
+    LOGIN_DUPLICATE = 11,
+    LOGIN_INVALID_ACCOUNT = 12,
+    LOGIN_ACCESS_DENIED = 13,
+    LOGIN_CONNECTION_FAILED = 14,
+    LOGIN_CREDIT_UNSUCCESS = 15,
+    LOGIN_USER_FULL = 16,
+    LOGIN_VERSION_FAILED = 17,
+    LOGIN_ACCOUNT_DISABLE = 18,
+    LOGIN_NOT_SOBER = 19,
+    LOGIN_UNDEFINED = 20,
+    LOGIN_NOT_READY = 21,
+    LOGIN_LOGIN_DENIED = 22,
+    LOGIN_SERVER_CLOSE = 23,
+    LOGIN_NETWORK_NOT_STABLE = 24,
+    LOGIN_NETWORK_NOT_AVAILABLE = 25,
+    //Login String	End
+
+    // Aquarium All About 100 ~ 199
+    AQUA_MSG_PAY_SELLMONEY = 100,
+    AQUA_MSG_NOT_ENOUGH_SELLMONEY = 101,
+    AQUA_MSG_NOT_ENOUGH_TANK_CAPACITY = 102,
+    AQUA_MSG_NOT_ENOUGH_DEPOT_CAPACITY = 103,
+    AQUA_MSG_NOT_ENOUGH_FODDER_CAPACITY = 104,
+    AQUA_MSG_BUY_SUCESS = 105,
+    AQUA_MSG_DEPOT_EMPTY = 106,
+    AQUA_MSG_TANK_EMPTY = 107,
+    AQUA_MSG_SELL_FISH = 108,
+    AQUA_MSG_EXP = 109,
+    AQUA_MSG_LEVEL = 110,
+
+
+    // Social All About 500 ~ 599
+    OFFLINE = 501,
+    LOVERGROUP = 502,
+    ADD_FRIEND_SUCCESS = 503,
+    THE_PLAYER_NOT_FOUND = 504,
+    DONT_MAKE_FRIEND_WITH_SELF = 505,
+    HE_IS_YOUR_FRIEND = 506,
+    EXCEED_YOUR_FRIEND_LIMIT = 507,
+    THIS_RELATION_IS_WRONG = 508,
+    DONT_MAKE_FRIEND_WITH_GM = 509,
+    DONT_USE_PDA = 510,
+    DATABASE_BUSY = 511,
+    QUERY_ADD_FRIEND = 512,
+    DELETE_FRIEND_CHECK = 513,
+    DUMMYGROUP = 514,
+    HE_IS_YOUR_LOVER = 515,
+    YOUR_TARGET_IS_OFFLINE = 516,
+    TALK_TOO_FAST = 517,
+    MEMBERUI_TITLE = 518,
+    NO_RECOMMAND_FRIEND = 519,
+    ASK_GIVE_COMMENT = 520,
+    FILTHY_TALK = 521,
+    FILTHY_DATA = 522,
+
+
+    //Mail + Achievmement String begin
+    REWARD_MSG_SHELLFISH_FULL = 600,
+    REWARD_MSG_AQUAFULL = 601,
+    REWARD_MSG_AQUAFEEDFULL = 602,
+    REWARD_MSG_ALREADYRECEIVE = 603,
+    REWARD_MSG_EXPIRED = 604,
+    REWARD_MSG_NOTEXIST = 605,
+    REWARD_MSG_UNKNOWN = 606,
+    REWARD_MSG_ALLSUCCESS = 607,
+    REWARD_MSG_PARTFAIL = 608,
+    REWARD_MSG_SUCCESS = 609,
+    ATTENDANCE_MSG_GETGIFT = 610,
+    REWARD_INFO_EXPIRED = 611,
+    //Mail + Achievmement String end
+
+    //Week Begin
+    WEEK0 = 1000,
+    WEEK1 = 1001,
+    WEEK2 = 1002,
+    WEEK3 = 1003,
+    WEEK4 = 1004,
+    WEEK5 = 1005,
+    WEEK6 = 1006,
+    //Week End.
+
+    //HintText Begin
+    Hint01 = 1200,
+    Hint02 = 1201,
+    Hint03 = 1202,
+    Hint04 = 1203,
+    Hint05 = 1204,
+    Hint06 = 1205,
+    Hint07 = 1206,
+}
