@@ -5,7 +5,7 @@ using System.Linq;
 
 using UnityEngine;
 
-using Libs;
+using static Libs;
 using muse;
 
 /// <summary>
@@ -1124,7 +1124,7 @@ public class AquariumMgr : MonoBehaviour
 
                     /* 播放魚升級音 */
                     AudioClip poAudioClip = Resources.Load("Aquarium/Audio/growup") as AudioClip;           
-                    AudioMgr.PlayAudio(eAudioType.eAT_Sound, poAudioClip, false, 0.0f, 0, 0.7f, 1.0f);
+                    Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, poAudioClip, false, 0.0f, 0, 0.7f, 1.0f);
 
                     tagFishGrowUp tData;
                     tData.uiFishKind = oFish.GetFishKind();
@@ -1139,7 +1139,7 @@ public class AquariumMgr : MonoBehaviour
         {
             /* 播放魚購買音 */
             AudioClip poAudioClip = Resources.Load("Aquarium/audio/buyfish") as AudioClip;
-            AudioMgr.PlayAudio(eAudioType.eAT_Sound, poAudioClip, false, 0.0f, 0, 0.7f, 1.0f);
+            Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, poAudioClip, false, 0.0f, 0, 0.7f, 1.0f);
             CreateFish(tFish, true);
         }
     }

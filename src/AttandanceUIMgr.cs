@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Libs;
+using static Libs;
 
 public class AttandanceUIMgr : MonoBehaviour
 {
@@ -231,7 +231,7 @@ public class AttandanceUIMgr : MonoBehaviour
         // The frame is set first and the sound plays next. The 0.1 second wait then lets that
         // frame show before the final frame and the gift message replace it.
         AudioClip clip = Resources.Load("Sound/missioncompleted") as AudioClip;
-        AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
         yield return new WaitForSeconds(0.1f);
         if (dicTokenData[m_poAttandanceCSV.GetEventID()[0]].LastTokenNum != dicTokenData[m_poAttandanceCSV.GetEventID()[0]].TokenNum)
         {
@@ -298,7 +298,7 @@ public class AttandanceUIMgr : MonoBehaviour
             }
         }
         AudioClip clip = Resources.Load("Sound/missioncompleted") as AudioClip;
-        AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
         yield return new WaitForSeconds(0.1f);
         if (dicTokenData[m_poAttandanceCSV.GetEventID()[1]].LastTokenNum != dicTokenData[m_poAttandanceCSV.GetEventID()[1]].TokenNum)
         {
@@ -353,7 +353,7 @@ public class AttandanceUIMgr : MonoBehaviour
             }
         }
         AudioClip clip = Resources.Load("Sound/missioncompleted") as AudioClip;
-        AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
         yield return new WaitForSeconds(0.1f);
         if (dicTokenData[m_poAttandanceCSV.GetEventID()[2]].LastTokenNum != dicTokenData[m_poAttandanceCSV.GetEventID()[2]].TokenNum)
         {
@@ -408,7 +408,7 @@ public class AttandanceUIMgr : MonoBehaviour
             }
         }
         AudioClip clip = Resources.Load("Sound/missioncompleted") as AudioClip;
-        AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, clip, false, 0, 0);
         yield return new WaitForSeconds(0.1f);
         if (dicTokenData[m_poAttandanceCSV.GetEventID()[3]].LastTokenNum != dicTokenData[m_poAttandanceCSV.GetEventID()[3]].TokenNum)
         {

@@ -6,6 +6,7 @@ public enum eAudioType
 {
 	eAT_BGSource = 0,
 	eAT_BGSource02,
+	eAT_BGSource2 = eAT_BGSource02,
 	eAT_Sound,
 }
 

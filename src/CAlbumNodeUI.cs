@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using MD;
+using static MD;
 
 /// <summary>
 /// One cover in the album carousel. It slides toward the pose of its Right or Left neighbour. When

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using MD;
+using static MD;
 
 /// <summary>
 /// Drives the five album nodes and the preview music, and keeps SelectMusicMgr.Index in step with

@@ -47,27 +47,27 @@ public class CAquariumCsv : CCsv
         // A single row loop is shared by every section. Each section header row names its type in
         // column 0 and its row count in column 1, and the section loader then consumes exactly
         // that many following rows.
-        CCsv.Init(64);
+        Init(64);
 
-        if (!CCsv.OpenTxt(txt))
+        if (!OpenTxt(txt))
             return;
 
-        if (!CCsv.ParseHeader())
+        if (!ParseHeader())
         {
-            CCsv.Close();
+            Close();
             return;
         }
 
         // Header rows whose column 0 matches none of the names below are skipped, so unknown
         // sections fall through row by row.
-        while (CCsv.ParseNext())
+        while (ParseNext())
         {
-            string  sType = (string)CCsv.GetStr(0);
+            string  sType = (string)GetStr(0);
 
             if (string.Compare(sType, "AquariumFish", false) == 0)
             {
                 //鱼的种类数量
-                m_iFishKindsNumber = (int)CCsv.GetNum(1);
+                m_iFishKindsNumber = (int)GetNum(1);
 
                 // A loader returns false when the text ends before its promised row count, and the
                 // load stops there.
@@ -76,7 +76,7 @@ public class CAquariumCsv : CCsv
             }else if (string.Compare(sType, "AquariumAction", false) == 0)
             {
                 //行为种类数量
-                m_iActionKindsNumber = (int)CCsv.GetNum(1);
+                m_iActionKindsNumber = (int)GetNum(1);
 
                 // Actions are copied onto fish that are already in m_tMapFishInfo, so the
                 // AquariumFish section must come before AquariumAction in the text.
@@ -84,19 +84,19 @@ public class CAquariumCsv : CCsv
                     return;
             }else if (string.Compare(sType, "AquariumDialog", false) == 0)
             {
-                if (!LoadAquariumDialogCsv((int)CCsv.GetNum(1)))
+                if (!LoadAquariumDialogCsv((int)GetNum(1)))
                     return;
             } else if (string.Compare(sType, "AquariumMonster", false) == 0)
             {
-                if (!LoadAquariumMonsterCsv((int)CCsv.GetNum(1)))
+                if (!LoadAquariumMonsterCsv((int)GetNum(1)))
                     return;
             } else if (string.Compare(sType, "AquariumMonsterReward", false) == 0)
             {
-                if (!LoadAquariumMonsterRewardCsv((int)CCsv.GetNum(1)))
+                if (!LoadAquariumMonsterRewardCsv((int)GetNum(1)))
                     return;
             }
         }
-        CCsv.Close();
+        Close();
     }
     //----------------------------------------------------------------------------------------
     //加载水族箱鱼种类计划表
@@ -104,40 +104,40 @@ public class CAquariumCsv : CCsv
     {
         for (int i = 0; i < iRow; i++)
         {
-            if (!CCsv.ParseNext())
+            if (!ParseNext())
                 return false;
 
             C_AQUA_FISH_INFO tTmpInfo = new C_AQUA_FISH_INFO();
 
-            tTmpInfo.uiKind = (uint)CCsv.GetNum(3);
-            tTmpInfo.ucAI_Mode = (eAquaFishAI)CCsv.GetByte(4);
-            tTmpInfo.ucAction_Mode = CCsv.GetByte(5);
-            tTmpInfo.fChangePicHz = CCsv.GetFloat(6);
-            tTmpInfo.usFleeScope = (ushort)CCsv.GetNum(7);
-            tTmpInfo.usFleeDisplacement = (ushort)CCsv.GetNum(8);
+            tTmpInfo.uiKind = (uint)GetNum(3);
+            tTmpInfo.ucAI_Mode = (eAquaFishAI)GetByte(4);
+            tTmpInfo.ucAction_Mode = GetByte(5);
+            tTmpInfo.fChangePicHz = GetFloat(6);
+            tTmpInfo.usFleeScope = (ushort)GetNum(7);
+            tTmpInfo.usFleeDisplacement = (ushort)GetNum(8);
             // Ten direction slots are filled from two angles, A (column 9) and B (column 10).
             // Slots 0,1 and 8,9 mirror them as 360 minus the angle, and slots 3 to 6 use them
             // directly. For A=30, B=60 the slots are 330,300,-1,60,30,30,60,1,300,330. Slots 2 and
             // 7 are fixed at -1 and 1.
-            tTmpInfo.sDirecAngle[0] = (short)(360 - CCsv.GetShort(9));
-            tTmpInfo.sDirecAngle[1] = (short)(360 - CCsv.GetShort(10));
+            tTmpInfo.sDirecAngle[0] = (short)(360 - GetShort(9));
+            tTmpInfo.sDirecAngle[1] = (short)(360 - GetShort(10));
             tTmpInfo.sDirecAngle[2] = -1;
-            tTmpInfo.sDirecAngle[3] = (short)(CCsv.GetNum(10));
-            tTmpInfo.sDirecAngle[4] = (short)(CCsv.GetNum(9));
-            tTmpInfo.sDirecAngle[5] = (short)(CCsv.GetNum(9));
-            tTmpInfo.sDirecAngle[6] = (short)(CCsv.GetNum(10));
+            tTmpInfo.sDirecAngle[3] = (short)(GetNum(10));
+            tTmpInfo.sDirecAngle[4] = (short)(GetNum(9));
+            tTmpInfo.sDirecAngle[5] = (short)(GetNum(9));
+            tTmpInfo.sDirecAngle[6] = (short)(GetNum(10));
             tTmpInfo.sDirecAngle[7] = 1;
-            tTmpInfo.sDirecAngle[8] = (short)(360 - CCsv.GetShort(10));
-            tTmpInfo.sDirecAngle[9] = (short)(360 - CCsv.GetShort(9));
-            tTmpInfo.usVision = (ushort)CCsv.GetNum(11);
+            tTmpInfo.sDirecAngle[8] = (short)(360 - GetShort(10));
+            tTmpInfo.sDirecAngle[9] = (short)(360 - GetShort(9));
+            tTmpInfo.usVision = (ushort)GetNum(11);
             // The table gives this frequency in thousandths; for example, 2500 becomes 2.5.
-            tTmpInfo.fSwimBladderFM = CCsv.GetFloat(12) / 1000;
-            tTmpInfo.sSwimBladderAM = (short)CCsv.GetNum(13);
+            tTmpInfo.fSwimBladderFM = GetFloat(12) / 1000;
+            tTmpInfo.sSwimBladderAM = (short)GetNum(13);
 
             // Only 0 and 1 are read. Any other value leaves bReboundMode at its default.
-            if(CCsv.GetNum(18) == 1)
+            if(GetNum(18) == 1)
                 tTmpInfo.bReboundMode = true;
-            else if(CCsv.GetNum(18) == 0)
+            else if(GetNum(18) == 0)
                 tTmpInfo.bReboundMode = false;
 
             if (m_tMapFishInfo.ContainsKey(tTmpInfo.uiKind))
@@ -156,39 +156,39 @@ public class CAquariumCsv : CCsv
             // tActionInfo must hold at least 10 entries for this index.
             for (int i = 0; i < 10; ++i)
             {
-                if (!CCsv.ParseNext())
+                if (!ParseNext())
                     return false;
 
                 foreach (KeyValuePair<uint, C_AQUA_FISH_INFO> pair in m_tMapFishInfo)
                 {
                     if (pair.Value.ucAction_Mode == j)
                     {
-                        pair.Value.tActionInfo[i].ucActionID = CCsv.GetByte(1);
-                        pair.Value.tActionInfo[i].acActName = CCsv.GetStr(2);
-                        pair.Value.tActionInfo[i].aucNextAct[0] = CCsv.GetByte(4);
-                        pair.Value.tActionInfo[i].aucNextAct[1] = CCsv.GetByte(5);
-                        pair.Value.tActionInfo[i].ucNextChance = CCsv.GetByte(6);
+                        pair.Value.tActionInfo[i].ucActionID = GetByte(1);
+                        pair.Value.tActionInfo[i].acActName = GetStr(2);
+                        pair.Value.tActionInfo[i].aucNextAct[0] = GetByte(4);
+                        pair.Value.tActionInfo[i].aucNextAct[1] = GetByte(5);
+                        pair.Value.tActionInfo[i].ucNextChance = GetByte(6);
                         // Milliseconds in the table become seconds; for example, 1500 becomes 1.5.
-                        pair.Value.tActionInfo[i].fActTime = CCsv.GetFloat(7) / 1000f;
-                        pair.Value.tActionInfo[i].sInitialSpeed = CCsv.GetShort(8);
-                        pair.Value.tActionInfo[i].sFinalSpeed = CCsv.GetShort(9);
-                        pair.Value.tActionInfo[i].sAttenuateSpeed = CCsv.GetShort(10);
+                        pair.Value.tActionInfo[i].fActTime = GetFloat(7) / 1000f;
+                        pair.Value.tActionInfo[i].sInitialSpeed = GetShort(8);
+                        pair.Value.tActionInfo[i].sFinalSpeed = GetShort(9);
+                        pair.Value.tActionInfo[i].sAttenuateSpeed = GetShort(10);
 
                         // As with rebound mode, values other than 0 and 1 leave the flag
                         // unchanged.
-                        if (CCsv.GetNum(11) == 1)
+                        if (GetNum(11) == 1)
                             pair.Value.tActionInfo[i].bChangeDirec = true;
-                        else if (CCsv.GetNum(11) == 0)
+                        else if (GetNum(11) == 0)
                             pair.Value.tActionInfo[i].bChangeDirec = false;
 
-                        if (CCsv.GetNum(12) == 1)
+                        if (GetNum(12) == 1)
                             pair.Value.tActionInfo[i].bChangeTarget = true;
-                        else if (CCsv.GetNum(12) == 0)
+                        else if (GetNum(12) == 0)
                             pair.Value.tActionInfo[i].bChangeTarget = false;
 
-                        pair.Value.tActionInfo[i].acDialogText[0] = CCsv.GetStr(13);
-                        pair.Value.tActionInfo[i].acDialogText[1] = CCsv.GetStr(14);
-                        pair.Value.tActionInfo[i].ucDialogChance = CCsv.GetByte(15);
+                        pair.Value.tActionInfo[i].acDialogText[0] = GetStr(13);
+                        pair.Value.tActionInfo[i].acDialogText[1] = GetStr(14);
+                        pair.Value.tActionInfo[i].ucDialogChance = GetByte(15);
                     }
                 }
             }
@@ -201,15 +201,15 @@ public class CAquariumCsv : CCsv
     {
         for (int i = 0; i < iRow; i++)
         {
-            if (!CCsv.ParseNext())
+            if (!ParseNext())
                 return false;
 
-            string szTmpDialog = CCsv.GetStr(1);
+            string szTmpDialog = GetStr(1);
 
-            if (m_tMapDialogText.ContainsKey((byte)CCsv.GetNum(0)))
-                Debug.LogError("LoadAquariumDialogCsv Error! Key:" + (byte)CCsv.GetNum(0) + " aleady exists.");
+            if (m_tMapDialogText.ContainsKey((byte)GetNum(0)))
+                Debug.LogError("LoadAquariumDialogCsv Error! Key:" + (byte)GetNum(0) + " aleady exists.");
             else
-                m_tMapDialogText.Add((byte)CCsv.GetNum(0), szTmpDialog);
+                m_tMapDialogText.Add((byte)GetNum(0), szTmpDialog);
         }
         return true;
     }
@@ -255,28 +255,28 @@ public class CAquariumCsv : CCsv
     {
         for (int i = 0; i < iRow; i++)
         {
-            if (!CCsv.ParseNext())
+            if (!ParseNext())
                 return false;
  
             C_AQUA_MONSTER_INFO tTmpInfo = new C_AQUA_MONSTER_INFO();
-            tTmpInfo.acName = CCsv.GetStr(1);
-            tTmpInfo.uiKind = (uint)CCsv.GetNum(2);
-            tTmpInfo.ucType = CCsv.GetByte(3);
-            tTmpInfo.fSpeed = CCsv.GetFloat(4);
-            tTmpInfo.fAddSpeed = CCsv.GetFloat(5);
-            tTmpInfo.fMaxSpeed = CCsv.GetFloat(6);
-            tTmpInfo.bIsAttack = CCsv.GetBool(7);
-            tTmpInfo.ucStand = CCsv.GetByte(8);
-            tTmpInfo.iMaxHP = (int)CCsv.GetNum(9);
+            tTmpInfo.acName = GetStr(1);
+            tTmpInfo.uiKind = (uint)GetNum(2);
+            tTmpInfo.ucType = GetByte(3);
+            tTmpInfo.fSpeed = GetFloat(4);
+            tTmpInfo.fAddSpeed = GetFloat(5);
+            tTmpInfo.fMaxSpeed = GetFloat(6);
+            tTmpInfo.bIsAttack = GetBool(7);
+            tTmpInfo.ucStand = GetByte(8);
+            tTmpInfo.iMaxHP = (int)GetNum(9);
             // The appear time is read as a whole number of seconds, and GetRandomBonusCount
             // truncates it again to uint.
-            tTmpInfo.fAppearTimeSec = (float)CCsv.GetNum(10);
-            tTmpInfo.fWaitAttackTime = (float)CCsv.GetNum(11);
+            tTmpInfo.fAppearTimeSec = (float)GetNum(10);
+            tTmpInfo.fWaitAttackTime = (float)GetNum(11);
 
-            if (m_tMapMonsterInfo.ContainsKey((uint)CCsv.GetNum(0)))
-                Debug.LogError("LoadAquariumMonsterCsv Error! Key:" + (uint)CCsv.GetNum(0) + " aleady exists.");
+            if (m_tMapMonsterInfo.ContainsKey((uint)GetNum(0)))
+                Debug.LogError("LoadAquariumMonsterCsv Error! Key:" + (uint)GetNum(0) + " aleady exists.");
             else
-                m_tMapMonsterInfo.Add((uint)CCsv.GetNum(0), tTmpInfo);
+                m_tMapMonsterInfo.Add((uint)GetNum(0), tTmpInfo);
         }
         return true;
     }
@@ -295,44 +295,44 @@ public class CAquariumCsv : CCsv
     {
         for (int i = 0; i < iRow; i++)
         {
-            if (!CCsv.ParseNext())
+            if (!ParseNext())
                 return false;
 
             C_AQUA_MONSTER_REWARD_INFO tTmpInfo = new C_AQUA_MONSTER_REWARD_INFO();
-            tTmpInfo.ucBonusTimeSec = CCsv.GetByte(1);
-            tTmpInfo.uiNormalGetCount = CCsv.GetUint(2);
-            tTmpInfo.uiBonusGetCount = CCsv.GetUint(3);
+            tTmpInfo.ucBonusTimeSec = GetByte(1);
+            tTmpInfo.uiNormalGetCount = GetUint(2);
+            tTmpInfo.uiBonusGetCount = GetUint(3);
 
             // Columns 4 to 8 hold the five drop-type rates and columns 9 to 13 the five drop-count
             // rates. Each set of five is read as percentage bands by the pickers below.
             for(int j = 0; j < 5; ++j)
             {
-                tTmpInfo.ucDropFeedbackRate[j] = CCsv.GetByte((ushort)(4 + j));
-                tTmpInfo.ucDropFeedbackCountRate[j] = CCsv.GetByte((ushort)(9 + j));
+                tTmpInfo.ucDropFeedbackRate[j] = GetByte((ushort)(4 + j));
+                tTmpInfo.ucDropFeedbackCountRate[j] = GetByte((ushort)(9 + j));
             }
-            tTmpInfo.ucGetOwnPrizeRate = CCsv.GetByte(14);
-            tTmpInfo.ucGetOtherPrizeRate = CCsv.GetByte(15);
-            tTmpInfo.ucNormalPrizeMinCount = CCsv.GetByte(16);
-            tTmpInfo.ucNormalPrizeMaxCount = CCsv.GetByte(17);
-            tTmpInfo.ucBonusPrizeMinCount = CCsv.GetByte(18);
-            tTmpInfo.ucBonusPrizeMaxCount = CCsv.GetByte(19);
-            tTmpInfo.ucBonusExp100 = CCsv.GetByte(20);
-            tTmpInfo.ucBonusExp50 = CCsv.GetByte(21);
-            tTmpInfo.ucBonusExp25 = CCsv.GetByte(22);
-            tTmpInfo.ucBonusExp10 = CCsv.GetByte(23);
-            tTmpInfo.ucBonusExp5 = CCsv.GetByte(24);
-            tTmpInfo.ucBonusExp1 = CCsv.GetByte(25);
-            tTmpInfo.ucNormalExp100 = CCsv.GetByte(26);
-            tTmpInfo.ucNormalExp50 = CCsv.GetByte(27);
-            tTmpInfo.ucNormalExp25 = CCsv.GetByte(28);
-            tTmpInfo.ucNormalExp10 = CCsv.GetByte(29);
-            tTmpInfo.ucNormalExp5 = CCsv.GetByte(30);
-            tTmpInfo.ucNormalExp1 = CCsv.GetByte(31);
+            tTmpInfo.ucGetOwnPrizeRate = GetByte(14);
+            tTmpInfo.ucGetOtherPrizeRate = GetByte(15);
+            tTmpInfo.ucNormalPrizeMinCount = GetByte(16);
+            tTmpInfo.ucNormalPrizeMaxCount = GetByte(17);
+            tTmpInfo.ucBonusPrizeMinCount = GetByte(18);
+            tTmpInfo.ucBonusPrizeMaxCount = GetByte(19);
+            tTmpInfo.ucBonusExp100 = GetByte(20);
+            tTmpInfo.ucBonusExp50 = GetByte(21);
+            tTmpInfo.ucBonusExp25 = GetByte(22);
+            tTmpInfo.ucBonusExp10 = GetByte(23);
+            tTmpInfo.ucBonusExp5 = GetByte(24);
+            tTmpInfo.ucBonusExp1 = GetByte(25);
+            tTmpInfo.ucNormalExp100 = GetByte(26);
+            tTmpInfo.ucNormalExp50 = GetByte(27);
+            tTmpInfo.ucNormalExp25 = GetByte(28);
+            tTmpInfo.ucNormalExp10 = GetByte(29);
+            tTmpInfo.ucNormalExp5 = GetByte(30);
+            tTmpInfo.ucNormalExp1 = GetByte(31);
 
-            if (m_tMapMonsterRewardInfo.ContainsKey(CCsv.GetUint(0)))
-                Debug.LogError("LoadAquariumMonsterRewardCsv Error! Key:" + CCsv.GetUint(0) + " aleady exists.");
+            if (m_tMapMonsterRewardInfo.ContainsKey(GetUint(0)))
+                Debug.LogError("LoadAquariumMonsterRewardCsv Error! Key:" + GetUint(0) + " aleady exists.");
             else
-                m_tMapMonsterRewardInfo.Add(CCsv.GetUint(0), tTmpInfo);
+                m_tMapMonsterRewardInfo.Add(GetUint(0), tTmpInfo);
         }
         return true;
     }

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using Libs;
+using static Libs;
 
 public class CAquariumFish : MonoBehaviour 
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Libs;
+using static Libs;
 
 public class CAquariumUIMgr : MonoBehaviour 
 {
@@ -220,7 +220,7 @@ public class CAquariumUIMgr : MonoBehaviour
         this.SaleFishDetailUI2 = null;
         this.HideUIBtn = null;
 
-        AudioMgr.ResetAllAudio();
+        Libs.AudioMgr.ResetAllAudio();
 
         clip2 = null;
         this.UIBG = null;
@@ -285,7 +285,7 @@ public class CAquariumUIMgr : MonoBehaviour
         }
 
         // 播放魚缸背景音樂
-        AudioMgr.PlayAudio(eAudioType.eAT_BGSource2, clip2, true, 0.0f, 0, 0.7f);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_BGSource2, clip2, true, 0.0f, 0, 0.7f);
 
         PreloadPrizeImg();
 
@@ -566,7 +566,7 @@ public class CAquariumUIMgr : MonoBehaviour
         Libs.AquariumMgr_.SetFeedMode( 0 );
 
         AudioClip _myClip = Resources.Load("Aquarium/Audio/pressTank") as AudioClip;            
-        AudioMgr.PlayAudio(eAudioType.eAT_Sound, _myClip, false, 0.0f, 0, 0.7f);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, _myClip, false, 0.0f, 0, 0.7f);
 
         foreach ( CAquariumRipple kRipple in RippleList)
         {

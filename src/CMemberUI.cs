@@ -1,5 +1,5 @@
 using System;
-using Libs;
+using static Libs;
 using System.Collections.Generic;
 using UnityEngine;
 

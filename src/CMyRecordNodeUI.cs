@@ -1,5 +1,5 @@
 using UnityEngine;
-using MD;
+using static MD;
 
 /// <summary>
 /// The local player's own row, built apart from the pooled leaderboard rows and placed 20 units

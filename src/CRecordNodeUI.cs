@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using MD;
+using static MD;
 
 /// <summary>
 /// Pool of leaderboard rows. Destroy also drops the cached prefab and parent, so the next pool

@@ -73,6 +73,10 @@ public class CResourceMgr : MonoBehaviour
             {
                 HFS_DOMAIN = OUTSIDE_PATH_MAIN;
             }
+            if (AddressSetting.ThisMachine)
+            {
+                HFS_DOMAIN = "file://" + Application.dataPath + "/AssetBundle/";
+            }
 
         SceneMgr.SetLeaveSceneCallback(OnLeaveScene);
     }
@@ -434,6 +438,10 @@ public class CResourceMgr : MonoBehaviour
         else
         {
             HFS_DOMAIN = OUTSIDE_PATH_BACKUP;
+        }
+        if (AddressSetting.ThisMachine)
+        {
+            HFS_DOMAIN = "file://" + Application.dataPath + "/AssetBundle/";
         }
 
         StopCoroutine("DownLoadFromWWW");

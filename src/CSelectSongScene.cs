@@ -1,5 +1,5 @@
 using UnityEngine;
-using MD;
+using static MD;
 
 public class CSelectSongScene : MonoBehaviour
 {

@@ -11,13 +11,3 @@ public interface StructGInterFace
     void SetValue(object value);
     StructGInterFace Clone();
 }
-
-/// <summary>
-/// Numbering starts at 0 (UnStart), so a freshly created value reads as not started.
-/// </summary>
-public enum Read_State
-{
-    UnStart = 0,
-    GetTable = 1,
-    GetType = 2,
-}

@@ -223,7 +223,7 @@ public class NetworkTester : MonoBehaviour
             Instance.NTCallback = callback;
             // Starting a new test replaces any ping and callback still in progress; the earlier
             // callback is then never called.
-            Instance.ping = new Ping("8.8.8.8");
+            Instance.ping = new Ping(AddressSetting.ThisMachine ? "127.0.0.1" : "8.8.8.8");
             Instance.timeTaken = 0;
         }
     }

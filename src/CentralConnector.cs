@@ -1,5 +1,5 @@
 using UnityEngine;
-using Libs;
+using static Libs;
 
 /// <summary>
 /// Connector for the central server. It reconnects automatically and forwards commands and

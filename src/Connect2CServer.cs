@@ -39,7 +39,7 @@ public class Connect2CServer : MonoBehaviour, System.IDisposable {
 		// resumes when the status changes. After five reconnects it stops until Init is called
 		// again.
 		if ( bStartConnect == true && _oCentralConnector != null ) {
-			if (_oCentralConnector.TRANS_STATUS == TRANSMIT_STATUE.TRANSMIT_STATUS_NONE || _oCentralConnector.iReConnCount >= 5) {
+			if (_oCentralConnector.TRANS_STATUS == NSNetwork.TRANS_STATUS.TRANS_INIT || _oCentralConnector.iReConnCount >= 5) {
 				if (_oCentralConnector.iReConnCount >= 5) {
 					bStartConnect = false;
 				}

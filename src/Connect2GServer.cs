@@ -39,7 +39,7 @@ public class Connect2GServer : MonoBehaviour, System.IDisposable {
 		// Processing waits while WaitForLoadLevel is set or the status is NONE. After five
 		// reconnects it stops until Connect2GameServer runs again.
 		if (_bWaitForLoadLevel == false && bStartConnect == true && _oGameConnector != null) {
-			if (_oGameConnector.TRANS_STATUS == TRANSMIT_STATUE.TRANSMIT_STATUS_NONE || _oGameConnector.iReConnCount >= 5) {
+			if (_oGameConnector.TRANS_STATUS == NSNetwork.TRANS_STATUS.TRANS_INIT || _oGameConnector.iReConnCount >= 5) {
 				if (_oGameConnector.iReConnCount >= 5) {
 					bStartConnect = false;
 				}

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Timers;
-using Libs;
+using static Libs;
 
 /// <summary>
 /// Pages the check-in panel between up to four event pages and keeps the dot markers in step with

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using Libs;
+using static Libs;
 
 /// <summary>
 /// Parse state: a table name line moves to GetTable, the next row is read as the type row, and

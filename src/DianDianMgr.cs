@@ -1,8 +1,8 @@
 using UnityEngine;
 using DataTable;
-using Libs;
+using static Libs;
 using System.Collections.Generic;
-using MD;
+using static MD;
 
 public class DianDianMgr : MonoBehaviour {
 
@@ -317,7 +317,7 @@ public class DianDianMgr : MonoBehaviour {
 
     void Start()
     {
-        AudioMgr.ResetAllAudio();
+        Libs.AudioMgr.ResetAllAudio();
         uiCurrentPoint = 0;
         uiCurrentPointOnScreen = 0;
         uiCurrentBallOnScreen = 0;
@@ -347,14 +347,14 @@ public class DianDianMgr : MonoBehaviour {
     {
         if (paused == true)
         {
-            AudioMgr.SetPause(eAudioType.eAT_BGSource);
+            Libs.AudioMgr.SetPause(eAudioType.eAT_BGSource);
         }
 
         if (bStartPlay == true)
         {
             if (paused == true)
             {
-                AudioMgr.SetPause(eAudioType.eAT_BGSource);
+                Libs.AudioMgr.SetPause(eAudioType.eAT_BGSource);
                 PauseUI.SetActive(true);
                 bStartPlay = false;
             }
@@ -421,8 +421,8 @@ public class DianDianMgr : MonoBehaviour {
             }
             
 
-            sec = (byte)((SongLength - AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource)) % 60);
-            min = (byte)((SongLength - AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource)) / 60);
+            sec = (byte)((SongLength - Libs.AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource)) % 60);
+            min = (byte)((SongLength - Libs.AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource)) / 60);
             SongTime.text = min.ToString("D2") + ":" + sec.ToString("D2");
 
             if (bStartPlay == false)
@@ -463,8 +463,8 @@ public class DianDianMgr : MonoBehaviour {
             HeadTime += Time.deltaTime;
             if (  HeadTime >= 0 )
             {
-                AudioMgr.StopAudio(eAudioType.eAT_BGSource);
-                AudioMgr.JustPlay(eAudioType.eAT_BGSource);
+                Libs.AudioMgr.StopAudio(eAudioType.eAT_BGSource);
+                Libs.AudioMgr.JustPlay(eAudioType.eAT_BGSource);
                 HeadTime = 0;
             }
         }
@@ -492,7 +492,7 @@ public class DianDianMgr : MonoBehaviour {
             // plus 50 ms, has passed the playback position in ms. HeadTime is 0 or negative here,
             // so it moves the position back during the lead-in. Only one target spawns per frame,
             // because uiCurrentPoint advances by one each time.
-            if ((Newbiepoint[uiCurrentPoint].timing - offset - fPointComeoutTime * 1000 * 1.5f + 50 < AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource) * 1000 + HeadTime * 1000) &&
+            if ((Newbiepoint[uiCurrentPoint].timing - offset - fPointComeoutTime * 1000 * 1.5f + 50 < Libs.AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource) * 1000 + HeadTime * 1000) &&
                 bStartPlay == true &&
                  AudioMgr.Instance.GetIsPlaying(eAudioType.eAT_BGSource))
             {
@@ -1003,7 +1003,7 @@ public class DianDianMgr : MonoBehaviour {
 
         // The seek is given in samples, with 44100 samples per second assumed. Example: a seekTime
         // of 0.25 s becomes 11025 samples.
-        AudioMgr.PlayAudio(eAudioType.eAT_BGSource, clip, tempbPlayback, 0, (ulong)(44100 * seekTime), 0.7f, 1);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_BGSource, clip, tempbPlayback, 0, (ulong)(44100 * seekTime), 0.7f, 1);
     }
 
 
@@ -1017,7 +1017,7 @@ public class DianDianMgr : MonoBehaviour {
         Ready.GetComponent<TweenScale>().Play(true);
 
         AudioClip tempaudio = Resources.Load("Music/ido012_2") as AudioClip;
-        AudioMgr.PlayAudio(eAudioType.eAT_BGSource2, tempaudio, false, 0, (ulong)0, 0.7f, 1);
+        Libs.AudioMgr.PlayAudio(eAudioType.eAT_BGSource2, tempaudio, false, 0, (ulong)0, 0.7f, 1);
     }
 
     /// <summary>
@@ -1037,7 +1037,7 @@ public class DianDianMgr : MonoBehaviour {
             bStartPlay = true;
 
             AudioClip tempaudio = Resources.Load("Music/ido015_2") as AudioClip;
-            AudioMgr.PlayAudio(eAudioType.eAT_Sound, tempaudio, false, 0, (ulong)0, 0.7f, 1);
+            Libs.AudioMgr.PlayAudio(eAudioType.eAT_Sound, tempaudio, false, 0, (ulong)0, 0.7f, 1);
 
             return;
         }
@@ -1129,7 +1129,7 @@ public class DianDianMgr : MonoBehaviour {
     {
         PauseUI.SetActive(true);
         bStartPlay = false;
-        AudioMgr.SetPause(eAudioType.eAT_BGSource);
+        Libs.AudioMgr.SetPause(eAudioType.eAT_BGSource);
         paused = true;
     }
 
@@ -1137,7 +1137,7 @@ public class DianDianMgr : MonoBehaviour {
     {
         PauseUI.SetActive(true);
         bStartPlay = false;
-        AudioMgr.SetPause(eAudioType.eAT_BGSource);
+        Libs.AudioMgr.SetPause(eAudioType.eAT_BGSource);
         paused = true;
     }
 

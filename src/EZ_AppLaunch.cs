@@ -120,6 +120,7 @@ public enum ENUM_MSG_TYPE
 public enum ENUM_SCENE
 {
     None = 0,
+    SCENE_NULL = None,
     Login = 1,
     Central = 2,
     Home = 3,
@@ -143,7 +144,8 @@ public enum ENUM_MUSICSHOW
     OLD = 1,
     NEW = 2,
     NEW_FIRST = 3,
-    OLD_FIRST = 4
+    OLD_FIRST = 4,
+    HIDE = 5
 }
 
 public enum ENUM_RECORD
@@ -153,7 +155,8 @@ public enum ENUM_RECORD
     /// </summary>
     NONE = -1,
     TOP = 0,    // 最佳成績
-    STAR = 1    // 星星獎勵
+    STAR = 1,   // 星星獎勵
+    TOPRECORD = TOP
 }
 
 public enum ENUM_LEVEL
@@ -225,7 +228,8 @@ public enum ENUM_BTN_TRIGGER
     OnMouseOut,
     OnPress,        // Raise by button down send none param
     OnRelease,        // Raise by button up send none param
-    OnDoubleClick
+    OnDoubleClick,
+    CLICK = OnClick
 
 }
 

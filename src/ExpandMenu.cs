@@ -184,7 +184,7 @@ public class ExpandMenu : MonoBehaviour
         // Type 2 selects a tank purchase.
         tData.ucType = 2;//購買魚缸類型
         // The item ID is derived as current max fish amount plus 2: max 10 sends 12.
-        tData.uiItemID = (Libs.AquariumMgr_.GetTankFishAmountMax() + 2);//要購買的魚缸等級
+        tData.uiItemID = (uint)(Libs.AquariumMgr_.GetTankFishAmountMax() + 2);//要購買的魚缸等級
 
         Libs.NetPacket_.SendC2SOCIAL_AQUARIUM_BUY_REQ(ref tData);
     }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Libs;
+using static Libs;
 
 /// <summary>
 /// Connector for the game server. It reconnects every 2000 ms and routes everything under

@@ -580,7 +580,7 @@ Byte120, Byte121, Byte122, Byte123, Byte124, Byte125, Byte126, Byte127, Byte128,
     /// Builds a tagINTERACTION_GIFT from the current field values. The name is handed over as a
     /// freshly built 100-byte array, so the result does not share storage with this struct.
     /// </summary>
-    public Object GetValue()
+    public System.Object GetValue()
     {
         tagINTERACTION_GIFT st = new tagINTERACTION_GIFT();
         st.i64PlayerFBIdx = i64PlayerFBIdx;
@@ -595,7 +595,7 @@ Byte120, Byte121, Byte122, Byte123, Byte124, Byte125, Byte126, Byte127, Byte128,
     /// value must be a tagINTERACTION_GIFT; any other type makes the cast throw before any field
     /// changes.
     /// </summary>
-    public void SetValue(Object value)
+    public void SetValue(System.Object value)
     {
         tagINTERACTION_GIFT st = (tagINTERACTION_GIFT)value;
 

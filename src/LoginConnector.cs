@@ -1,5 +1,5 @@
 using UnityEngine;
-using Libs;
+using static Libs;
 using System.Text;
 
 public class LoginConnector : NSNetwork.Transmitter

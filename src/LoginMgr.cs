@@ -233,6 +233,10 @@ public class LoginMgr : MonoBehaviour
 				}	
 			}
 		}
+		if(AddressSetting.ThisMachine)
+		{
+			m_sLoginIP = "127.0.0.1";
+		}
 	}
 	
 	void DoLogin()

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Libs;
+using static Libs;
 
 public partial class NetPacket
 {

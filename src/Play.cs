@@ -1,5 +1,5 @@
 using UnityEngine;
-using Libs;
+using static Libs;
 
 public class Play : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Libs;
+using static Libs;
 
 /// <summary>
 /// Singleton gift manager: keeps the reward list from the server, builds the gift box and reward

@@ -1,63 +1,4 @@
 /// <summary>
-/// eALL_SCENE_NONE is 0 and eSCENE_NULL is 1, so these are two different values. Every later scene
-/// is numbered implicitly, so inserting one renumbers all the scenes after it.
-/// </summary>
-public enum ENUM_SCENE
-{
-    eALL_SCENE_NONE = 0,
-    eSCENE_NULL,
-    eSCENE_ROOT_SCENE,
-    eSCENE_LOADER_SCENE,
-
-    eSCENE_MENU_SCENE,
-    eSCENE_LOADING_SCENE,
-    eSCENE_CS_LOGO_SCENE,
-    eSCENE_CS_WELCOME_SELECT,
-
-    eSCENE_TOWN_SCENE,
-
-    eSCENE_CS_MAIN_SCENE,
-    eSCENE_CS_AQUARIUM_SCENE,
-    eSCENE_CS_WEBLINK_SCENE,
-    eSCENE_CS_ACHIEVEMENT_SCENE,
-    eSCENE_CS_SYSTEM_BOARD_SCENE,
-    eSCENE_CS_Fission_Fish_SCENE,
-    eSCENE_CS_SALE_FISH_SCENE,
-    eSCENE_CS_PERSONAL_DATA_SCENE,
-    eSCENE_CS_FISHEGG_SCENE,
-    eSCENE_CS_BUY_FISH_SCENE,
-    eSCENE_CS_COMPOSE_FISH_SCENE,
-    eSCENE_CS_ATTENDANCE_SCENE,
-    eSCENE_CS_FISH_ENCYCLOPEDIA_SCENE,
-    eSCENE_CS_CHANGE_HAIR_SCENE,
-    eSCENE_CS_LEVEL_UP_SCENE,
-    eSCENE_CS_MYSELF_SHELL_MONEY_SCENE,
-    eSCENE_CS_AQUARIUM_EXPANSION,
-    eSCENE_CS_NOTICE_BOARD_SCENE,
-
-    eSCENE_PHOTO_SCENE,
-    eSCENE_PHOTO_UPLOAD_SCENE,
-    eSCENE_PHOTO_TEST_SCENE,
-
-    eSCENE_PLAYER_HAIRSTUDIO_SCNEE,
-    
-    eSCENE_VISITOR_AQUARIUM_SCENE,
-    eSCENE_CS_VISIT_FRIEND_SCENE,
-    eSCENE_CS_FRIEND_SOCIAL_SCENE,
-    eSCENE_CS_FRIEND_INFO_SCENE,
-    eSCENE_CS_FRIEND_INVITATION_SCENE,
-    eSCENE_CS_GUEST_BOOK_SCENE,
-   
-    eSCENE_USER_CONFIG_SCENE,
-    
-    eSCENE_TEST_SCENE_TOP_INFO,
-    eSCENE_TEST_SCENE_SONGLIST,
-    eSCENE_TEST_SCENE_DIALOG_LIST,
-    eSCENE_MESSAGE_BOX_SCENE,
-    eSCENE_DANCEROOM,
-
-}
-/// <summary>
 /// OFFERWALL is 0 and the rest follow in order (1..3).
 /// </summary>
 public enum TapjoyViewType
@@ -79,15 +20,6 @@ public enum TapjoyDisplayAdSize
     SIZE_640X100,
     [System.ComponentModel.DescriptionAttribute("768x90")]
     SIZE_768X90
-};
-/// <summary>
-/// eAT_BGSource and eAT_BGSource2 are two separate background slots (0 and 1), and eAT_Sound is 2.
-/// </summary>
-public enum eAudioType
-{
-    eAT_BGSource = 0,
-    eAT_BGSource2,
-    eAT_Sound,
 };
 public enum eAQUA_BG_DYNAMIC_MOVE
 {
@@ -414,7 +346,9 @@ public enum eAquaFishStatus
     AQUA_HUNGER,
     AQUA_SPAWN,
 
-    AQUA_STATUS_MAX
+    AQUA_STATUS_MAX,
+    AQUA_FISH_STATUS_IDLE = AQUA_NORMAL,
+    AQUA_ANIMATION01 = AQUA_HUNGER
 };
 
 /// <summary>
@@ -444,7 +378,8 @@ public enum eAquaFishAction
     AQUA_ANGRY_ACT,
     AQUA_LOVE_ACT,
 
-    AQUA_ACT_MAX
+    AQUA_ACT_MAX,
+    AQUA_JOYFUL = AQUA_HAPPY_ACT
 };
 
 /// <summary>

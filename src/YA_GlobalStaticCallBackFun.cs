@@ -17,10 +17,6 @@ public delegate void TouchCallback(UnityEngine.Vector2 touchPosition);
 
 public delegate void LoadFileComplete();
 
-/// <summary>
-/// HasNetwork tells whether the network test found a connection.
-/// </summary>
-public delegate void NetworkTestComplete(bool HasNetwork);
 public delegate void FetchCSVCB();
 /// <summary>
 /// Receives the scene being left, so a handler can act on where the player came from.

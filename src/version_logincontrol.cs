@@ -1,14 +1,4 @@
 /// <summary>
-/// Order gives the values 0, 1, 2. Reordering changes what a stored or sent check result means.
-/// </summary>
-public enum ENUM_VERSION_CHECK
-{
-    eAppleTest,  // 只有新版本的apple會歸此類 ，連過apple就通過測試
-    eNormal,    // 新舊版都會歸此類 ， 版本符合伺服器所擁有的版本
-    eNeedToUpdate// 表示提示強制更新 ，並用return來擋掉
-}
-
-/// <summary>
 /// Values are explicit and not contiguous: 4 and 7 are not members, and TORVAREN_WEB is 99. The
 /// byte base caps any new value at 255.
 /// </summary>
@@ -17,6 +7,8 @@ public enum WebDomainType : byte
     UNDEFINED = 0,
     TORVAREN = 1,
     TORVAREN_WEB = 99,
+    GAMETOWER = TORVAREN,
+    GAMETOWER_WEB = TORVAREN_WEB,
     HINET = 2,
     PCHOME = 3,
     HK_NOW = 5,

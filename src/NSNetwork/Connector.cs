@@ -347,6 +347,8 @@ namespace NSNetwork
         {
             lock (_queueLock)
             {
+              try
+              {
                 int nReceivedLength = clientSocket.EndReceive(ar);
                 //0 length packet ="reliable=closed"
                 if (nReceivedLength == 0)
@@ -368,6 +370,14 @@ namespace NSNetwork
                    clientSocket.BeginReceive(this.m_bytePacket, 0, this.m_bytePacket.Length, 0,
                             new AsyncCallback(this.ReceivePacket), this.m_bytePacket);
                 }
+              }
+              catch (System.Exception)
+              {
+                  // The socket was closed here or reset by the server while a receive was pending
+                  // (an exception escaping this callback would end the process under .NET): the
+                  // stream has ended.
+                  this.m_packet.PrepareToShutdown = true;
+              }
                
             }
         }

@@ -120,6 +120,7 @@ namespace NSNetwork
 		/// a value; for example 104 is a fish data request while 119 and 120 carry fish data back.
 		/// </summary>
 		G2C_VALIDATE_ACK = 11,
+		G2C_TRANSFER_ACK = 17,
 		SOCIAL2C_AQUARIUM_REFRESH_BASE_DATA_ACK = 106,
 		SOCIAL2C_AQUARIUM_COMPOSE_SETTING_DATA_ACK = 107,
 		SOCIAL2C_AQUARIUM_FISH_SETTING_DATA_ACK = 108,
@@ -208,7 +209,9 @@ namespace NSNetwork
 	{
 		L2C_CONNECTION_TRANSFER_ACK = 11,
 		L2C_SERVER_STATUS_ACK = 15,
-		L2C_PAYMENT_TYPE_ACK = 16
+		L2C_PAYMENT_TYPE_ACK = 16,
+		L2C_CONNECTION_TRANSFER_REQ = 11,
+		L2C_SERVER_STATUS_REQ = 12
 	}
 
 	/// <summary>

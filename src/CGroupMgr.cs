@@ -1,0 +1,23 @@
+/// <summary>
+/// The friend groups, each ID once, including group -2 for the lovers. Only the server changes the
+/// list.
+/// </summary>
+public class CGroupMgr : CMemberMgr<CGroupNode>
+{
+	private static CGroupMgr _Instance = null;
+	public static CGroupMgr Instance
+	{
+		get
+		{
+			if ( _Instance == null )
+				_Instance = new CGroupMgr();
+			return _Instance;
+		}
+	}
+
+	protected override string Describe( CGroupNode Node )
+	{
+		return string.Format( "ID {0}, Name {1}, Relation {2}, Members {3}, Show {4}",
+		                      Node.ID, Node.Name, Node.Relation, Node.ChildNumber, Node.Show );
+	}
+}

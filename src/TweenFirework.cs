@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// One firework burst on the result screen: hidden until Play, then it grows from from to to while
+/// it fades out.
+/// </summary>
+public class TweenFirework : UITweener_SP
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+
+    private UIWidget m_Widget;
+
+    protected override void Idle()
+    {
+        base.Idle();
+        if (m_Widget != null)
+        {
+            m_Widget.enabled = false;
+        }
+    }
+
+    public void Play()
+    {
+        Play(true);
+        if (m_Widget != null)
+        {
+            m_Widget.enabled = true;
+        }
+    }
+
+    protected override void Sample(float factor)
+    {
+        transform.localScale = from * (1f - factor) + to * factor;
+        if (m_Widget == null)
+        {
+            m_Widget = GetComponent<UIWidget>();
+            if (m_Widget == null)
+            {
+                return;
+            }
+        }
+        m_Widget.alpha = 1f - factor;
+    }
+}

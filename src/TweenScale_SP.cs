@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Scales the object from from to to.
+/// </summary>
+public class TweenScale_SP : UITweener_SP
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+
+    protected override void Sample(float factor)
+    {
+        transform.localScale = from * (1f - factor) + to * factor;
+    }
+}

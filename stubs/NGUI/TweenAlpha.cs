@@ -1,0 +1,22 @@
+// Stand-in for NGUI 2's TweenAlpha: tweens the alpha of the object's widget (or of the first one below it) from "from"
+// to "to".
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+
+    protected override void OnUpdate(float factor)
+    {
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget == null)
+        {
+            widget = GetComponentInChildren<UIWidget>();
+        }
+        if (widget != null)
+        {
+            widget.alpha = from * (1f - factor) + to * factor;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for NGUI 2's TweenColor: tweens the colour of the object's widget (or of the first one below it) from "from"
+// to "to".
+using UnityEngine;
+
+public class TweenColor : UITweener
+{
+    public Color from = Color.white;
+    public Color to = Color.white;
+
+    protected override void OnUpdate(float factor)
+    {
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget == null)
+        {
+            widget = GetComponentInChildren<UIWidget>();
+        }
+        if (widget != null)
+        {
+            widget.color = Color.Lerp(from, to, factor);
+        }
+    }
+}

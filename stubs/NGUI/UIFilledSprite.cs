@@ -1,0 +1,9 @@
+// Stand-in for NGUI 2's UIFilledSprite: a sprite drawn filled to fillAmount (0 to 1), which it holds.
+using UnityEngine;
+
+public class UIFilledSprite : UISprite
+{
+    [SerializeField] float mFillAmount = 1f;
+
+    public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
+}
