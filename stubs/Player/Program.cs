@@ -10,13 +10,16 @@ public static class Program
         // The stand-in servers and the bundles are on this machine (src/AddressSetting.cs).
         Environment.SetEnvironmentVariable("GAME_THIS_MACHINE", "1");
         StandIn.StandInServers servers = Array.IndexOf(args, "--servers") >= 0 ? StandIn.StandInServers.Start() : null;
-        bool verbose = Array.IndexOf(args, "--verbose") >= 0;
+        bool verbose = Array.IndexOf(args, "--verbose") >= 0, echo = Array.IndexOf(args, "--echo") >= 0;
         Simulation.Logged += line => { if (verbose || !line.StartsWith("[log]")) Console.WriteLine(line); };
+        int platform = Array.IndexOf(args, "--platform");
+        if (platform >= 0) Application.platform = Enum.Parse<RuntimePlatform>(args[platform + 1], true);
         Host.Boot();
         Console.WriteLine("Player started at the " + Host.FirstScene + " scene. Commands: click, press, release, drag, type, submit, swipe, key, wait, show, quit.");
         string line;
         while (!Simulation.QuitRequested && (line = Console.ReadLine()) != null)
         {
+            if (echo) Console.WriteLine("> " + line);
             if (line.Trim().Equals("quit", StringComparison.OrdinalIgnoreCase)) break;
             string output = Host.Execute(line);
             if (output.Length > 0) Console.Write(output.EndsWith("\n") ? output : output + "\n");

@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the program as a user runs it: the player in its own process, fed typed commands, against the
+/// stand-in servers on 127.0.0.1 in this process.
+/// </summary>
+public sealed class Session : IDisposable
+{
+    public static readonly string Root = FindRoot();
+    public readonly StandInServers Servers;
+    public readonly string DataPath;
+    readonly Process player;
+    readonly StringBuilder output = new StringBuilder();
+    int marks;
+
+    public Session(string dataPath = null, bool servers = true, string platform = null)
+    {
+        Servers = servers ? StandInServers.Start() : null;
+        DataPath = dataPath ?? Directory.CreateTempSubdirectory("player").FullName;
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " --echo" + (platform != null ? " --platform " + platform : ""))
+        {
+            WorkingDirectory = Root,
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+            UseShellExecute = false,
+        };
+        start.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataPath;
+        player = Process.Start(start);
+        player.OutputDataReceived += (_, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+        player.ErrorDataReceived += (_, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+        player.BeginOutputReadLine();
+        player.BeginErrorReadLine();
+    }
+
+    /// <summary>Everything the player printed so far.</summary>
+    public string Output { get { lock (output) return output.ToString(); } }
+
+    /// <summary>Types one command and returns what it printed.</summary>
+    public string Do(string command)
+    {
+        string mark = "> wait 0 #" + (++marks);
+        int from = Output.Length;
+        player.StandardInput.WriteLine(command);
+        player.StandardInput.WriteLine(mark.Substring(2));
+        var deadline = DateTime.UtcNow.AddSeconds(60);
+        while (!Output.Contains(mark))
+        {
+            if (player.HasExited || DateTime.UtcNow > deadline) return Output.Substring(from);
+            Thread.Sleep(5);
+        }
+        string text = Output.Substring(from);
+        text = text.Substring(0, text.IndexOf(mark));
+        int echo = text.IndexOf('\n');
+        return echo < 0 ? "" : text.Substring(echo + 1);
+    }
+
+    /// <summary>Lets simulated time run until `show` holds the text; returns that screen.</summary>
+    public string WaitFor(string text, float seconds = 30)
+    {
+        string screen = "";
+        for (float waited = 0; waited <= seconds; waited += 0.5f)
+        {
+            screen = Do("show");
+            if (screen.Contains(text)) return screen;
+            Do("wait 0.5");
+        }
+        Assert.Fail("never showed \"" + text + "\"; last screen:\n" + screen + "\noutput:\n" + Output);
+        return screen;
+    }
+
+    public bool Exited(int milliseconds) => player.WaitForExit(milliseconds);
+
+    public void Dispose()
+    {
+        try { if (!player.HasExited) { player.StandardInput.WriteLine("quit"); if (!player.WaitForExit(5000)) player.Kill(); } }
+        catch (InvalidOperationException) { }
+        Servers?.Stop();
+    }
+
+    // The checkout this file was compiled from.
+    static string FindRoot([System.Runtime.CompilerServices.CallerFilePath] string source = "")
+    {
+        return Path.GetDirectoryName(Path.GetDirectoryName(source));
+    }
+}
