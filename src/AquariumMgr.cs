@@ -594,6 +594,9 @@ public class AquariumMgr : MonoBehaviour
 
                         foreach (CAquariumFeed oFeed in m_oListFeed)
                         {
+                            // The pool's hidden feed is not in the water.
+                            if (!oFeed.IsVisible())
+                                continue;
 
                             float fDistance = oFish.CalDistance(oFish.GetFishPosX(), oFish.GetFishPosY(),
                                                                         oFeed.fPosX, oFeed.fPosY);
@@ -978,14 +981,17 @@ public class AquariumMgr : MonoBehaviour
         if(m_tAquariumData.ucLevel < tAquaData.ucLevel)
         {
             StaticMethods.DebugLog("魚缸系統-魚缸升到" + tAquaData.ucLevel + "級");
-            CAquariumUIMgr.Instance.showLevelUPSing(tAquaData.ucLevel);
+            // Level 0 means no host data yet (the open data had not come), so it is no level-up.
+            if (m_tAquariumData.ucLevel != 0)
+                CAquariumUIMgr.Instance.showLevelUPSing(tAquaData.ucLevel);
             Libs.NetPacket_.SendC2SOCIAL_AQUARIUM_SINGLE_LEVEL_SETTING_REQ(tAquaData.ucLevel);
         }
 
         m_tAquariumData = tAquaData;
         
         /* 更新UI資料 */
-        if(SceneMgr.GetCurrentScene() == ENUM_SCENE.Aquarium)
+        // RefreshUI needs the level's setting; after a level-up, SetLevelUpData refreshes when it comes.
+        if(SceneMgr.GetCurrentScene() == ENUM_SCENE.Aquarium && m_oMapLevelData.ContainsKey(tAquaData.ucLevel))
             CAquariumUIMgr.Instance.RefreshUI();
 
     }

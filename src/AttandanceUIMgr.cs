@@ -137,6 +137,8 @@ public class AttandanceUIMgr : MonoBehaviour
     {
         string Content = res.GetText("AttandanceProfile");
         m_poAttandanceCSV.LoadCsv(Content);
+        // Asked only now, so the token data finds the books' events in the profile.
+        Libs.NetPacket_.SendC2SOCIAL_MOBILE_ATTENDANCEBOOK_GET_TOKEN_DATA_REQ();
     }
 
     /// <summary>

@@ -841,9 +841,9 @@ public class CAquariumFish : MonoBehaviour
 		fThisCos = (float)Math.Acos((m_fTargetX - m_fPosX)/CalDistance(m_fPosX, m_fPosY, m_fTargetX, m_fTargetY));
 		if(fThisCos <= (Math.PI/2))
 		{
-			// This assumes every right-facing value is at or below RIGHT_234 and every left-facing
-			// one at or above LEFT_234. True means the fish crossed between the two sets.
-			if(m_ucDirec > eAquaFishDirection.AQUA_ANGLE_RIGHT_234_DEGREE)
+			// Right-facing values are at or below RIGHT_54 and left-facing ones at or above
+			// LEFT_234. True means the fish crossed between the two sets.
+			if(m_ucDirec > eAquaFishDirection.AQUA_ANGLE_RIGHT_54_DEGREE)
 				bDirecChange = true;
 			
 			if(fThisCos <= 0.314)

@@ -97,7 +97,10 @@ public class GameObj : MonoBehaviour
 		if(eSourceScene == ENUM_SCENE.Central)
 		{					
 			// Leaving Central triggers the game-server connection again with current connection
-			// data, since Start runs only once for this persistent object.
+			// data, since Start runs only once for this persistent object. CentralObj took the
+			// platform listeners over in Central, so they are taken back as Awake took them.
+			muse.Muse.setOnLogoutListener(onPlatformLogoutListener);
+			muse.Muse.setOnCallbackListener(onPlatformCallbackListener);
 			SetupConnect2GServer();
 				
 			SceneMgr.OnConnect();

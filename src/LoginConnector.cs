@@ -24,12 +24,15 @@ public class LoginConnector : NSNetwork.Transmitter
 	}
 
 	/// <summary>
-	/// Callback for the refusal message box: leaves for the lobby and starts the login flow again.
+	/// Callback for the refusal message box: leaves for the lobby and starts the login flow again
+	/// (the platform sign-in). In the editor the login screen is the lobby: StartLogin would resend
+	/// the refused account and password, so the user logs in again from the screen.
 	/// </summary>
 	public void ReturnToLobby(CMsgBoxData MsgData)
 	{
 		muse.Muse.backToLobby();
-		LoginMgr.StartLogin();
+		if (Application.platform != RuntimePlatform.OSXEditor && Application.platform != RuntimePlatform.WindowsEditor)
+			LoginMgr.StartLogin();
 	}
 
 	/// <summary>

@@ -74,7 +74,8 @@ public static class Host
         }
     }
 
-    // The active objects, indented by depth, with the text, sprite and fill that the interface shows.
+    // The active objects, indented by depth, with the text, sprite and fill that the interface shows, and the sound
+    // each audio source plays.
     public static string Show()
     {
         var text = new StringBuilder();
@@ -98,6 +99,10 @@ public static class Host
                 text.Append(' ').Append(member).Append('=');
                 text.Append(value is string ? "\"" + value + "\"" : Convert.ToString(value, CultureInfo.InvariantCulture));
             }
+            // What the speaker gives out: the clip playing, and whether it is muted.
+            var source = component as AudioSource;
+            if (source != null && source.enabled && source.isPlaying && source.clip != null)
+                text.Append(" playing=\"").Append(source.clip.name).Append('"').Append(source.mute ? " muted" : "");
         }
         text.Append('\n');
         for (int i = 0; i < node.childCount; i++)

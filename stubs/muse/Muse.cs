@@ -1,9 +1,10 @@
 // Stand-in for the platform sign-in SDK `muse` (its C# binding: sign-in dialog, session key,
 // platform menubar, platform events), compiled into the game assembly as a Plugin.
-// Nothing here signs anybody in by itself: doLogin waits until the host (from what the user types)
-// or a test answers it through the stand-in-only members AnswerLogin / FailLogin / CancelLogin.
+// Nothing here signs anybody in by itself: doLogin opens the platform's sign-in dialog (SignInDialog)
+// and waits until the user answers it there, which calls the stand-in-only members AnswerLogin /
+// FailLogin / CancelLogin (a host or test may call them as well).
 // The other stand-in-only members (PascalCase) let the host or a test play the platform's part:
-// FireGetAward, FireCallback, RequestSessionKeyUpdate, and the menubar state.
+// FireGetAward, FireCallback, RequestSessionKeyUpdate (also pressed on the platform's Menubar), and the menubar state.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -42,6 +43,13 @@ namespace muse
         // The platform's own domain code ("01", read as WebDomainType.GAMETOWER).
         const string DOMAIN_CODE = "01";
 
+        // The menubar's prefab (Resources).
+        const string MENUBAR = "Muse/Menubar";
+
+        // The sign-in dialog's prefab (Resources), and the dialog open now.
+        const string SIGN_IN_DIALOG = "Muse/SignIn";
+        static GameObject m_Dialog;
+
         static string m_sSessionKey;
         static string m_sLoginExtraInfo;
         static CancelableResultCallback m_PendingLogin;
@@ -60,10 +68,14 @@ namespace muse
         {
         }
 
+        /// <summary>Puts up the platform's menubar (Menubar, the prefab Resources "Muse/Menubar").</summary>
         public static void attachMenubar()
         {
             MenubarAttached = true;
             MenubarVisible = true;
+            GameObject bar = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(MENUBAR));
+            bar.name = "MuseMenubar";
+            UnityEngine.Object.DontDestroyOnLoad(bar);
         }
 
         public static void showMenubar()
@@ -76,11 +88,15 @@ namespace muse
             MenubarVisible = false;
         }
 
-        /// <summary>Opens the platform sign-in; cb is called when the host or a test answers.</summary>
+        /// <summary>Opens the platform sign-in dialog; cb is called when the user answers it.</summary>
         public static void doLogin(CancelableResultCallback cb)
         {
             m_PendingLogin = cb;
             Debug.Log("muse: sign-in requested");
+            if (m_Dialog != null)
+                UnityEngine.Object.Destroy(m_Dialog);
+            m_Dialog = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(SIGN_IN_DIALOG));
+            m_Dialog.name = "MuseSignIn";
         }
 
         public static string getSessionKey()

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The rules that the home screen's attendance books and reward box rest on (issue 9). The reward rules run the
+/// reward manager and its screen in-process; the attendance rule lives in the book scene, so it runs in the player.
+/// </summary>
+public class ShellTests
+{
+    static ShellTests()
+    {
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        Simulation.AssetsRoot = Path.Combine(Session.Root, "Assets");
+    }
+
+    [Fact]
+    public void ANewStampShowsInTheBookOfItsEventOnThePageAfterTheBooksShownBeforeIt()
+    {
+        using var s = new Session();
+        Account amy = s.Servers.Accounts.Add("amy", "pw");
+        amy.Nickname = "Amy";
+        amy.AttendanceBooks.Clear();
+        // Events 102 and 104 are the profile's second and fourth books; only 104 has today's log-in still to come.
+        amy.AttendanceBooks.Add(new AttendanceBook
+        {
+            EventID = 102, Stamps = 10, TokenNum = 4, LastTokenNum = 4, Progress = 1, LastCheckIn = DateTime.Today,
+            Prizes = { new StampPrize { RewardID = 3, TokenNum = 5, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
+                       new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
+        });
+        amy.AttendanceBooks.Add(new AttendanceBook
+        {
+            EventID = 104, Stamps = 5, TokenNum = 1, LastTokenNum = 1, LastCheckIn = DateTime.Today.AddDays(-1),
+            Prizes = { new StampPrize { RewardID = 6, TokenNum = 5, ItemID = 4, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Beach Ball" } },
+        });
+        LogIn(s, "amy");
+
+        s.Do("click 06_AttandanceBtn");
+        string screen = s.WaitFor("Book4");
+        Assert.DoesNotContain("Book1", screen);
+        Assert.DoesNotContain("Book3", screen);
+        // Two books, so two dots; the second page (book 4) is the one shown.
+        Assert.Contains("Sprite_PageCircle1 spriteName=\"PageCircle2\"", screen);
+        Assert.Contains("Sprite_PageCircle2 spriteName=\"PageCircle1\"", screen);
+        Assert.DoesNotContain("Sprite_PageCircle3", screen);
+        // Day 2 of event 104 is the second stamp of book 4, stamped; book 2 keeps its four.
+        string book4 = screen.Substring(screen.IndexOf("Book4"));
+        Assert.Contains("Sprite (Frame5)", Stamp(book4, "Stamp01"));
+        Assert.DoesNotContain("Sprite (Frame5)", Stamp(book4, "Stamp02"));
+        string book2 = screen.Substring(screen.IndexOf("Book2"), screen.IndexOf("Book4") - screen.IndexOf("Book2"));
+        Assert.Contains("Sprite (Frame5)", Stamp(book2, "Stamp03"));
+        Assert.DoesNotContain("Sprite (Frame5)", Stamp(book2, "Stamp04"));
+    }
+
+    [Fact]
+    public void AReceivedRewardIsNeverClaimedAgain()
+    {
+        RewardMgr mgr = RewardHome();
+        List<uint> claims = CaptureClaims();
+        try
+        {
+            mgr.SetRewardList(new List<tagRewardData> { Waiting(1), Waiting(2), Waiting(3) });
+            mgr.ShowRewardUI();
+            mgr.SetRewardReceive(Result(1, ENUM_REWARD_RECEIVE_RESULT.eToAquariem));
+
+            // A pressed row offers its receive button, unless its reward has been received.
+            Row(mgr, 2).SendMessage("OnPress", true);
+            Assert.True(Row(mgr, 2).transform.Find("Btn_Receive").gameObject.activeSelf);
+            Row(mgr, 1).SendMessage("OnPress", true);
+            Assert.False(Row(mgr, 1).transform.Find("Btn_Receive").gameObject.activeSelf);
+            Assert.True(Row(mgr, 1).transform.Find("Sprite_ReceivedLabel").gameObject.activeSelf);
+
+            mgr.m_oRewardUI.transform.Find("Ancher_Top/Btn_ReceiveAll").gameObject.SendMessage("OnClick");
+            claims.Sort();
+            Assert.Equal(new uint[] { 2, 3 }, claims.ToArray());
+        }
+        finally
+        {
+            ConnectInterface.Instance.ClearAllDelegate();
+        }
+    }
+
+    [Fact]
+    public void ReceiveAllIsOnOnlyWhileARewardWaits()
+    {
+        RewardMgr mgr = RewardHome();
+        Func<bool> on = () => mgr.m_oRewardUI.transform.Find("Ancher_Top/Btn_ReceiveAll").GetComponent<UIButtonMessage>().enabled;
+
+        mgr.SetRewardList(new List<tagRewardData> { Received(1) });
+        Assert.False(on());
+
+        mgr.SetRewardList(new List<tagRewardData> { Received(1), Waiting(2) });
+        Assert.True(on());
+
+        mgr.SetRewardReceive(Result(2, ENUM_REWARD_RECEIVE_RESULT.eToWe5Online));
+        Assert.False(on());
+    }
+
+    // The parts of the home screen the reward manager uses: a "Panel" and a "Camera", where it builds the gift
+    // box and the reward screen, and the string table and packet sender it reaches through Libs.
+    static RewardMgr RewardHome()
+    {
+        Simulation.Reset();
+        new GameObject("Camera").AddComponent<Camera>();
+        new GameObject("Panel");
+        Libs.StringMgr = CStringMgr.Instance;
+        Libs.NetPacket_ = NetPacket.Instance;
+        return new GameObject("RewardMgr").AddComponent<RewardMgr>();
+    }
+
+    // The serial numbers of the reward claims the game sends to the game server.
+    static List<uint> CaptureClaims()
+    {
+        var claims = new List<uint>();
+        ConnectInterface.Instance.RegisterSendDt(SERVER_TYPE.SOCIAL, (command, data, size) =>
+        {
+            if (command == (byte)S2CSOCIAL.eMobile_General_Rewardbox_Receive) claims.Add(BitConverter.ToUInt32(data, 0));
+            return default(DalverexStatus);
+        });
+        return claims;
+    }
+
+    static GameObject Row(RewardMgr mgr, uint serialNo)
+    {
+        return mgr.m_oRewardUI.transform.Find("RewardListPanel/RewardGrid/" + (100000 - serialNo).ToString("D5")).gameObject;
+    }
+
+    static tagRewardData Waiting(uint serialNo)
+    {
+        return new tagRewardData { RewardSerialNo = serialNo, ucRewardType = (byte)ENUM_REWARD_TYPE.eShellMoney, ItemNum = 10, ItemName = "Shells " + serialNo, EndTime = "2099/01/01 00:00" };
+    }
+
+    static tagRewardData Received(uint serialNo)
+    {
+        tagRewardData data = Waiting(serialNo);
+        data.ucIsReceive = 1;
+        return data;
+    }
+
+    // The game server's answer to a claim.
+    static tagReceiveResultData Result(uint serialNo, ENUM_REWARD_RECEIVE_RESULT result)
+    {
+        return new tagReceiveResultData { RewardSerialNo = serialNo, ReceiveResultCode = (byte)result };
+    }
+
+    // The lines of one stamp of a book on the screen.
+    static string Stamp(string book, string name)
+    {
+        int from = book.IndexOf(name);
+        Assert.True(from >= 0, name + " not in " + book);
+        int next = book.IndexOf("Stamp", from + name.Length);
+        return next < 0 ? book.Substring(from) : book.Substring(from, next - from);
+    }
+
+    static void LogIn(Session s, string account)
+    {
+        s.WaitFor("BTN_Login");
+        s.Do("type Input_Count " + account);
+        s.Do("type Input_Pass pw");
+        s.Do("click BTN_Login");
+        s.WaitFor("Button-bot-Attandance1");   // the books' prizes have come: the attendance button is unlocked
+    }
+}

@@ -1,0 +1,374 @@
+using System;
+using System.IO;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// The social jobs (issue 13), each run from the start as a user runs it: Alice logs in and opens ICallCall
+/// from the bottom menu; her friends are bots, second players the stand-in game server plays.
+/// </summary>
+public class SocialJobsTests
+{
+    // The chat histories go beside the data folder, so each session gets a folder of its own.
+    static Session NewSession(string dataPath = null)
+    {
+        return new Session(dataPath: dataPath ?? Path.Combine(Directory.CreateTempSubdirectory("social").FullName, "data"));
+    }
+
+    static Account Player(Session s, string nickname, bool bot = true)
+    {
+        Account account = s.Servers.Accounts.Add(nickname.ToLowerInvariant(), "pw");
+        account.Nickname = nickname;
+        account.Bot = bot;
+        return account;
+    }
+
+    // Alice, with Bob, an online friend.
+    static Account Alice(Session s, out Account bob)
+    {
+        Account alice = Player(s, "Alice", bot: false);
+        bob = Player(s, "Bob");
+        alice.Befriend(bob);
+        return alice;
+    }
+
+    static void LogIn(Session s)
+    {
+        s.WaitFor("BTN_Login");
+        s.Do("type Input_Count alice");
+        s.Do("type Input_Pass pw");
+        s.Do("click BTN_Login");
+        s.WaitFor("Button-bot-home1");
+    }
+
+    static string OpenICallCall(Session s)
+    {
+        LogIn(s);
+        s.Do("click 04_iCallCallBtn");
+        s.WaitFor("Name text=\"Alice\"");
+        return s.WaitFor("Name text=\"Bob\"");   // the last list the server sends
+    }
+
+    // The part of the screen from a line holding `from` to the next `to`.
+    static string Block(string screen, string from, string to)
+    {
+        int at = screen.IndexOf(from);
+        Assert.True(at >= 0, "no " + from + " in\n" + screen);
+        int end = screen.IndexOf(to, at + from.Length);
+        return screen.Substring(at, (end < 0 ? screen.Length : end) - at);
+    }
+
+    static void Until(Session s, Func<bool> condition)
+    {
+        bool met = condition();
+        for (int i = 0; i < 50 && !met; i++)
+        {
+            s.Do("wait 0.2");
+            met = condition();
+        }
+        Assert.True(met);
+    }
+
+    [Fact]
+    public void TheFriendListShowsMyCardTheGroupsLoversFirstAndTheFriendCount()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        Account carol = Player(s, "Carol");
+        alice.Lovers.Add(carol.Idx);
+        carol.Lovers.Add(alice.Idx);
+        Account dan = Player(s, "Dan");
+        dan.BotOnline = false;
+        alice.Befriend(dan);
+
+        string screen = OpenICallCall(s);
+        int lovers = screen.IndexOf("Name text=\"Lovers(1)\"");
+        Assert.InRange(lovers, 0, screen.IndexOf("Name text=\"Friends(2)\""));
+        Assert.Contains("Name text=\"Carol\"", screen);
+        Assert.Contains("Server text=\"Server 1\"", Block(screen, "Name text=\"Bob\"", "Background"));
+        Assert.Contains("Server text=\"Offline\"", Block(screen, "Name text=\"Dan\"", "Background"));
+        Assert.Contains("Name text=\"Friends (2)\"", screen);
+    }
+
+    [Fact]
+    public void AGroupFoldsAndUnfolds()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        Account carol = Player(s, "Carol");
+        alice.Lovers.Add(carol.Idx);
+        carol.Lovers.Add(alice.Idx);
+        OpenICallCall(s);
+
+        s.Do("click GroupNodeUI(Clone)");   // the lovers
+        string screen = s.Do("show");
+        Assert.Contains("Button spriteName=\"Btn_Hide\"", screen);
+        Assert.DoesNotContain("Carol", screen);
+        Assert.Contains("Bob", screen);
+
+        s.Do("wait 0.5");
+        s.Do("click GroupNodeUI(Clone)");
+        Assert.Contains("Carol", s.Do("show"));
+    }
+
+    [Fact]
+    public void SearchingMyListShowsTheMatchesOrTheNotFoundNotice()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        alice.Befriend(Player(s, "Dan"));
+        OpenICallCall(s);
+
+        s.Do("click BTN_ClickSearch");
+        s.Do("type Search/Input Bo");
+        string screen = s.Do("show");
+        Assert.Contains("Bob", screen);
+        Assert.DoesNotContain("Dan", screen);
+        Assert.DoesNotContain("SearchFail", screen);
+
+        s.Do("type Search/Input \b\bzz");
+        Assert.Contains("SearchFail text=\"No friend found.\"", s.Do("show"));
+
+        s.Do("click Search/Button");
+        screen = s.Do("show");
+        Assert.Contains("Bob", screen);
+        Assert.Contains("Dan", screen);
+        Assert.Contains("Name text=\"Friends (2)\"", screen);
+    }
+
+    [Fact]
+    public void MyMoodMessageIsSetAndABlockedOrTooLongOneIsPutBack()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        OpenICallCall(s);
+
+        s.Do("type MoodMsgUI Happy");
+        s.Do("submit MoodMsgUI");
+        Until(s, () => alice.MoodMsg == "Happy");
+
+        s.Do("type MoodMsgUI \b\b\b\b\byou idiot");
+        s.Do("submit MoodMsgUI");
+        s.WaitFor("The text contains words that are not allowed.");
+        s.Do("click Btn_OK");
+        Assert.Contains("MoodMsgUI text=\"Happy\"", s.Do("show"));
+
+        s.Do("type MoodMsgUI " + new string('!', 60));
+        s.Do("submit MoodMsgUI");
+        Assert.Contains("MoodMsgUI text=\"Happy\"", s.Do("show"));
+        Assert.Equal("Happy", alice.MoodMsg);
+    }
+
+    [Fact]
+    public void AFriendAddedByNameIsInTheList()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        Account eve = Player(s, "Eve");
+        OpenICallCall(s);
+
+        s.Do("click Standard/Button");
+        s.Do("click Btn_Add");   // no name: nothing is asked
+        s.Do("wait 0.5");
+        Assert.DoesNotContain("Result text=", s.Do("show"));
+
+        s.Do("type AddFriendUI/Anchor_Top/Input Eve");
+        s.Do("click Btn_Add");
+        s.WaitFor("Result text=\"Friend added.\"");
+        s.Do("click Btn_Back");
+        string screen = s.Do("show");
+        Assert.Contains("Name text=\"Eve\"", screen);
+        Assert.Contains("Name text=\"Friends (2)\"", screen);
+        Assert.True(alice.Friends.ContainsKey(eve.Idx));
+    }
+
+    [Fact]
+    public void AFriendRequestAsksAndYesAddsTheFriendWhileNoDoesNot()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        Account frank = Player(s, "Frank");
+        Account gina = Player(s, "Gina");
+        LogIn(s);
+        Until(s, () => s.Servers.Game.Connections.Exists(c => c.Account == alice));
+
+        s.Servers.Game.Social.AskFriend(frank, alice);   // waits for the social scene
+        s.Do("wait 0.5");
+        s.Do("click 04_iCallCallBtn");
+        s.WaitFor("Frank wants to be your friend. Accept?");
+        s.Do("click Btn_Yes");
+        s.WaitFor("Friend added.");
+        s.Do("click Btn_OK");
+        Assert.Contains("Name text=\"Frank\"", s.Do("show"));
+
+        s.Servers.Game.Social.AskFriend(gina, alice);
+        s.WaitFor("Gina wants to be your friend. Accept?");
+        s.Do("click Btn_No");
+        s.Do("wait 0.5");
+        Assert.DoesNotContain("Gina", s.Do("show"));
+        Assert.False(alice.Friends.ContainsKey(gina.Idx));
+    }
+
+    [Fact]
+    public void ASidewaysSwipeDeletesAFriendButNotALover()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out Account bob);
+        Account carol = Player(s, "Carol");
+        alice.Lovers.Add(carol.Idx);
+        carol.Lovers.Add(alice.Idx);
+        OpenICallCall(s);
+
+        s.Do("drag FriendNodeUI(Clone) 120 10");   // Carol's row: a lover
+        Assert.DoesNotContain("MsgBoxUI", s.Do("show"));
+
+        s.Do("click GroupNodeUI(Clone)");   // folds the lovers, so Bob's is the first row
+        s.Do("drag FriendNodeUI(Clone) 120 10");
+        s.WaitFor("Remove Bob from your friends?");
+        s.Do("click Btn_Yes");
+        string screen = s.WaitFor("Name text=\"Friends (0)\"");
+        Assert.DoesNotContain("Bob", screen);
+        Assert.Empty(bob.Friends);
+    }
+
+    [Fact]
+    public void RecommendedFriendsShowOneAtATimeAndOneIsAdded()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out _);
+        Account eve = Player(s, "Eve");
+        Player(s, "Frank");
+        OpenICallCall(s);
+
+        s.Do("click Standard/Button");
+        s.Do("click Btn_Recommand");
+        string screen = s.WaitFor("RecFriendNodeUI(Clone)");
+        Assert.Contains("Name text=\"Eve\"", screen);
+        Assert.DoesNotContain("Frank", screen);
+
+        s.Do("click RecFriendNodeUI(Clone)/Button");
+        s.WaitFor("Friend added.");
+        s.Do("click Btn_OK");
+        Assert.True(alice.Friends.ContainsKey(eve.Idx));
+
+        s.Do("click RecFriendUI/Anchor_Top/Btn_Back");
+        s.Do("click Btn_Recommand");
+        s.WaitFor("Name text=\"Frank\"");
+    }
+
+    [Fact]
+    public void AChatShowsItsHistoryFromEarlierRunsWithDaySeparatorsAndTimes()
+    {
+        string folder = Directory.CreateTempSubdirectory("social").FullName;
+        using var s = NewSession(Path.Combine(folder, "data"));
+        Account alice = Alice(s, out Account bob);
+        DateTime yesterday = DateTime.Today.AddDays(-1);
+        DateTime earlier = DateTime.Now.AddMinutes(-1);
+        File.WriteAllLines(Path.Combine(folder, alice.Idx + "_" + bob.Idx + ".icc"), new[]
+        {
+            "0," + yesterday.AddHours(9).AddMinutes(5).ToBinary() + ",See you, Alice",
+            "1," + earlier.ToBinary() + ",Morning",
+        });
+        OpenICallCall(s);
+
+        s.Do("click FriendNodeUI(Clone)");
+        string screen = s.WaitFor("TitleName text=\"Bob\"");
+        string[] days = { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" };
+        foreach (DateTime day in new[] { yesterday, earlier })
+            Assert.Contains("Content text=\"" + day.Month + "/" + day.Day + "(" + days[(int)day.DayOfWeek] + ")\"", screen);
+        Assert.Contains("Time text=\"9:05\"", Block(screen, "Label text=\"See you, Alice\"", "(Clone)"));
+        Assert.Contains("Time text=\"" + earlier.ToString("H:mm") + "\"", Block(screen, "Label text=\"Morning\"", "(Clone)"));
+    }
+
+    [Fact]
+    public void AMessageWithAnEmoteIsSentAndAnsweredButNotWhenBlocked()
+    {
+        using var s = NewSession();
+        Alice(s, out _);
+        OpenICallCall(s);
+        s.Do("click FriendNodeUI(Clone)");
+
+        s.Do("type TalkUI/Input hello");
+        s.Do("click Btn_Emote");
+        s.Do("click EmoteNodeUI(Clone)");
+        s.Do("click Btn_Speak");
+        string screen = s.WaitFor("Label text=\"Re: hello:)\"");
+        Assert.Contains("EmotePic(Clone) spriteName=\"Emote_Smile\"", Block(screen, "Label text=\"hello:)\"", "Time"));
+
+        s.Do("type TalkUI/Input idiot");
+        s.Do("click Btn_Speak");
+        s.WaitFor("Your message contains words that are not allowed.");
+        s.Do("click Btn_OK");
+        Assert.DoesNotContain("idiot", s.Do("show"));
+    }
+
+    [Fact]
+    public void AMessageShowsInTheOpenChatOrRaisesTheUnreadBadges()
+    {
+        using var s = NewSession();
+        Account alice = Alice(s, out Account bob);
+        OpenICallCall(s);
+
+        s.Servers.Game.Social.SendWhisper(bob, alice, "Hi Alice");
+        string screen = s.WaitFor("MsgNumber text=\"1\"");
+        Assert.Contains("Label_ICCNum text=\"1\"", screen);
+
+        s.Do("click FriendNodeUI(Clone)");
+        s.WaitFor("Label text=\"Hi Alice\"");
+        s.Servers.Game.Social.SendWhisper(bob, alice, "Still here?");
+        s.WaitFor("Label text=\"Still here?\"");
+
+        s.Do("click Btn_Return");
+        screen = s.Do("show");
+        Assert.DoesNotContain("MsgNumber", screen);
+        Assert.DoesNotContain("Label_ICCNum", screen);
+    }
+
+    [Fact]
+    public void AFriendGoingOfflineAndOnlineChangesTheRowAndTheChatInput()
+    {
+        using var s = NewSession();
+        Alice(s, out Account bob);
+        OpenICallCall(s);
+
+        s.Servers.Game.Social.SetBotOnline(bob, false);
+        s.WaitFor("Server text=\"Offline\"");
+        s.Do("click FriendNodeUI(Clone)");
+        s.Do("type TalkUI/Input hi");   // the input is off
+        Assert.DoesNotContain("Input text=", s.Do("show"));
+
+        s.Servers.Game.Social.SetBotOnline(bob, true);
+        Until(s, () => { s.Do("type TalkUI/Input hi"); return s.Do("show").Contains("Input text=\"hi\""); });
+        s.Do("click Btn_Return");
+        s.WaitFor("Server text=\"Server 1\"");
+    }
+
+    [Fact]
+    public void EscapeAsksToGoHomeAndTheChatIsSavedWhenThePlayerEnds()
+    {
+        string folder = Directory.CreateTempSubdirectory("social").FullName;
+        using var s = NewSession(Path.Combine(folder, "data"));
+        Account alice = Alice(s, out Account bob);
+        OpenICallCall(s);
+        s.Do("click FriendNodeUI(Clone)");
+        s.Do("type TalkUI/Input hello");
+        s.Do("click Btn_Speak");
+        s.WaitFor("Re: hello");
+
+        s.Do("key Escape");   // drops the focus
+        s.Do("key Escape");   // back to the list
+        s.Do("key Escape");
+        s.WaitFor("Go back to the main page?");
+        s.Do("click Btn_Yes");
+        s.WaitFor("HomeUI");
+        s.Do("wait 1");
+        s.Do("key Escape");
+        s.WaitFor("Leave the game?");
+        s.Do("click Btn_Yes");
+        Assert.True(s.Exited(10000));
+
+        string[] lines = File.ReadAllLines(Path.Combine(folder, alice.Idx + "_" + bob.Idx + ".icc"));
+        Assert.Equal(new[] { "1", "0" }, Array.ConvertAll(lines, line => line.Split(',')[0]));
+        Assert.EndsWith(",Re: hello", lines[1]);
+    }
+}
