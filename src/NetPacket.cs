@@ -467,9 +467,9 @@ public partial class NetPacket
         {
             tagBookClientRewardData tData = new tagBookClientRewardData();
             tData = (tagBookClientRewardData)cStruct_.GetValue((ushort)2, i);
-            // Entries go into a shared dictionary that is never cleared here; asking again for a
-            // RewardID already stored makes Add throw.
-            RewardMgr.dicBookClientRewardData.Add(tData.RewardID, tData);
+            // Entries go into a shared dictionary that is never cleared here; a RewardID already
+            // stored (the data comes again after another login) is replaced.
+            RewardMgr.dicBookClientRewardData[tData.RewardID] = tData;
         }
     }
     #endregion

@@ -24,6 +24,8 @@ public static class Program
             string output = Host.Execute(line);
             if (output.Length > 0) Console.Write(output.EndsWith("\n") ? output : output + "\n");
         }
+        // Closing the player quits the game, as Unity's player does (OnApplicationQuit runs).
+        if (!Simulation.QuitRequested) Application.Quit();
         servers?.Stop();
         return 0;
     }

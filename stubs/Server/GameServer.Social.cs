@@ -161,7 +161,6 @@ namespace StandIn
                 memos.Add(new MemoData { ID = (int)other.Idx, MoodMsg = other.MoodMsg });
             }
             connection.Send((byte)G2C.FRIEND_LIST, ListToBytes(friends));
-
             connection.Send((byte)G2C.FRIEND_MEMO_LIST, ListToBytes(memos));
 
             StateData online = new StateData { ID = (int)me.Idx, State = State(me), ServerName = ServerName };
@@ -286,8 +285,8 @@ namespace StandIn
 
         /// <summary>
         /// WHISPER to a friend or lover: WHISPER_RESULT to the sender (HE_IS_LOGOUT while the receiver is
-        /// offline, NOTFOUND for anyone else), SEND_WHISPER to the receiver; a bot answers "Re: " and the
-        /// message.
+        /// offline, NOTFOUND for anyone else), SEND_WHISPER to the receiver; a bot answers a player "Re: " and
+        /// the message.
         /// </summary>
         private void Whisper(Account me, WhisperData whisper)
         {
@@ -312,7 +311,7 @@ namespace StandIn
                 ID = (int)me.Idx, Name = me.Nickname, Type = whisper.Type, Color = whisper.Color, State = whisper.State, Message = whisper.Message,
             };
             Send(other, (byte)G2C.SEND_WHISPER, delivered.ToBytes());
-            if (other.Bot)
+            if (other.Bot && !me.Bot)
             {
                 Whisper(other, new WhisperData { ID = (int)me.Idx, Name = me.Nickname, Message = "Re: " + whisper.Message });
             }

@@ -88,8 +88,9 @@ namespace UnityEngine
             if (root == null || path == null) return null;
             foreach (string ext in AssetFiles.Extensions)
             {
-                string file = Path.GetFullPath(Path.Combine(root, "Resources", path + ext));
-                if (!File.Exists(file)) continue;
+                // Unity finds resources whatever the case of the path.
+                string file = FindIgnoringCase(Path.Combine(root, "Resources"), path + ext);
+                if (file == null) continue;
                 Object cached;
                 if (s_Cache.TryGetValue(file, out cached) && Object.IsAlive(cached)) return cached;
                 Object asset = AssetFiles.Load(file);
@@ -97,6 +98,20 @@ namespace UnityEngine
                 return asset;
             }
             return null;
+        }
+
+        static string FindIgnoringCase(string folder, string path)
+        {
+            foreach (string part in path.Split('/', '\\'))
+            {
+                if (!Directory.Exists(folder)) return null;
+                string next = Path.Combine(folder, part);
+                if (!File.Exists(next) && !Directory.Exists(next))
+                    next = Array.Find(Directory.GetFileSystemEntries(folder), e => string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase));
+                if (next == null) return null;
+                folder = next;
+            }
+            return File.Exists(folder) ? Path.GetFullPath(folder) : null;
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(true); }
