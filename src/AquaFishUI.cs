@@ -23,8 +23,6 @@ public class AquaFishUI : MonoBehaviour
 	private GameObject m_objStatus;
 	private UISprite m_oStatusSprite;
 
-	private bool m_bIsVisible;
-
 	private uint m_uiFishKind;
 	private string m_sFishAtlasName;
 	private UIAtlas m_oFishAtlas;
@@ -38,7 +36,6 @@ public class AquaFishUI : MonoBehaviour
 		m_oFishSprite = m_tfmFishImg.GetComponent<UISprite>();
 		m_objStatus = transform.FindChild(STATUS_IMG_NAME).gameObject;
 		m_oStatusSprite = m_objStatus.GetComponent<UISprite>();
-		m_bIsVisible = gameObject.activeSelf;
 	}
 
 	/// <summary>
@@ -77,12 +74,11 @@ public class AquaFishUI : MonoBehaviour
 
 	public bool IsVisible()
 	{
-		return m_bIsVisible;
+		return gameObject.activeSelf;
 	}
 
 	public void SetVisible(bool bVisible)
 	{
-		m_bIsVisible = bVisible;
 		gameObject.SetActive(bVisible);
 	}
 

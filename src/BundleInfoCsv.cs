@@ -22,26 +22,13 @@ public class BundleInfoCsv : CCsv
             return;
         }
 
-        if (!ParseHeader())
-        {
-            Close();
-            return;
-        }
-
-        // A repeated name keeps its last row.
+        ParseHeader();
         while (ParseNext())
         {
             string sName = GetStr(0);
-            if (sName.Length == 0)
-            {
-                continue;
-            }
-
             ENUM_BUNDLE_TYPE eType = (ENUM_BUNDLE_TYPE)GetNum(2);
             m_oMapVersion[sName] = GetNum(1);
             m_oMapType[sName] = eType;
-
-            m_oPreloadList.Remove(sName);
             if (eType == ENUM_BUNDLE_TYPE.ePreload || eType == ENUM_BUNDLE_TYPE.ePreloadNoCache)
             {
                 m_oPreloadList.Add(sName);
@@ -71,10 +58,10 @@ public class BundleInfoCsv : CCsv
     }
 
     /// <summary>
-    /// The preload bundles in table order, as a new list the caller may change.
+    /// The preload bundles in table order.
     /// </summary>
     public List<string> GetPreloadBundleList()
     {
-        return new List<string>(m_oPreloadList);
+        return m_oPreloadList;
     }
 }

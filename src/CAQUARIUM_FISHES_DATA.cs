@@ -1,7 +1,8 @@
 /// <summary>
 /// A list of fish records: the fry table (SOCIAL2C_AQUARIUM_FISH_SETTING_DATA_ACK, one record per
 /// fish kind) and the host's fish (SOCIAL2C_AQUARIUM_HOST_FISH_DATA_ADDITION). Field 1 counts the
-/// records that are set; the array always takes its full FISH_MAX slots, one per fish kind 0-79.
+/// records that are set; the array always takes its full FISH_MAX slots, as many as there are fish
+/// kinds (0-79).
 /// </summary>
 public class CAQUARIUM_FISHES_DATA : CStructBase
 {

@@ -5,14 +5,12 @@
 public class CAddFriendMsgBoxData : CMsgBoxData
 {
 	public readonly int ID;
-	public readonly string Name;
 
 	public CAddFriendMsgBoxData( int iID, string rName )
 		: base( MessageBoxStyle.Common, Libs.StringMgr.GetString( ENUM_STRING.QUERY_ADD_FRIEND, rName ),
 		        MessageBoxType.eCrossCheck, OnAccept, OnRefuse )
 	{
 		ID = iID;
-		Name = rName;
 	}
 
 	private static void OnAccept( CMsgBoxData Data )

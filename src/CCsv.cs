@@ -1,12 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text;
 using UnityEngine;
 
 /// <summary>
 /// Base of the table readers. A table is comma-separated text, one row a line (\r\n, \n or \r);
-/// a cell in double quotes may hold commas and line breaks, and "" inside it is one quote. Blank
-/// lines are not rows. OpenTxt takes the text itself, Open the path of a Resources TextAsset.
+/// blank lines are not rows. OpenTxt takes the text itself, Open the path of a Resources TextAsset.
 /// ParseHeader reads the first row and drops it; ParseNext moves to the next row, whose cells
 /// the getters read by column index from 0.
 /// The number getters read a cell as C's atoi/atof do: leading spaces, a sign and the digits up to
@@ -15,17 +14,15 @@ using UnityEngine;
 /// </summary>
 public class CCsv
 {
-    private int m_iBufSize = 0;
-    private List<List<string>> m_oRowList = null;
+    private List<string[]> m_oRowList = null;
     private int m_iRow = -1;
 
     /// <summary>
-    /// Clears any open table. bufSize is the expected number of cells a row.
+    /// Clears any open table. bufSize, the expected number of cells a row, needs no buffer here.
     /// </summary>
     public void Init(int bufSize)
     {
         Close();
-        m_iBufSize = bufSize;
     }
 
     /// <summary>
@@ -54,79 +51,11 @@ public class CCsv
             return false;
         }
 
-        m_oRowList = new List<List<string>>();
-        List<string> oRow = new List<string>(m_iBufSize);
-        StringBuilder oCell = new StringBuilder();
-        bool bQuoted = false;
-        bool bRowHasText = false;
-        int i = 0;
-
-        if (text.Length > 0 && text[0] == '\uFEFF')
+        m_oRowList = new List<string[]>();
+        foreach (string sLine in text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
         {
-            i = 1;
+            m_oRowList.Add(sLine.Split(','));
         }
-
-        for (; i < text.Length; ++i)
-        {
-            char c = text[i];
-            if (bQuoted)
-            {
-                if (c == '"')
-                {
-                    if (i + 1 < text.Length && text[i + 1] == '"')
-                    {
-                        oCell.Append('"');
-                        ++i;
-                    }
-                    else
-                    {
-                        bQuoted = false;
-                    }
-                }
-                else
-                {
-                    oCell.Append(c);
-                }
-            }
-            else if (c == '"')
-            {
-                bQuoted = true;
-                bRowHasText = true;
-            }
-            else if (c == ',')
-            {
-                oRow.Add(oCell.ToString());
-                oCell.Length = 0;
-                bRowHasText = true;
-            }
-            else if (c == '\r' || c == '\n')
-            {
-                if (c == '\r' && i + 1 < text.Length && text[i + 1] == '\n')
-                {
-                    ++i;
-                }
-                if (bRowHasText || oCell.Length > 0)
-                {
-                    oRow.Add(oCell.ToString());
-                    m_oRowList.Add(oRow);
-                    oRow = new List<string>(m_iBufSize);
-                }
-                oCell.Length = 0;
-                bRowHasText = false;
-            }
-            else
-            {
-                oCell.Append(c);
-            }
-        }
-
-        if (bRowHasText || oCell.Length > 0)
-        {
-            oRow.Add(oCell.ToString());
-            m_oRowList.Add(oRow);
-        }
-
-        m_iRow = -1;
         return true;
     }
 
@@ -166,8 +95,8 @@ public class CCsv
         {
             return string.Empty;
         }
-        List<string> oRow = m_oRowList[m_iRow];
-        if (col >= oRow.Count)
+        string[] oRow = m_oRowList[m_iRow];
+        if (col >= oRow.Length)
         {
             return string.Empty;
         }
@@ -210,17 +139,11 @@ public class CCsv
     }
 
     /// <summary>
-    /// "true" in any case is true; otherwise the cell is read as a number and any value but 0 is
-    /// true.
+    /// Any number but 0 is true.
     /// </summary>
     public bool GetBool(ushort col)
     {
-        string sCell = GetStr(col).Trim();
-        if (string.Compare(sCell, "true", true) == 0)
-        {
-            return true;
-        }
-        return ParseInteger(sCell) != 0;
+        return ParseInteger(GetStr(col)) != 0;
     }
 
     // Leading spaces, an optional sign, then decimal digits; the rest of the cell is ignored.
@@ -242,7 +165,8 @@ public class CCsv
         return bNegative ? -lValue : lValue;
     }
 
-    // The longest leading part that reads as a decimal number with an optional exponent.
+    // The longest leading part made of a sign, digits and a decimal point, read as a number; 0 when
+    // that part does not read as one.
     private static double ParseReal(string sCell)
     {
         int iStart = SkipSpaces(sCell, 0);
@@ -251,47 +175,13 @@ public class CCsv
         {
             ++i;
         }
-
-        int iDigits = 0;
-        for (; i < sCell.Length && sCell[i] >= '0' && sCell[i] <= '9'; ++i)
-        {
-            ++iDigits;
-        }
-        if (i < sCell.Length && sCell[i] == '.')
+        while (i < sCell.Length && ((sCell[i] >= '0' && sCell[i] <= '9') || sCell[i] == '.'))
         {
             ++i;
-            for (; i < sCell.Length && sCell[i] >= '0' && sCell[i] <= '9'; ++i)
-            {
-                ++iDigits;
-            }
-        }
-        if (iDigits == 0)
-        {
-            return 0;
-        }
-
-        int iEnd = i;
-        if (i < sCell.Length && (sCell[i] == 'e' || sCell[i] == 'E'))
-        {
-            ++i;
-            if (i < sCell.Length && (sCell[i] == '+' || sCell[i] == '-'))
-            {
-                ++i;
-            }
-            if (i < sCell.Length && sCell[i] >= '0' && sCell[i] <= '9')
-            {
-                for (; i < sCell.Length && sCell[i] >= '0' && sCell[i] <= '9'; ++i)
-                {
-                }
-                iEnd = i;
-            }
         }
 
         double dValue;
-        if (!double.TryParse(sCell.Substring(iStart, iEnd - iStart), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
-        {
-            return 0;
-        }
+        double.TryParse(sCell.Substring(iStart, i - iStart), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue);
         return dValue;
     }
 

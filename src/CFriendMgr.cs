@@ -91,9 +91,4 @@ public class CFriendMgr : CMemberMgr<CFriendNode>
 			return;
 		m_iNowRecommand = ( m_iNowRecommand + 1 ) % m_RecommandList.Count;
 	}
-
-	protected override string Describe( CFriendNode Node )
-	{
-		return DescribeFriend( Node );
-	}
 }

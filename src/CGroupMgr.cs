@@ -14,10 +14,4 @@ public class CGroupMgr : CMemberMgr<CGroupNode>
 			return _Instance;
 		}
 	}
-
-	protected override string Describe( CGroupNode Node )
-	{
-		return string.Format( "ID {0}, Name {1}, Relation {2}, Members {3}, Show {4}",
-		                      Node.ID, Node.Name, Node.Relation, Node.ChildNumber, Node.Show );
-	}
 }

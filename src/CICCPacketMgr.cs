@@ -12,11 +12,6 @@ using UnityEngine;
 /// </summary>
 public class CICCPacketMgr
 {
-	/// <summary>
-	/// The game server's transmitter index, the first argument of ConnectInterface.SendData.
-	/// </summary>
-	public const int GAME_SERVER = 2;
-
 	private static CICCPacketMgr _Instance = null;
 	public static CICCPacketMgr Instance
 	{
@@ -75,10 +70,7 @@ public class CICCPacketMgr
 			byte[] ayText = SAPI.String2Bytes( rText );
 			while ( ayText.Length > iSize )
 			{
-				int iCut = rText.Length - 1;
-				if ( iCut > 0 && char.IsLowSurrogate( rText[iCut] ) )
-					iCut--;
-				rText = rText.Substring( 0, iCut );
+				rText = rText.Substring( 0, rText.Length - 1 );
 				ayText = SAPI.String2Bytes( rText );
 			}
 			return ayText;
@@ -168,7 +160,7 @@ public class CICCPacketMgr
 	}
 
 	/// <summary>
-	/// 4 bytes: ID. DELETE_GROUP (211) and the lover sub-command REMOVE_LOVER.
+	/// 4 bytes: ID. DELETE_GROUP (211).
 	/// </summary>
 	public class IDData : Record
 	{
@@ -379,7 +371,7 @@ public class CICCPacketMgr
 
 	/// <summary>
 	/// LOVER_PACKET (199) starts with this sub-command byte (NSNetwork.G2C_LOVER); then LOVER_LIST
-	/// has a list of MemberData, ADD_LOVER one MemberData and REMOVE_LOVER one IDData.
+	/// has a list of MemberData.
 	/// </summary>
 	public class LoverHeadData : Record
 	{
@@ -395,7 +387,7 @@ public class CICCPacketMgr
 
 	private void Send( NSNetwork.C2G eCmd, byte[] ayData )
 	{
-		ConnectInterface.Instance.SendData( GAME_SERVER, (byte)eCmd, ayData, (ushort)ayData.Length );
+		ConnectInterface.Instance.SendData( SERVER_TYPE.SOCIAL, (byte)eCmd, ayData, (ushort)ayData.Length );
 	}
 
 	/// <summary>
@@ -706,32 +698,21 @@ public class CICCPacketMgr
 	}
 
 	/// <summary>
-	/// CHANGE_RELATION (214), RelationData: NONE removes the friend (or lover).
+	/// CHANGE_RELATION (214), RelationData: NONE removes the friend.
 	/// </summary>
 	public void SC_ChangeRelation( byte[] content, int beginIdx )
 	{
 		RelationData Data = Read<RelationData>( content, beginIdx );
-
 		CFriendNode Node = ICC.FriendMgr.GetByID( Data.ID );
-		if ( Node != null )
-		{
-			if ( Data.Relation == ENUM_RELATION.NONE )
-				ICC.FriendMgr.Remove( Node );
-			else
-			{
-				Node.Relation = Data.Relation;
-				ICC.FriendMgr.RefreshUI();
-			}
+		if ( Node == null )
 			return;
-		}
 
-		Node = ICC.LoverMgr.GetByID( Data.ID );
-		if ( Node != null )
+		if ( Data.Relation == ENUM_RELATION.NONE )
+			ICC.FriendMgr.Remove( Node );
+		else
 		{
-			if ( Data.Relation == ENUM_RELATION.NONE )
-				ICC.LoverMgr.Remove( Node );
-			else
-				Node.Relation = Data.Relation;
+			Node.Relation = Data.Relation;
+			ICC.FriendMgr.RefreshUI();
 		}
 	}
 
@@ -819,9 +800,8 @@ public class CICCPacketMgr
 	}
 
 	/// <summary>
-	/// LOVER_PACKET (199): LoverHeadData, then by sub-command a list of MemberData (LOVER_LIST), one
-	/// MemberData (ADD_LOVER) or one IDData (REMOVE_LOVER). No client code answers the other
-	/// sub-commands.
+	/// LOVER_PACKET (199): LoverHeadData, then for LOVER_LIST a list of MemberData: replaces every
+	/// lover. No client code answers the other sub-commands.
 	/// </summary>
 	public void SC_LoverPacket( byte[] content, int beginIdx )
 	{
@@ -829,39 +809,16 @@ public class CICCPacketMgr
 		LoverHeadData Head = new LoverHeadData();
 		Head.Read( oReader );
 
-		switch ( Head.SubCmd )
+		if ( Head.SubCmd != NSNetwork.G2C_LOVER.LOVER_LIST )
 		{
-			case NSNetwork.G2C_LOVER.LOVER_LIST:
-			{
-				List<CFriendNode> NodeList = new List<CFriendNode>();
-				foreach ( MemberData Data in oReader.ReadList<MemberData>() )
-					NodeList.Add( NewMember( Data ) );
-				ICC.LoverMgr.SetAll( NodeList );
-				break;
-			}
-			case NSNetwork.G2C_LOVER.ADD_LOVER:
-			{
-				MemberData Data = new MemberData();
-				Data.Read( oReader );
-				CFriendNode Node = ICC.LoverMgr.GetByID( Data.ID );
-				if ( Node != null )
-					ICC.LoverMgr.Remove( Node );
-				ICC.LoverMgr.Add( NewMember( Data ) );
-				break;
-			}
-			case NSNetwork.G2C_LOVER.REMOVE_LOVER:
-			{
-				IDData Data = new IDData();
-				Data.Read( oReader );
-				CFriendNode Node = ICC.LoverMgr.GetByID( Data.ID );
-				if ( Node != null )
-					ICC.LoverMgr.Remove( Node );
-				break;
-			}
-			default:
-				Debug.LogWarning( "Unhandled lover packet " + Head.SubCmd );
-				break;
+			Debug.LogWarning( "Unhandled lover packet " + Head.SubCmd );
+			return;
 		}
+
+		List<CFriendNode> NodeList = new List<CFriendNode>();
+		foreach ( MemberData Data in oReader.ReadList<MemberData>() )
+			NodeList.Add( NewMember( Data ) );
+		ICC.LoverMgr.SetAll( NodeList );
 	}
 
 	/// <summary>

@@ -18,9 +18,4 @@ public class CLoverMgr : CMemberMgr<CFriendNode>
 	{
 		return GetNameByID( iID );
 	}
-
-	protected override string Describe( CFriendNode Node )
-	{
-		return DescribeFriend( Node );
-	}
 }

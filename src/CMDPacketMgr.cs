@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Sends the rhythm game's score requests to the game server and reads its replies into the music
 /// managers. The requests with no data or one song ID use C_REQUEST_DATA and C_UINT_DATA; the
@@ -188,11 +186,6 @@ public class CMDPacketMgr
 
     public void SC_UploadScore(byte[] content, int beginIdx)
     {
-        if (!HasBytes(content, beginIdx, new CMD_SCORE_DATA().GetSize(), "SC_UploadScore"))
-        {
-            return;
-        }
-
         C_STRUCT cData_ = new C_STRUCT(new CMD_SCORE_DATA(), content, beginIdx);
         uint uiSongID = OnGetScoreData(cData_);
 
@@ -203,7 +196,7 @@ public class CMDPacketMgr
     public void SC_GetMyStar(byte[] content, int beginIdx)
     {
         int iRecordSize = new CMD_SCORE_DATA().GetSize();
-        int iCount = ReadCount(content, beginIdx, iRecordSize, "SC_GetMyStar");
+        int iCount = ReadCount(content, beginIdx);
         int iPos = beginIdx + new CMD_LIST_COUNT().GetSize();
 
         for (int i = 0; i < iCount; ++i)
@@ -215,22 +208,12 @@ public class CMDPacketMgr
 
     public void SC_GetSongScore(byte[] content, int beginIdx)
     {
-        int iHeadSize = new CMD_SONG_SCORE_HEAD().GetSize();
-        if (!HasBytes(content, beginIdx, iHeadSize, "SC_GetSongScore"))
-        {
-            return;
-        }
-
         C_STRUCT cHead_ = new C_STRUCT(new CMD_SONG_SCORE_HEAD(), content, beginIdx);
         uint uiSongID = (uint)cHead_.GetValue((ushort)CMD_SONG_SCORE_HEAD.EVALUE.SONG_ID);
         int iCount = (ushort)cHead_.GetValue((ushort)CMD_SONG_SCORE_HEAD.EVALUE.COUNT);
 
         int iItemSize = new CMD_SONG_SCORE_ITEM().GetSize();
-        int iPos = beginIdx + iHeadSize;
-        if (!HasBytes(content, iPos, iCount * iItemSize, "SC_GetSongScore"))
-        {
-            return;
-        }
+        int iPos = beginIdx + new CMD_SONG_SCORE_HEAD().GetSize();
 
         ScoreDataItem[] aoData = new ScoreDataItem[iCount];
         for (int i = 0; i < iCount; ++i)
@@ -250,11 +233,7 @@ public class CMDPacketMgr
     public void SC_GetAllStar(byte[] content, int beginIdx)
     {
         int iItemSize = new CMD_STAR_ITEM().GetSize();
-        int iCount = ReadCount(content, beginIdx, iItemSize, "SC_GetAllStar");
-        if (iCount < 0)
-        {
-            return;
-        }
+        int iCount = ReadCount(content, beginIdx);
         int iPos = beginIdx + new CMD_LIST_COUNT().GetSize();
 
         StarDataItem[] aoData = new StarDataItem[iCount];
@@ -293,33 +272,12 @@ public class CMDPacketMgr
     }
 
     /// <summary>
-    /// Reads a CMD_LIST_COUNT and checks that its records follow. -1 when the message is short.
+    /// The count of a CMD_LIST_COUNT.
     /// </summary>
-    private static int ReadCount(byte[] content, int beginIdx, int iRecordSize, string rCaller)
+    private static int ReadCount(byte[] content, int beginIdx)
     {
-        int iCountSize = new CMD_LIST_COUNT().GetSize();
-        if (!HasBytes(content, beginIdx, iCountSize, rCaller))
-        {
-            return -1;
-        }
-
         C_STRUCT cCount_ = new C_STRUCT(new CMD_LIST_COUNT(), content, beginIdx);
-        int iCount = (ushort)cCount_.GetValue((ushort)CMD_LIST_COUNT.EVALUE.COUNT);
-        if (!HasBytes(content, beginIdx + iCountSize, iCount * iRecordSize, rCaller))
-        {
-            return -1;
-        }
-        return iCount;
-    }
-
-    private static bool HasBytes(byte[] content, int beginIdx, int iSize, string rCaller)
-    {
-        if (content == null || beginIdx < 0 || content.Length - beginIdx < iSize)
-        {
-            Debug.LogError(string.Format("Short message in CMDPacketMgr {0}", rCaller));
-            return false;
-        }
-        return true;
+        return (ushort)cCount_.GetValue((ushort)CMD_LIST_COUNT.EVALUE.COUNT);
     }
 
     #endregion

@@ -19,16 +19,10 @@ public class CMainAlubmUIAnim : MonoBehaviour
         enabled = false;
     }
 
-    public void OnDestroy()
-    {
-        m_NameLabel = null;
-        m_SingerLabel = null;
-    }
-
     void Update()
     {
         m_fTime += Time.deltaTime;
-        float fFactor = duration > 0f ? Mathf.Clamp01(m_fTime / duration) : 1f;
+        float fFactor = Mathf.Clamp01(m_fTime / duration);
         SetAlpha(fFactor);
         if (fFactor >= 1f)
         {
@@ -43,10 +37,6 @@ public class CMainAlubmUIAnim : MonoBehaviour
     {
         FindLabels();
         CMusicData oData = MD.MusicDataMgr.GetMusicData(MD.SelectMusicMgr.Index);
-        if (oData == null)
-        {
-            return;
-        }
         m_NameLabel.text = oData.Name;
         m_SingerLabel.text = oData.SingerName;
     }

@@ -58,8 +58,6 @@ public abstract class CMemberMgr<T> where T : CMemberNode
 		UIMgr.Refresh( ENUM_UI.Member, ENUM_UI_UPDATE.Member_ReBuild );
 	}
 
-	protected abstract string Describe( T Node );
-
 	/// <summary>
 	/// Logs every entry, one line each.
 	/// </summary>
@@ -67,13 +65,6 @@ public abstract class CMemberMgr<T> where T : CMemberNode
 	{
 		Debug.Log( string.Format( "{0}: {1} entries", GetType().Name, DataList.Count ) );
 		foreach ( T Node in DataList )
-			Debug.Log( Describe( Node ) );
-	}
-
-	protected static string DescribeFriend( CFriendNode Node )
-	{
-		return string.Format( "ID {0}, Name {1}, Group {2}, Relation {3}, Online {4}, Playing {5}, Server {6}, Mood {7}, Unread {8}",
-		                      Node.ID, Node.Name, Node.GroupID, Node.Relation, Node.Online, Node.Playing,
-		                      Node.ServerName, Node.MoodMsg, Node.MsgNotify );
+			Debug.Log( string.Format( "ID {0}, Name {1}, Relation {2}", Node.ID, Node.Name, Node.Relation ) );
 	}
 }

@@ -18,6 +18,6 @@ public class CMsgBoxData
         Style = style;
         Msg = msg;
         Type = type;
-        Callbacks = callbacks ?? new MessageBoxCallback[0];
+        Callbacks = callbacks;
     }
 }

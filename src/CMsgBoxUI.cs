@@ -5,14 +5,14 @@ using UnityEngine;
 /// The message box, one at a time: a box created while another waits for an answer is queued and
 /// shows when that one closes. A display-only box waits for no answer, so a new box replaces it.
 /// Buttons by type: eNotification one button (OK, or Retry for MessageBoxStyle.Retry) calling
-/// callback [0]; eCrossCheck and eMultiChoice Yes [0] and No [1]; eDisplayOnly none, and a touch on
-/// the box closes it. A button closes the box, then calls its callback.
+/// callback [0]; eCrossCheck Yes [0] and No [1]; eDisplayOnly none, and a touch on the box closes
+/// it. A button closes the box, then calls its callback.
 /// The box is the prefab Resources "Prefabs/MsgBox/MsgBoxUI", put under "PersistRoot" so that it
 /// stays across scenes (under "UI Root (2D)" when there is no PersistRoot).
 /// </summary>
 public class CMsgBoxUI : MonoBehaviour
 {
-    public const string PREFAB_PATH = "Prefabs/MsgBox/MsgBoxUI";
+    private const string PREFAB_PATH = "Prefabs/MsgBox/MsgBoxUI";
 
     /// <summary>
     /// True while a box is shown; CurrentMsgBoxData is then its data.
@@ -47,12 +47,6 @@ public class CMsgBoxUI : MonoBehaviour
 
     public static void CreateMessageBox(CMsgBoxData data)
     {
-        // A box destroyed with its scene no longer holds the lock.
-        if (Lock && m_oCurrentUI == null)
-        {
-            ReleaseLock();
-        }
-
         if (Lock && CurrentMsgBoxData.Type == MessageBoxType.eDisplayOnly)
         {
             HideCurrent();
@@ -151,7 +145,7 @@ public class CMsgBoxUI : MonoBehaviour
         m_oMsgLabel.text = data.Msg;
 
         bool bOneButton = data.Type == MessageBoxType.eNotification;
-        bool bTwoButtons = data.Type == MessageBoxType.eCrossCheck || data.Type == MessageBoxType.eMultiChoice;
+        bool bTwoButtons = data.Type == MessageBoxType.eCrossCheck;
         m_goBtnOK.SetActive(bOneButton && data.Style != MessageBoxStyle.Retry);
         m_goBtnRetry.SetActive(bOneButton && data.Style == MessageBoxStyle.Retry);
         m_goBtnYes.SetActive(bTwoButtons);
@@ -168,7 +162,7 @@ public class CMsgBoxUI : MonoBehaviour
 
         CMsgBoxData oData = m_oData;
         HideCurrent();
-        if (iButton < oData.Callbacks.Length && oData.Callbacks[iButton] != null)
+        if (iButton < oData.Callbacks.Length)
         {
             oData.Callbacks[iButton](oData);
         }
@@ -203,7 +197,7 @@ public class CMsgBoxUI : MonoBehaviour
     /// </summary>
     void OnClickBackground()
     {
-        if (m_oData != null && m_oData.Type == MessageBoxType.eDisplayOnly)
+        if (m_oData.Type == MessageBoxType.eDisplayOnly)
         {
             OnAnswer(0);
         }

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The song list, read once from the text asset Resources "Data/MusicTable" when Instance is first
-/// read. Indexes wrap around the list, so any int names a song while the list is not empty.
+/// read. Indexes wrap around the list, so any int names a song.
 /// </summary>
 public class CMusicDataMgr
 {
-    public const string MUSIC_TABLE_PATH = "Data/MusicTable";
+    private const string MUSIC_TABLE_PATH = "Data/MusicTable";
 
     private static CMusicDataMgr _Instance = null;
 
@@ -51,17 +51,11 @@ public class CMusicDataMgr
     }
 
     /// <summary>
-    /// The index brought into 0..Count-1: -1 is the last song and Count the first. 0 for an empty
-    /// list.
+    /// The index brought into 0..Count-1: -1 is the last song and Count the first.
     /// </summary>
     public int GetStandIndex(int iIndex)
     {
         int iCount = m_aoMusicData.Length;
-        if (iCount == 0)
-        {
-            return 0;
-        }
-
         iIndex %= iCount;
         if (iIndex < 0)
         {
@@ -71,14 +65,10 @@ public class CMusicDataMgr
     }
 
     /// <summary>
-    /// The song at the index, wrapping around the list. Null for an empty list.
+    /// The song at the index, wrapping around the list.
     /// </summary>
     public CMusicData GetMusicData(int iIndex)
     {
-        if (m_aoMusicData.Length == 0)
-        {
-            return null;
-        }
         return m_aoMusicData[GetStandIndex(iIndex)];
     }
 

@@ -1,8 +1,8 @@
 /// <summary>
 /// The player's own tank with all its fish (SOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK): fields 2 to 11
-/// as in the open reply, then the crown and diamond fish counts and a spare byte, then the fish.
-/// Field 1 (signed) counts the fish that are set; the fish array always takes its full FISH_MAX
-/// slots, tank and depot fish together.
+/// as in the open reply, then the fish as field 15 (the client reads no fields 12 to 14, so there
+/// are none). Field 1 (signed) counts the fish that are set; the fish array always takes its full
+/// FISH_MAX slots, tank and depot fish together.
 /// </summary>
 public class CSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK_STRUCT : CStructBase
 {
@@ -23,9 +23,6 @@ public class CSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK_STRUCT : CStructBase
 		AQUARIUM_CAPACITY = 9,
 		STOCKROOM_CAPACITY = 10,
 		LIGHT = 11,
-		CROWN_FISH_NUMBER = 12,
-		DIAMOND_FISH_NUMBER = 13,
-		RESERVED = 14,
 		FISH = 15,
 	}
 
@@ -43,9 +40,6 @@ public class CSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK_STRUCT : CStructBase
 		Var((ushort)EVALUE.AQUARIUM_CAPACITY, new ByteBytes());
 		Var((ushort)EVALUE.STOCKROOM_CAPACITY, new ByteBytes());
 		Var((ushort)EVALUE.LIGHT, new ByteBytes());
-		Var((ushort)EVALUE.CROWN_FISH_NUMBER, new ByteBytes());
-		Var((ushort)EVALUE.DIAMOND_FISH_NUMBER, new ByteBytes());
-		Var((ushort)EVALUE.RESERVED, new ByteBytes());
 		Arr((ushort)EVALUE.FISH, new AQUARIUM_FISH_DATA_BYTE(), FISH_MAX);
 	}
 }

@@ -73,15 +73,11 @@ public class CSelectMusicMgr
     }
 
     /// <summary>
-    /// ID of the song at Index; 0 while the song list is empty.
+    /// ID of the song at Index.
     /// </summary>
     public uint ID
     {
-        get
-        {
-            CMusicData oData = MD.MusicDataMgr.GetMusicData(m_iIndex);
-            return oData == null ? 0 : oData.ID;
-        }
+        get { return MD.MusicDataMgr.GetMusicData(m_iIndex).ID; }
     }
 
     public ENUM_LEVEL Level
@@ -110,11 +106,7 @@ public class CSelectMusicMgr
             m_bAskComment = !PlayerPrefs.HasKey(COMMENT_PREFS_KEY);
         }
 
-        CMusicData oMusic = MD.MusicDataMgr.GetMusicDataByID(ScoreData.ID);
-        if (oMusic != null)
-        {
-            oMusic.SetStar(ScoreData.Level, ScoreData.Star);
-        }
+        MD.MusicDataMgr.GetMusicData(m_iIndex).SetStar(ScoreData.Level, ScoreData.Star);
 
         m_oUploadData = ScoreData;
         CheckUploadRecord();
@@ -159,7 +151,7 @@ public class CSelectMusicMgr
         IsBetter = false;
     }
 
-    public uint GetBestScore(uint uiID, ENUM_LEVEL eLevel)
+    private uint GetBestScore(uint uiID, ENUM_LEVEL eLevel)
     {
         uint uiScore = 0;
         m_oBestScoreMap.TryGetValue(uiID * 2 + (uint)eLevel, out uiScore);
@@ -171,10 +163,6 @@ public class CSelectMusicMgr
     /// </summary>
     public void SetBestScore(uint uiID, ENUM_LEVEL eLevel, uint uiScore)
     {
-        if (eLevel != ENUM_LEVEL.EASY && eLevel != ENUM_LEVEL.HARD)
-        {
-            return;
-        }
         if (uiScore > GetBestScore(uiID, eLevel))
         {
             m_oBestScoreMap[uiID * 2 + (uint)eLevel] = uiScore;

@@ -87,12 +87,7 @@ public class CSongListUI : BaseUI
         m_EasyUI.OnChangeLevel(eLevel);
         m_HardUI.OnChangeLevel(eLevel);
 
-        byte yStar = 0;
-        CMusicData oData = MD.MusicDataMgr.GetMusicData(MD.SelectMusicMgr.Index);
-        if (oData != null)
-        {
-            yStar = oData.GetStar(eLevel);
-        }
+        byte yStar = MD.MusicDataMgr.GetMusicData(MD.SelectMusicMgr.Index).GetStar(eLevel);
         m_Star1.SetActive(yStar >= 1);
         m_Star2.SetActive(yStar >= 2);
         m_Star3.SetActive(yStar >= 3);

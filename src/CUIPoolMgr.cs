@@ -3,10 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// A pool of UI rows made by CreateNewNode. The constructor makes iDefaultSize hidden rows; when
-/// none is free, GetFreeNode makes |iAddRange| more (at least one), never more than iMaxSize rows
-/// in all, and gives null once that many are in use. GetFreeNode hands out the free row with the
-/// lowest index, already visible; Free and FreeAll hide rows and take them back. Destroy destroys
-/// every row.
+/// none is free, GetFreeNode makes -iAddRange more (the callers give a negative step), never more
+/// than iMaxSize rows in all, and gives null once that many are in use. GetFreeNode hands out the
+/// free row with the lowest index, already visible; Free and FreeAll hide rows and take them back.
+/// Destroy destroys every row.
 /// </summary>
 public abstract class CUIPoolMgr
 {
@@ -33,8 +33,7 @@ public abstract class CUIPoolMgr
         if (iFree < 0)
         {
             iFree = m_NodeList.Count;
-            int iStep = m_iAddRange < 0 ? -m_iAddRange : m_iAddRange;
-            AddNodes(iStep > 0 ? iStep : 1);
+            AddNodes(-m_iAddRange);
             if (iFree >= m_NodeList.Count)
             {
                 return null;
@@ -49,10 +48,6 @@ public abstract class CUIPoolMgr
 
     public void Free(int iIndex)
     {
-        if (iIndex < 0 || iIndex >= m_NodeList.Count || !m_UsedList[iIndex])
-        {
-            return;
-        }
         m_UsedList[iIndex] = false;
         m_NodeList[iIndex].Visible = false;
     }

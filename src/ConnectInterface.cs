@@ -84,7 +84,11 @@ public class ConnectInterface
 		}
 	}
 
-	public void SendData(int serverType, byte command, byte[] data, ushort size)
+	/// <summary>
+	/// The command goes out as one byte; the callers give it from byte enums and from ushort ones
+	/// such as S2CSOCIAL.
+	/// </summary>
+	public void SendData(int serverType, int command, byte[] data, ushort size)
 	{
 		SendDtDelegate fn = m_SendDt[serverType];
 		if (fn == null)
@@ -92,14 +96,6 @@ public class ConnectInterface
 			Debug.LogWarning("No connection " + serverType + " to send command " + command);
 			return;
 		}
-		fn(command, data, size);
-	}
-
-	/// <summary>
-	/// For command enums counted in ushort, such as S2CSOCIAL; the command goes out as one byte.
-	/// </summary>
-	public void SendData(int serverType, ushort command, byte[] data, ushort size)
-	{
-		SendData(serverType, (byte)command, data, size);
+		fn((byte)command, data, size);
 	}
 }

@@ -11,37 +11,22 @@ public class RewardUI : MonoBehaviour {
 
     private const string REWARD_INFO_PREFAB = "Prefabs/Reward/RewardInfo";
 
-    private GameObject m_objRewardUI;
-    private GameObject m_objReceiveAllBtn;
-
-    private Transform m_tfmRewardGrid;
+    private UIButtonMessage m_oReceiveAllBtn;
     private UIGrid m_oRewardGrid;
 
     private Dictionary<uint, RewardInfo> m_dictRewardInfo = new Dictionary<uint, RewardInfo>();
 
     void Awake()
     {
-        m_objRewardUI = this.gameObject;
-        m_objReceiveAllBtn = transform.Find("Ancher_Top/Btn_ReceiveAll").gameObject;
-        m_tfmRewardGrid = transform.Find("RewardListPanel/RewardGrid");
-        m_oRewardGrid = m_tfmRewardGrid.GetComponent<UIGrid>();
+        m_oReceiveAllBtn = transform.Find("Ancher_Top/Btn_ReceiveAll").GetComponent<UIButtonMessage>();
+        m_oRewardGrid = transform.Find("RewardListPanel/RewardGrid").GetComponent<UIGrid>();
 
-        m_objRewardUI.SetActive(false);
-    }
-
-    void OnDestroy()
-    {
-        m_dictRewardInfo.Clear();
-
-        m_objRewardUI = null;
-        m_objReceiveAllBtn = null;
-        m_tfmRewardGrid = null;
-        m_oRewardGrid = null;
+        gameObject.SetActive(false);
     }
 
     public void ShowUI()
     {
-        m_objRewardUI.SetActive(true);
+        gameObject.SetActive(true);
         m_oRewardGrid.Reposition();
     }
 
@@ -66,7 +51,7 @@ public class RewardUI : MonoBehaviour {
     public void AddRewardInfo(tagRewardData data)
     {
         GameObject o = Instantiate(Resources.Load(REWARD_INFO_PREFAB)) as GameObject;
-        o.transform.parent = m_tfmRewardGrid;
+        o.transform.parent = m_oRewardGrid.transform;
         o.transform.localScale = new Vector3(1, 1, 1);
         o.transform.localPosition = new Vector3(0, 0, 0);
 
@@ -95,7 +80,7 @@ public class RewardUI : MonoBehaviour {
     /// </summary>
     public void EnableReceiveAllBtn(bool enable)
     {
-        m_objReceiveAllBtn.GetComponent<UIButtonMessage>().enabled = enable;
+        m_oReceiveAllBtn.enabled = enable;
     }
 
     /// <summary>
@@ -139,7 +124,7 @@ public class RewardUI : MonoBehaviour {
     //BUTTON: Btn_Close
     void OnClickClose()
     {
-        m_objRewardUI.SetActive(false);
+        gameObject.SetActive(false);
         // The gift box hid the platform's menu bar when it opened.
         muse.Muse.showMenubar();
     }

@@ -13,9 +13,6 @@ public class RotateBehavior : MonoBehaviour
 
 	void Update()
 	{
-		if (tick <= 0.0f)
-			return;
-
 		// A long frame turns several steps at once, so the speed does not depend on the frame rate.
 		m_fElapsed += Time.deltaTime;
 		while (m_fElapsed >= tick)

@@ -10,7 +10,7 @@ public class Symbol : MonoBehaviour
     public void ChangeSymbol(int n)
     {
         UISprite oSprite = GetComponent<UISprite>();
-        string sName = oSprite.spriteName ?? string.Empty;
+        string sName = oSprite.spriteName;
         int iEnd = sName.Length;
         while (iEnd > 0 && sName[iEnd - 1] >= '0' && sName[iEnd - 1] <= '9')
         {

@@ -42,10 +42,6 @@ public class TweenAllCombo : UITweener_SP
         if (m_Widget == null)
         {
             m_Widget = GetComponent<UIWidget>();
-            if (m_Widget == null)
-            {
-                return;
-            }
         }
         m_Widget.enabled = bShow;
     }

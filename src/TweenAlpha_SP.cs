@@ -15,10 +15,6 @@ public class TweenAlpha_SP : UITweener_SP
         if (m_Widget == null)
         {
             m_Widget = GetComponent<UIWidget>();
-            if (m_Widget == null)
-            {
-                return;
-            }
         }
         m_Widget.alpha = from * (1f - factor) + to * factor;
     }

@@ -14,19 +14,13 @@ public class TweenFirework : UITweener_SP
     protected override void Idle()
     {
         base.Idle();
-        if (m_Widget != null)
-        {
-            m_Widget.enabled = false;
-        }
+        m_Widget.enabled = false;
     }
 
     public void Play()
     {
         Play(true);
-        if (m_Widget != null)
-        {
-            m_Widget.enabled = true;
-        }
+        m_Widget.enabled = true;
     }
 
     protected override void Sample(float factor)
@@ -35,10 +29,6 @@ public class TweenFirework : UITweener_SP
         if (m_Widget == null)
         {
             m_Widget = GetComponent<UIWidget>();
-            if (m_Widget == null)
-            {
-                return;
-            }
         }
         m_Widget.alpha = 1f - factor;
     }

@@ -14,10 +14,6 @@ public class TweenNumber_SP : UITweener_SP
         if (m_Label == null)
         {
             m_Label = GetComponent<UILabel>();
-            if (m_Label == null)
-            {
-                return;
-            }
         }
         m_Label.text = Format((int)(To * factor));
     }

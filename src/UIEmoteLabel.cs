@@ -32,11 +32,10 @@ public class UIEmoteLabel : UILabel
 		FreePics();
 
 		float fFontSize = transform.localScale.x;
-		if ( fFontSize <= 0f )
-			fFontSize = 1f;
 		int iPerLine = ( base.lineWidth > 0 ) ? Mathf.Max( 1, Mathf.FloorToInt( base.lineWidth / fFontSize ) ) : 0;
 
-		bool bEmote = ICC.EmotePicMgr != null && ICC.EmotePicMgr.EmoteData != null;
+		// The emote table comes from a bundle; until it is loaded the text is printed as it is.
+		bool bEmote = ICC.EmotePicMgr.EmoteData != null;
 		System.Text.StringBuilder Printed = new System.Text.StringBuilder();
 		int iLine = 0;
 		int iCol = 0;
@@ -86,16 +85,14 @@ public class UIEmoteLabel : UILabel
 	private void PutPic( EmoteData Data, int iSize, int iLine, int iCol, int iCells, float fFontSize )
 	{
 		EmoteObject Pic = ICC.EmotePicMgr.GetEmpty();
-		Transform Parent = ( transform.parent != null ) ? transform.parent : transform;
-		Vector3 Origin = ( Parent == transform ) ? Vector3.zero : transform.localPosition;
+		Vector3 Origin = transform.localPosition;
 
-		Pic.transform.parent = Parent;
+		Pic.transform.parent = transform.parent;
 		Pic.transform.localScale = new Vector3( iSize, iSize, 1f );
 		Pic.transform.localPosition = new Vector3( Origin.x + ( iCol + iCells / 2f ) * fFontSize,
 		                                           Origin.y - ( iLine + 0.5f ) * fFontSize,
 		                                           Origin.z - 1f );
-		if ( Pic.ImgScript != null )
-			Pic.ImgScript.spriteName = Data.PicName;
+		Pic.ImgScript.spriteName = Data.PicName;
 
 		m_Pics.Add( Pic );
 	}

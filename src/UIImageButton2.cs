@@ -11,14 +11,6 @@ public class UIImageButton2 : MonoBehaviour
     public string normalSprite;
     public string pressedSprite;
 
-    void OnEnable()
-    {
-        if (target != null && !string.IsNullOrEmpty(normalSprite))
-        {
-            target.spriteName = normalSprite;
-        }
-    }
-
     void OnPress(bool pressed)
     {
         // Messages reach disabled components too.

@@ -26,26 +26,20 @@ public class UISpriteAnimationPlus : MonoBehaviour
     void Start()
     {
         mSprite = GetComponent<UISprite>();
-        mSpriteNames.Clear();
-        if (mSprite != null && mSprite.atlas != null)
+        foreach (UIAtlas.Sprite oSprite in mSprite.atlas.spriteList)
         {
-            foreach (UIAtlas.Sprite oSprite in mSprite.atlas.spriteList)
+            if (oSprite.name.StartsWith(mPrefix, System.StringComparison.Ordinal))
             {
-                if (string.IsNullOrEmpty(mPrefix) || oSprite.name.StartsWith(mPrefix, System.StringComparison.Ordinal))
-                {
-                    mSpriteNames.Add(oSprite.name);
-                }
+                mSpriteNames.Add(oSprite.name);
             }
-            mSpriteNames.Sort(string.CompareOrdinal);
         }
-        mIndex = -1;
+        mSpriteNames.Sort(string.CompareOrdinal);
         mWait = mDelay;
-        mActive = true;
     }
 
     void Update()
     {
-        if (!mActive || mSpriteNames.Count == 0 || mRate <= 0)
+        if (!mActive || mSpriteNames.Count == 0)
         {
             return;
         }

@@ -9,15 +9,10 @@ using UnityEngine;
 public abstract class UITweener_SP : MonoBehaviour
 {
     public float duration = 1f;
-    /// <summary>
-    /// Seconds between Play and the start of the motion.
-    /// </summary>
-    public float delay = 0f;
     public GameObject eventReceiver;
     public string callWhenFinished;
 
     private float m_fFactor;
-    private float m_fDelay;
     private bool m_bForward = true;
     /// <summary>
     /// Play or Finish came before Awake (the object was never active yet).
@@ -43,13 +38,7 @@ public abstract class UITweener_SP : MonoBehaviour
 
     protected void Update()
     {
-        if (m_fDelay > 0f)
-        {
-            m_fDelay -= Time.deltaTime;
-            return;
-        }
-
-        m_fFactor = duration > 0f ? m_fFactor + Time.deltaTime / duration : 1f;
+        m_fFactor += Time.deltaTime / duration;
         if (m_fFactor < 1f)
         {
             Sample(m_bForward ? m_fFactor : 1f - m_fFactor);
@@ -72,7 +61,6 @@ public abstract class UITweener_SP : MonoBehaviour
         m_bStarted = true;
         m_bForward = forward;
         m_fFactor = 0f;
-        m_fDelay = delay;
         Sample(forward ? 0f : 1f);
         enabled = true;
     }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The chat's input field. While UserLocked (the emote panel is open in the keyboard's place) it
-/// keeps the focus when another widget, such as an emote, is pressed, and AddText puts the emote's
+/// The chat's input field. While UserLocked (the emote panel is open in the keyboard's place) the
+/// focus moving to another widget, such as an emote, is not reported, and AddText puts the emote's
 /// token in and takes the focus back. When the focus is dropped otherwise, the whisper screen is told
 /// (Whisper_LostKBFocus), which closes the emote panel.
 /// </summary>

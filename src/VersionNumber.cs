@@ -18,12 +18,7 @@ public class VersionNumber
     /// </summary>
     public static VersionNumber Parse(string s)
     {
-        if (s == null)
-        {
-            s = string.Empty;
-        }
-
-        string[] asPart = s.Trim().Split('.');
+        string[] asPart = s.Split('.');
         List<int> oPartList = new List<int>();
         foreach (string sPart in asPart)
         {

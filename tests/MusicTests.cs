@@ -70,7 +70,7 @@ public class MusicTests : IDisposable
         Simulation.FrameStep = 1.5f * mgr.fPointComeoutTime - d / 1000f;
         Simulation.Frame();
         Simulation.FrameStep = 1f / 30f;
-        point.transform.Find("PointAndFrame/Point").gameObject.SendMessage("OnPress", true);
+        point.transform.Find("PointAndFrame/Point").gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         return point;
     }
 
@@ -139,12 +139,12 @@ public class MusicTests : IDisposable
         Simulation.Frame();
         if (held > 0)
         {
-            hold.gameObject.SendMessage("OnPress", true);
+            hold.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             for (int frame = 0; frame < 100 && mgr.combo_num < held; frame++)
             {
                 Simulation.Frame();
             }
-            hold.gameObject.SendMessage("OnPress", false);
+            hold.gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         }
         Simulation.Run(2f);
 

@@ -21,11 +21,11 @@ public sealed class Session : IDisposable
     readonly StringBuilder output = new StringBuilder();
     int marks;
 
-    public Session(string dataPath = null, bool servers = true, string platform = null, string workingDirectory = null)
+    public Session(string dataPath = null, bool servers = true, string platform = null, string workingDirectory = null, bool verbose = false)
     {
         Servers = servers ? StandInServers.Start() : null;
         DataPath = dataPath ?? Directory.CreateTempSubdirectory("player").FullName;
-        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " --echo" + (platform != null ? " --platform " + platform : ""))
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " --echo" + (verbose ? " --verbose" : "") + (platform != null ? " --platform " + platform : ""))
         {
             WorkingDirectory = workingDirectory ?? Root,   // the player reads the Assets folder found from there
             RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,

@@ -58,10 +58,7 @@ public class ShellJobsTests
 
         // The attendance book keeps the page until its own art has loaded, then hides it.
         s.Do("click 06_AttandanceBtn");
-        s.Do("wait 0.5");
-        screen = s.Do("show");
-        Assert.Contains("Book1", screen);
-        Assert.DoesNotContain("LoadingPage", screen);
+        Assert.DoesNotContain("LoadingPage", s.WaitFor("Book1"));
     }
 
     [Fact]
@@ -242,6 +239,22 @@ public class ShellJobsTests
         screen = s.Do("show");
         Assert.DoesNotContain("Label_DebugMsg", screen);
         Assert.Contains("Sprite_DebugBtn spriteName=\"Icon-Light2\"", screen);
+    }
+
+    [Fact]
+    public void TheInspectorTestSwitchesPrintWhatTheyRead()
+    {
+        using var s = new Session(verbose: true);
+        Player(s, "tess");
+        LogIn(s, "tess");
+        string output = s.Output;
+        // Test, as the Game scene sets it: "idiot" is a whole-word filter entry, not a portion one.
+        Assert.Contains("[log] IDIOT -Portion Result: False", output);
+        Assert.Contains("[log] idiot -Inentify Result: True", output);
+        // ReaderTest: each table's data rows from Resources/testfile, field by field, without the type row.
+        Assert.Contains("[log] Song\n[log] 1\n[log] SongOne\n[log] 120\n[log] ____", output);
+        Assert.Contains("[log] Fish\n[log] 11\n[log] Clownfish\n[log] ____", output);
+        Assert.DoesNotContain("[exception]", output);
     }
 
     // An account with its player.

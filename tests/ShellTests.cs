@@ -68,13 +68,13 @@ public class ShellTests
             mgr.SetRewardReceive(Result(1, ENUM_REWARD_RECEIVE_RESULT.eToAquariem));
 
             // A pressed row offers its receive button, unless its reward has been received.
-            Row(mgr, 2).SendMessage("OnPress", true);
+            Row(mgr, 2).SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             Assert.True(Row(mgr, 2).transform.Find("Btn_Receive").gameObject.activeSelf);
-            Row(mgr, 1).SendMessage("OnPress", true);
+            Row(mgr, 1).SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             Assert.False(Row(mgr, 1).transform.Find("Btn_Receive").gameObject.activeSelf);
             Assert.True(Row(mgr, 1).transform.Find("Sprite_ReceivedLabel").gameObject.activeSelf);
 
-            mgr.m_oRewardUI.transform.Find("Ancher_Top/Btn_ReceiveAll").gameObject.SendMessage("OnClick");
+            mgr.m_oRewardUI.transform.Find("Ancher_Top/Btn_ReceiveAll").gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             claims.Sort();
             Assert.Equal(new uint[] { 2, 3 }, claims.ToArray());
         }

@@ -30,7 +30,7 @@ public class SocialTests : IDisposable
         ICC.PacketMgr = CICCPacketMgr.Instance;
         ICC.Avatar = new CAvatarNode(7, "Me");
         ICC.WhisperMgr = new GameObject("ICC").AddComponent<CWhisperMgr>();
-        ConnectInterface.Instance.RegisterSendDt(CICCPacketMgr.GAME_SERVER, (command, data, size) =>
+        ConnectInterface.Instance.RegisterSendDt(SERVER_TYPE.SOCIAL, (command, data, size) =>
         {
             sent.Add(new KeyValuePair<byte, byte[]>(command, data));
             return DalverexStatus.DALVEREX_SUCCESS;
@@ -39,7 +39,7 @@ public class SocialTests : IDisposable
 
     public void Dispose()
     {
-        ConnectInterface.Instance.RegisterSendDt(CICCPacketMgr.GAME_SERVER, null);
+        ConnectInterface.Instance.RegisterSendDt(SERVER_TYPE.SOCIAL, null);
         UIMgr.Register(ENUM_UI.Whisper, null);
         Simulation.Reset();
         Directory.Delete(folder, true);
@@ -115,7 +115,7 @@ public class SocialTests : IDisposable
         CFriendNode friend = Friend(2, true);
         ICC.WhisperMgr.SC_GetWhisper(false, friend, ENUM_MSG_TYPE.WHISPER, 0, "hi, you");
         ICC.WhisperMgr.SendPersonWhisper("hello", friend);
-        ICC.WhisperMgr.SendMessage("OnApplicationQuit");
+        ICC.WhisperMgr.gameObject.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
 
         string[] file = File.ReadAllLines(Path.Combine(folder, "7_2.icc"));
         Assert.Equal(new[] { "0", "1" }, file.Select(line => line.Split(',')[0]));

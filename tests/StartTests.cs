@@ -147,7 +147,7 @@ public class StartTests
     }
 
     [Fact]
-    public void TheMusicSwitchMutesTheMusicAndTheChoiceSurvivesARestart()
+    public void TheMusicAndSoundSwitchesMuteThemAndTheChoiceSurvivesARestart()
     {
         string dataPath;
         using (var s = new Session())
@@ -156,7 +156,12 @@ public class StartTests
             s.WaitFor("AudioMusic01 playing=\"HomeMusic\"");
             s.Do("click Btn_SystemMenu");
             s.Do("click Btn_MusicOn");
-            Assert.Contains("playing=\"HomeMusic\" muted", s.Do("show"));
+            s.Do("click Btn_SoundOn");
+            s.Do("click Btn_Close");
+            s.Do("click Btn_SystemMenu");   // the menu button's sound, 0.3 s
+            string screen = s.Do("show");
+            Assert.Contains("playing=\"HomeMusic\" muted", screen);
+            Assert.Contains("AudioSound01 playing=\"ChangeScene\" muted", screen);
             dataPath = s.DataPath;
         }
         using (var s = new Session(dataPath: dataPath))
@@ -164,8 +169,14 @@ public class StartTests
             LogIn(s, "erin");
             s.WaitFor("playing=\"HomeMusic\" muted");
             s.Do("click Btn_SystemMenu");
+            Assert.Contains("AudioSound01 playing=\"ChangeScene\" muted", s.Do("show"));
             s.Do("click Btn_MusicOff");
-            Assert.DoesNotContain("muted", s.Do("show"));
+            s.Do("click Btn_SoundOff");
+            s.Do("click Btn_Close");
+            s.Do("click Btn_SystemMenu");
+            string screen = s.Do("show");
+            Assert.Contains("AudioSound01 playing=\"ChangeScene\"", screen);
+            Assert.DoesNotContain("muted", screen);
         }
     }
 

@@ -49,7 +49,7 @@ namespace NSNetwork
 
         public string GetName()
         {
-            return name ?? string.Empty;
+            return name;
         }
 
         public int GetSize()

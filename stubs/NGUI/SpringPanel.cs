@@ -1,6 +1,6 @@
-// Stand-in for NGUI 2's SpringPanel: eases an object's local position towards a target, closing the same share of
-// the remaining distance each millisecond of real time (strength / 1000 of it), and stops on arrival. A panel with
-// a UIDraggablePanel is moved through it, so that its clip area stays put and OnMoveEvent fires.
+// Stand-in for NGUI 2's SpringPanel: eases a draggable panel's local position towards a target, closing the same
+// share of the remaining distance each millisecond of real time (strength / 1000 of it), and stops on arrival. The
+// panel is moved through its UIDraggablePanel, so that its clip area stays put and OnMoveEvent fires.
 using UnityEngine;
 
 public class SpringPanel : IgnoreTimeScale
@@ -36,15 +36,7 @@ public class SpringPanel : IgnoreTimeScale
             after = target;
         }
 
-        UIDraggablePanel drag = GetComponent<UIDraggablePanel>();
-        if (drag != null)
-        {
-            drag.MoveRelative(after - before);
-        }
-        else
-        {
-            transform.localPosition = after;
-        }
+        GetComponent<UIDraggablePanel>().MoveRelative(after - before);
 
         if (arrived)
         {

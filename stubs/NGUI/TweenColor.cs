@@ -1,5 +1,4 @@
-// Stand-in for NGUI 2's TweenColor: tweens the colour of the object's widget (or of the first one below it) from "from"
-// to "to".
+// Stand-in for NGUI 2's TweenColor: tweens the colour of the object's widget from "from" to "to".
 using UnityEngine;
 
 public class TweenColor : UITweener
@@ -10,10 +9,6 @@ public class TweenColor : UITweener
     protected override void OnUpdate(float factor)
     {
         UIWidget widget = GetComponent<UIWidget>();
-        if (widget == null)
-        {
-            widget = GetComponentInChildren<UIWidget>();
-        }
         if (widget != null)
         {
             widget.color = Color.Lerp(from, to, factor);

@@ -6,12 +6,10 @@ public class UIAnchor : MonoBehaviour
 {
     public enum Side
     {
-        BottomLeft,
         Left,
         TopLeft,
         Top,
         TopRight,
-        Right,
         BottomRight,
         Bottom,
         Center,

@@ -99,13 +99,10 @@ public class UIDraggablePanel : IgnoreTimeScale
         }
         transform.localPosition = transform.localPosition + offset;
         UIPanel panel = GetComponent<UIPanel>();
-        if (panel != null)
-        {
-            Vector4 clip = panel.clipRange;
-            clip.x -= offset.x;
-            clip.y -= offset.y;
-            panel.clipRange = clip;
-        }
+        Vector4 clip = panel.clipRange;
+        clip.x -= offset.x;
+        clip.y -= offset.y;
+        panel.clipRange = clip;
         if (OnMoveEvent != null)
         {
             OnMoveEvent(transform.localPosition);
@@ -123,8 +120,7 @@ public class UIDraggablePanel : IgnoreTimeScale
 
     Vector4 ClipRect()
     {
-        UIPanel panel = GetComponent<UIPanel>();
-        return panel != null ? panel.clipRange : Vector4.zero;
+        return GetComponent<UIPanel>().clipRange;
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
-// Stand-in for NGUI 2's UIInput: an input field. It holds the text and shows it on its label (label, or the first
-// UILabel from the object down; the label's own text is shown while the field is empty and not selected), is
-// selected through UICamera.selectedObject, takes typed text from OnInput and submits on "\n": onSubmit(text),
-// then functionName(text) sent to eventReceiver (its own object when none is set), then it gives up the focus.
+// Stand-in for NGUI 2's UIInput: an input field. It holds the text and shows it on its label (the label's own text is
+// shown while the field is empty and not selected), is selected through UICamera.selectedObject, takes typed text
+// from OnInput and submits on "\n": onSubmit(text), then it gives up the focus.
 // This project's NGUI adds OnInputChangeList, called with the whole text after each typed change, and
 // OnSwitchKeyBoardList, called with true when the field is selected (the on-screen keyboard opens) and false when
 // it loses the focus (the keyboard closes).
@@ -10,8 +9,6 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
     public UILabel label;
-    public GameObject eventReceiver;
-    public string functionName = "OnSubmit";
 
     public OnInputChange onSubmit;
     public OnInputChange OnInputChangeList;
@@ -48,14 +45,7 @@ public class UIInput : MonoBehaviour
 
     protected virtual void Awake()
     {
-        if (label == null)
-        {
-            label = GetComponentInChildren<UILabel>();
-        }
-        if (label != null)
-        {
-            mDefaultText = label.text;
-        }
+        mDefaultText = label.text;
         UpdateLabel();
     }
 
@@ -123,19 +113,11 @@ public class UIInput : MonoBehaviour
         {
             onSubmit(mText);
         }
-        GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
-        if (!string.IsNullOrEmpty(functionName))
-        {
-            receiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
-        }
         selected = false;
     }
 
     void UpdateLabel()
     {
-        if (label != null)
-        {
-            label.text = (mText.Length == 0 && !selected && mDefaultText != null) ? mDefaultText : mText;
-        }
+        label.text = (mText.Length == 0 && !selected) ? mDefaultText : mText;
     }
 }

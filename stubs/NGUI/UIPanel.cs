@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-    [SerializeField] Vector4 mClipRange = Vector4.zero;
+    [SerializeField] Vector4 mClipRange;
 
     public Vector4 clipRange { get { return mClipRange; } set { mClipRange = value; } }
 }

@@ -9,14 +9,12 @@ public abstract class UITweener : IgnoreTimeScale
     public enum Style
     {
         Once,
-        Loop,
         PingPong,
     }
 
     public delegate void OnFinished(UITweener tween);
 
     public Style style = Style.Once;
-    public bool ignoreTimeScale = true;
     public float delay = 0f;
     public float duration = 1f;
     public GameObject eventReceiver;
@@ -32,8 +30,8 @@ public abstract class UITweener : IgnoreTimeScale
 
     protected void Update()
     {
-        float delta = ignoreTimeScale ? UpdateRealTimeDelta() : Time.deltaTime;
-        float time = ignoreTimeScale ? Time.realtimeSinceStartup : Time.time;
+        float delta = UpdateRealTimeDelta();
+        float time = Time.realtimeSinceStartup;
 
         if (!mStarted)
         {
@@ -47,14 +45,7 @@ public abstract class UITweener : IgnoreTimeScale
 
         mFactor += amountPerDelta * delta;
 
-        if (style == Style.Loop)
-        {
-            if (mFactor > 1f)
-            {
-                mFactor -= Mathf.FloorToInt(mFactor);
-            }
-        }
-        else if (style == Style.PingPong)
+        if (style == Style.PingPong)
         {
             if (mFactor > 1f)
             {

@@ -6,15 +6,7 @@ public class UIWidget : MonoBehaviour
 {
     public enum Pivot
     {
-        TopLeft,
-        Top,
-        TopRight,
-        Left,
         Center,
-        Right,
-        BottomLeft,
-        Bottom,
-        BottomRight,
     }
 
     [SerializeField] Color mColor = Color.white;

@@ -52,8 +52,6 @@ public static class Host
                 return "";
             case "show":
                 return Show();
-            case "quit":
-                return "";
             default:
                 return "unknown command " + verb + " (click, press, release, drag, type, submit, swipe, key, wait, show, quit)";
         }
@@ -101,7 +99,7 @@ public static class Host
             }
             // What the speaker gives out: the clip playing, and whether it is muted.
             var source = component as AudioSource;
-            if (source != null && source.enabled && source.isPlaying && source.clip != null)
+            if (source != null && source.isPlaying && source.clip != null)
                 text.Append(" playing=\"").Append(source.clip.name).Append('"').Append(source.mute ? " muted" : "");
         }
         text.Append('\n');
@@ -113,7 +111,7 @@ public static class Host
     {
         const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
         PropertyInfo property = component.GetType().GetProperty(member, flags);
-        if (property != null && property.GetIndexParameters().Length == 0) return property.GetValue(component);
+        if (property != null) return property.GetValue(component);
         FieldInfo field = component.GetType().GetField(member, flags);
         return field?.GetValue(component);
     }

@@ -19,17 +19,6 @@ namespace StandIn
         public readonly uint Idx;
 
         /// <summary>
-        /// What the login server answers this account's login with when the password is right;
-        /// anything but PERMISSION_TYPE_OK refuses it.
-        /// </summary>
-        public PERMISSION_TYPE LoginResult = PERMISSION_TYPE.PERMISSION_TYPE_OK;
-
-        /// <summary>
-        /// The permission byte of the account's login data.
-        /// </summary>
-        public byte Permission;
-
-        /// <summary>
         /// Handed out by the login server with the transfer; the central and game servers let in only
         /// a login that carries it.
         /// </summary>
@@ -52,7 +41,7 @@ namespace StandIn
         }
 
         /// <summary>
-        /// The login data the servers send back: name, idx, checkkey and permission.
+        /// The login data the servers send back: name, idx and checkkey.
         /// </summary>
         public LOGIN_PERMISSION_DATA_BYTE PermissionData()
         {
@@ -60,7 +49,6 @@ namespace StandIn
             data.SetName(Name);
             data.idx = Idx;
             data.checkkey = CheckKey;
-            data.permission = Permission;
             return data;
         }
     }

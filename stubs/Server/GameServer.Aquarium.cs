@@ -280,28 +280,10 @@ namespace StandIn
             connection.Send((byte)G2C.SOCIAL2C_AQUARIUM_REFRESH_BASE_DATA_ACK, reply);
         }
 
+        // One fish, in the 44-byte record the client reads with CAQUARIUM_FISH_DATA.
         private void SendAquariumFish(Connection connection, AquariumFish fish)
         {
-            C_STRUCT reply = new C_STRUCT(new CAQUARIUM_FISH_DATA());
-            tagAQUARIUM_FISH_DATA data = fish.ToData();
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.ACT_TIME_INTERVAL, data.uiActTimeInterval);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.COST, data.uiCost);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.FISH_KIND, data.uiFishKind);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.FISH_ID, data.uiFishID);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.HOST_TREASURE, data.uiHostTreasure);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.VISITOR_TREASURE, data.uiVisitorTreasure);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.REMNANT_BREED_TIME, data.uiRemnantBreedTime);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.REMNANT_GROW_TIME, data.usRemnantGrowTime);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.LAST_HP, data.usLastHP);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.MAX_HP, data.usMaxHP);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.HOST_SHELL_MONEY, data.usHostShellMoney);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.HOST_EXPERIENCE, data.usHostExperience);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.DELTA_HP, data.ucDeltaHP);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.FISH_LEVEL, data.ucFishLevel);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.FISH_PERIOD_ON_SALE, data.ucFishPeriod_ucOnSale);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.BREED_NUMBER_SALE_STATE, data.ucBreedNumber_ucSaleState);
-            reply.SetValue((ushort)CAQUARIUM_FISH_DATA.EVALUE.POSITION_COIN_TYPE, data.bPosition_bCoinType);
-            connection.Send((byte)G2C.SOCIAL2C_AQUARIUM_REFRESH_SINGLE_FISH_ACK, reply);
+            connection.Send((byte)G2C.SOCIAL2C_AQUARIUM_REFRESH_SINGLE_FISH_ACK, new AQUARIUM_FISH_DATA_BYTE(fish.ToData()).GetBytes());
         }
 
         private void SendAquariumFodder(Connection connection)

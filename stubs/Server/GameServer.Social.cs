@@ -64,7 +64,7 @@ namespace StandIn
         /// <summary>
         /// The name friends see beside a player who is online here.
         /// </summary>
-        public string ServerName = "Server 1";
+        const string ServerName = "Server 1";
 
         const int RecommendCount = 5;
 

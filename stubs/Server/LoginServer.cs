@@ -7,7 +7,7 @@ namespace StandIn
 {
     /// <summary>
     /// The login server (LoginConnector, SceneLogin). A login with an unknown name makes a new account
-    /// with that password; a known name needs its password, then gets the account's LoginResult. Once
+    /// with that password; a known name needs its password. Once
     /// the client is ready it gets the central server's address (L2C_SERVER_STATUS_ACK); its transfer
     /// request is answered with the account's login data and a new check key
     /// (L2C_CONNECTION_TRANSFER_ACK).
@@ -44,7 +44,7 @@ namespace StandIn
             {
                 return PERMISSION_TYPE.PERMISSION_TYPE_INVALID_ACCOUNT;
             }
-            return account.LoginResult;
+            return PERMISSION_TYPE.PERMISSION_TYPE_OK;
         }
 
         public override void OnReady(Connection connection)

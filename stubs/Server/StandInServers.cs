@@ -1,5 +1,4 @@
 // Stand-in for the game's servers (login, central and game), which cannot be had: this file is the entry point.
-using System;
 using System.Text;
 
 namespace StandIn
@@ -9,9 +8,9 @@ namespace StandIn
     /// LoginPort (the game's 2594); the central and game servers take free ports, which the login and
     /// central servers send in their replies. Start() runs them in this process until Stop().
     /// </summary>
-    public class StandInServers : IDisposable
+    public class StandInServers
     {
-        public const ushort DefaultLoginPort = 2594;
+        public const ushort LoginPort = 2594;
 
         /// <summary>
         /// Held while a server handles a packet; hold it to read or change the accounts while clients
@@ -24,7 +23,6 @@ namespace StandIn
         public CentralServer Central { get; private set; }
         public GameServer Game { get; private set; }
 
-        public int LoginPort { get { return Login.Port; } }
         public int CentralPort { get { return Central.Port; } }
         public int GamePort { get { return Game.Port; } }
 
@@ -38,7 +36,7 @@ namespace StandIn
             Accounts = new AccountStore(Sync);
         }
 
-        public static StandInServers Start(ushort loginPort = DefaultLoginPort)
+        public static StandInServers Start()
         {
             // Nicknames travel in Big5 (code page 950).
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
@@ -50,7 +48,7 @@ namespace StandIn
                 servers.Central = new CentralServer(servers);
                 servers.Central.Start(0);
                 servers.Login = new LoginServer(servers);
-                servers.Login.Start(loginPort);
+                servers.Login.Start(LoginPort);
             }
             catch
             {
@@ -68,11 +66,6 @@ namespace StandIn
             if (Login != null) Login.Stop();
             if (Central != null) Central.Stop();
             if (Game != null) Game.Stop();
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
     }
 }

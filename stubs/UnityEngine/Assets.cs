@@ -13,23 +13,15 @@ namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        internal byte[] m_Bytes;
+        internal string m_Text;
 
         internal TextAsset() { }
 
-        public byte[] bytes { get { return m_Bytes; } }
-
-        public string text { get { return AssetFiles.DecodeText(m_Bytes); } }
-
-        public override string ToString() { return text; }
+        public string text { get { return m_Text; } }
     }
 
-    public class Texture : Object
-    {
-        internal Texture() { }
-    }
-
-    public class Texture2D : Texture
+    // The game only names the type; no picture is loaded.
+    public class Texture2D : Object
     {
         internal Texture2D() { }
     }
@@ -37,14 +29,7 @@ namespace UnityEngine
     internal static class AssetFiles
     {
         // Tried in this order for a path without extension.
-        internal static readonly string[] Extensions = { ".layout", ".txt", ".csv", ".bytes", ".json", ".xml", ".wav", ".png", ".jpg" };
-
-        internal static string DecodeText(byte[] bytes)
-        {
-            if (bytes == null) return null;
-            int start = bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF ? 3 : 0;
-            return Encoding.UTF8.GetString(bytes, start, bytes.Length - start);
-        }
+        internal static readonly string[] Extensions = { ".layout", ".txt", ".csv", ".wav" };
 
         // One asset from one file, named by the file name without extension; null for an unknown kind of file.
         internal static Object Load(string file)
@@ -56,20 +41,12 @@ namespace UnityEngine
                     return Layout.LoadPrefab(file, name);
                 case ".txt":
                 case ".csv":
-                case ".bytes":
-                case ".json":
-                case ".xml":
                     TextAsset text = new TextAsset();
                     text.m_Name = name;
-                    text.m_Bytes = File.ReadAllBytes(file);
+                    text.m_Text = File.ReadAllText(file, Encoding.UTF8);
                     return text;
                 case ".wav":
                     return AudioClip.FromWav(file, name);
-                case ".png":
-                case ".jpg":
-                    Texture2D texture = new Texture2D();
-                    texture.m_Name = name;
-                    return texture;
             }
             return null;
         }
@@ -121,7 +98,6 @@ namespace UnityEngine
     public sealed class AssetBundle : Object
     {
         readonly string m_Folder;
-        readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>();
         bool m_Unloaded;
 
         internal AssetBundle(string folder)
@@ -130,54 +106,23 @@ namespace UnityEngine
             m_Name = Path.GetFileName(folder);
         }
 
-        string[] Files()
-        {
-            string[] files = Directory.GetFiles(m_Folder);
-            Array.Sort(files, StringComparer.Ordinal);
-            return files;
-        }
-
-        Object LoadFile(string file)
-        {
-            Object asset;
-            if (m_Loaded.TryGetValue(file, out asset)) return asset;
-            asset = AssetFiles.Load(file);
-            if (asset != null) m_Loaded[file] = asset;
-            return asset;
-        }
-
-        public Object Load(string name)
-        {
-            if (m_Unloaded) return null;
-            foreach (string ext in AssetFiles.Extensions)
-            {
-                string file = Path.Combine(m_Folder, name + ext);
-                if (File.Exists(file)) return LoadFile(file);
-            }
-            return null;
-        }
-
+        // Every asset of the folder, in file name order; none once the bundle is unloaded.
         public Object[] LoadAll()
         {
             List<Object> all = new List<Object>();
             if (m_Unloaded) return all.ToArray();
-            foreach (string file in Files())
+            string[] files = Directory.GetFiles(m_Folder);
+            Array.Sort(files, StringComparer.Ordinal);
+            foreach (string file in files)
             {
-                Object asset = LoadFile(file);
+                Object asset = AssetFiles.Load(file);
                 if (asset != null) all.Add(asset);
             }
             return all.ToArray();
         }
 
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            if (unloadAllLoadedObjects)
-            {
-                foreach (Object asset in m_Loaded.Values) Engine.DestroyNow(asset);
-            }
-            m_Loaded.Clear();
-            m_Unloaded = true;
-        }
+        // The assets already loaded stay (the game only unloads with false).
+        public void Unload(bool unloadAllLoadedObjects) { m_Unloaded = true; }
     }
 
     public sealed class WWW : IDisposable
@@ -188,7 +133,6 @@ namespace UnityEngine
         volatile bool m_Done;
         volatile float m_Progress;
         volatile string m_Error;
-        byte[] m_Bytes;
         string m_BundleFolder;
         AssetBundle m_Bundle;
         CancellationTokenSource m_Cancel;
@@ -198,18 +142,15 @@ namespace UnityEngine
             m_Url = url;
             if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) ReadFile();
             else if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)) StartHttp();
-            else Finish(null, "Unsupported URL: " + url);
+            else Finish("Unsupported URL: " + url);
         }
 
         // No cache: the same as a plain download.
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-        public string url { get { return m_Url; } }
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Done ? 1f : m_Progress; } }
         public string error { get { return m_Done ? m_Error : null; } }
-        public byte[] bytes { get { return m_Done && m_Error == null ? m_Bytes : new byte[0]; } }
-        public string text { get { return m_Done && m_Error == null ? AssetFiles.DecodeText(m_Bytes) : ""; } }
 
         // The bundle folder: the file:// path itself, or Assets/AssetBundle/<the URL's file name>.
         public AssetBundle assetBundle
@@ -256,23 +197,12 @@ namespace UnityEngine
             try
             {
                 path = Path.GetFullPath(path);
-                if (Directory.Exists(path))
-                {
-                    m_BundleFolder = path;
-                    Finish(new byte[0], null);
-                }
-                else if (File.Exists(path))
-                {
-                    Finish(File.ReadAllBytes(path), null);
-                }
-                else
-                {
-                    Finish(null, "Couldn't open file " + path);
-                }
+                if (Directory.Exists(path)) m_BundleFolder = path;
+                Finish(Directory.Exists(path) || File.Exists(path) ? null : "Couldn't open file " + path);
             }
             catch (Exception e)
             {
-                Finish(null, e.Message);
+                Finish(e.Message);
             }
         }
 
@@ -288,34 +218,33 @@ namespace UnityEngine
                     {
                         if (!response.IsSuccessStatusCode)
                         {
-                            Finish(null, (int)response.StatusCode + " " + response.ReasonPhrase);
+                            Finish((int)response.StatusCode + " " + response.ReasonPhrase);
                             return;
                         }
                         long? total = response.Content.Headers.ContentLength;
                         using (Stream stream = await response.Content.ReadAsStreamAsync(token))
-                        using (MemoryStream memory = new MemoryStream())
                         {
                             byte[] buffer = new byte[81920];
+                            long received = 0;
                             int read;
                             while ((read = await stream.ReadAsync(buffer, 0, buffer.Length, token)) > 0)
                             {
-                                memory.Write(buffer, 0, read);
-                                if (total.HasValue && total.Value > 0) m_Progress = (float)memory.Length / total.Value;
+                                received += read;
+                                if (total.HasValue && total.Value > 0) m_Progress = (float)received / total.Value;
                             }
-                            Finish(memory.ToArray(), null);
+                            Finish(null);
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    Finish(null, e.Message);
+                    Finish(e.Message);
                 }
             });
         }
 
-        void Finish(byte[] data, string error)
+        void Finish(string error)
         {
-            m_Bytes = data;
             m_Error = error;
             m_Progress = 1f;
             m_Done = true;

@@ -39,12 +39,10 @@ namespace UnityEngine
 
     public class GUIText : Behaviour { }
 
-    // No particles are simulated; the system only remembers that it was played.
+    // No particles are simulated: nothing is drawn, so playing and clearing change nothing.
     public class ParticleSystem : Component
     {
-        [NonSerialized] bool m_Playing;
-
-        public void Play() { m_Playing = true; }
+        public void Play() { }
 
         public void Clear() { }
     }
@@ -152,56 +150,20 @@ namespace UnityEngine
         }
     }
 
-    // A sound read from a WAV file's header; the samples are read on demand.
+    // A sound read from a WAV file's header.
     public sealed class AudioClip : Object
     {
-        internal string m_File;
-        internal long m_DataOffset;
-        internal long m_DataSize;
-        internal int m_Channels;
-        internal int m_Frequency;
-        internal int m_BlockAlign;
-        internal int m_Bits;
-        internal float m_Length;
+        float m_Length;
 
         AudioClip() { }
 
         public float length { get { return m_Length; } }
-        public int samples { get { return m_BlockAlign > 0 ? (int)(m_DataSize / m_BlockAlign) : 0; } }
-        public int channels { get { return m_Channels; } }
-        public int frequency { get { return m_Frequency; } }
-
-        // Interleaved samples from offsetSamples on, scaled to -1..1; past the end of the file they are 0.
-        public bool GetData(float[] data, int offsetSamples)
-        {
-            Array.Clear(data, 0, data.Length);
-            int bytesPerSample = m_Bits / 8;
-            if (m_File == null || bytesPerSample <= 0 || m_BlockAlign <= 0) return false;
-            using (FileStream fs = File.OpenRead(m_File))
-            {
-                long start = m_DataOffset + (long)offsetSamples * m_BlockAlign;
-                long end = Math.Min(fs.Length, m_DataOffset + m_DataSize);
-                if (start >= end) return true;
-                fs.Position = start;
-                byte[] buffer = new byte[Math.Min(end - start, (long)data.Length * bytesPerSample)];
-                int read = fs.Read(buffer, 0, buffer.Length);
-                for (int i = 0; i * bytesPerSample + bytesPerSample <= read && i < data.Length; i++)
-                {
-                    int p = i * bytesPerSample;
-                    if (bytesPerSample == 1) data[i] = (buffer[p] - 128) / 128f;
-                    else if (bytesPerSample == 2) data[i] = BitConverter.ToInt16(buffer, p) / 32768f;
-                    else if (bytesPerSample == 4) data[i] = BitConverter.ToInt32(buffer, p) / 2147483648f;
-                }
-            }
-            return true;
-        }
 
         // Length = data bytes / byte rate, from the RIFF header (the data size it declares).
         internal static AudioClip FromWav(string file, string name)
         {
             AudioClip clip = new AudioClip();
             clip.m_Name = name;
-            clip.m_File = file;
             using (FileStream fs = File.OpenRead(file))
             using (BinaryReader br = new BinaryReader(fs))
             {
@@ -212,7 +174,7 @@ namespace UnityEngine
                 }
                 br.ReadUInt32();
                 br.ReadChars(4);
-                long byteRate = 0;
+                long byteRate = 0, dataSize = 0;
                 while (fs.Position + 8 <= fs.Length)
                 {
                     string id = new string(br.ReadChars(4));
@@ -220,22 +182,17 @@ namespace UnityEngine
                     long next = fs.Position + size + (size & 1);
                     if (id == "fmt ")
                     {
-                        br.ReadUInt16();
-                        clip.m_Channels = br.ReadUInt16();
-                        clip.m_Frequency = (int)br.ReadUInt32();
+                        br.ReadBytes(8);               // format, channels, sample rate
                         byteRate = br.ReadUInt32();
-                        clip.m_BlockAlign = br.ReadUInt16();
-                        clip.m_Bits = br.ReadUInt16();
                     }
                     else if (id == "data")
                     {
-                        clip.m_DataOffset = fs.Position;
-                        clip.m_DataSize = size == 0 || size == 0xFFFFFFFF ? fs.Length - fs.Position : size;
+                        dataSize = size == 0 || size == 0xFFFFFFFF ? fs.Length - fs.Position : size;
                         break;
                     }
                     fs.Position = next;
                 }
-                clip.m_Length = byteRate > 0 ? (float)((double)clip.m_DataSize / byteRate) : 0f;
+                clip.m_Length = byteRate > 0 ? (float)((double)dataSize / byteRate) : 0f;
             }
             return clip;
         }

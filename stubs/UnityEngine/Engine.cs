@@ -13,7 +13,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> s_Objects = new List<GameObject>();        // scene objects, creation order
         internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>(); // scene scripts, creation order
         internal static readonly List<AudioSource> s_AudioSources = new List<AudioSource>();
-        internal static readonly List<Object> s_DestroyQueue = new List<Object>();
+        internal static readonly List<GameObject> s_DestroyQueue = new List<GameObject>();
         internal static readonly List<CoroutineRun> s_Coroutines = new List<CoroutineRun>();
         internal static readonly List<MonoBehaviour> s_PendingAwake = new List<MonoBehaviour>();
         internal static int s_Frame;
@@ -87,9 +87,9 @@ namespace UnityEngine
         {
             while (s_DestroyQueue.Count > 0)
             {
-                Object[] batch = s_DestroyQueue.ToArray();
+                GameObject[] batch = s_DestroyQueue.ToArray();
                 s_DestroyQueue.Clear();
-                foreach (Object o in batch) DestroyNow(o);
+                foreach (GameObject go in batch) DestroyNow(go);
             }
         }
 
@@ -135,7 +135,7 @@ namespace UnityEngine
         internal static void RequestLoad(string level, AsyncOperation op)
         {
             s_PendingLevel = level;
-            if (op != null) s_PendingLevelOps.Add(op);
+            s_PendingLevelOps.Add(op);
         }
 
         internal static void LoadLevelNow(string level)
@@ -178,11 +178,11 @@ namespace UnityEngine
             return found;
         }
 
-        // Calls a message method; returns false when the class has none of that name.
-        internal static bool Call(MonoBehaviour b, string name, bool hasArg = false, object arg = null)
+        // Calls the message method of that name, if the class has one.
+        internal static void Call(MonoBehaviour b, string name, bool hasArg = false, object arg = null)
         {
             MethodInfo[] methods = FindMethods(b.GetType(), name);
-            if (methods.Length == 0) return false;
+            if (methods.Length == 0) return;
             MethodInfo chosen = null;
             object[] args = null;
             if (hasArg)
@@ -204,23 +204,21 @@ namespace UnityEngine
             {
                 Debug.LogError("Failed to call function " + name + " of class " + b.GetType().Name + ": " +
                                (hasArg ? "the argument does not match its parameter" : "it requires a parameter"));
-                return true;
+                return;
             }
             Invoke(b, chosen, args);
-            return true;
         }
 
         static bool Accepts(Type parameter, object arg)
         {
-            if (arg == null) return !parameter.IsValueType || Nullable.GetUnderlyingType(parameter) != null;
-            return parameter.IsInstanceOfType(arg);
+            return arg == null ? !parameter.IsValueType : parameter.IsInstanceOfType(arg);
         }
 
-        internal static object Invoke(object target, MethodInfo method, object[] args)
+        static void Invoke(object target, MethodInfo method, object[] args)
         {
             try
             {
-                return method.Invoke(target, args);
+                method.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -230,51 +228,25 @@ namespace UnityEngine
             {
                 Simulation.LogException(e);
             }
-            return null;
         }
 
-        internal static void SendMessage(GameObject go, string name, object value, bool hasArg, SendMessageOptions options)
+        // Every script of an active object, enabled or not, as Unity's SendMessage; no receiver is no error.
+        internal static void SendMessage(GameObject go, string name, object value, bool hasArg)
         {
-            bool received = Deliver(go, name, value, hasArg);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + name + " has no receiver!");
-        }
-
-        internal static void BroadcastMessage(GameObject go, string name, object value, bool hasArg, SendMessageOptions options)
-        {
-            bool received = Broadcast(go, name, value, hasArg);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + name + " has no receiver!");
-        }
-
-        static bool Broadcast(GameObject go, string name, object value, bool hasArg)
-        {
-            if (!Object.IsAlive(go) || !go.activeInHierarchy) return false;
-            bool received = Deliver(go, name, value, hasArg);
-            foreach (Transform child in go.m_Transform.m_Children.ToArray())
-                if (Broadcast(child.m_GameObject, name, value, hasArg)) received = true;
-            return received;
-        }
-
-        // Every script of an active object, enabled or not, as Unity's SendMessage.
-        static bool Deliver(GameObject go, string name, object value, bool hasArg)
-        {
-            if (!Object.IsAlive(go) || !go.activeInHierarchy) return false;
-            bool received = false;
+            if (!Object.IsAlive(go) || !go.activeInHierarchy) return;
             foreach (Component c in go.m_Components.ToArray())
             {
                 MonoBehaviour b = c as MonoBehaviour;
-                if (b != null && !b.m_Destroyed && Call(b, name, hasArg, value)) received = true;
+                if (b != null && !b.m_Destroyed) Call(b, name, hasArg, value);
             }
-            return received;
         }
 
-        // OnApplicationPause/Focus/Quit go to the scripts of every active object.
-        internal static void CallAll(string name, bool hasArg, object arg)
+        // OnApplicationQuit goes to the scripts of every active object.
+        internal static void CallAll(string name)
         {
             foreach (MonoBehaviour b in s_Behaviours.ToArray())
             {
-                if (!b.m_Destroyed && b.m_Awoken && b.m_GameObject.activeInHierarchy) Call(b, name, hasArg, arg);
+                if (!b.m_Destroyed && b.m_Awoken && b.m_GameObject.activeInHierarchy) Call(b, name);
             }
         }
 
@@ -381,7 +353,7 @@ namespace UnityEngine
 
         // ---- components ----
 
-        internal static Component AddComponent(GameObject go, Type type, bool withRequired)
+        internal static Component AddComponent(GameObject go, Type type)
         {
             if (type == null) throw new ArgumentNullException("componentType");
             if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
@@ -390,15 +362,9 @@ namespace UnityEngine
                 return null;
             }
             if (type == typeof(Transform)) return go.m_Transform;
-            if (withRequired)
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                {
-                    foreach (Type required in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    {
-                        if (required != null && go.GetComponent(required) == null) AddComponent(go, required, true);
-                    }
-                }
+                if (go.GetComponent(rc.m_Type) == null) AddComponent(go, rc.m_Type);
             }
             Component c = CreateComponent(go, type);
             MonoBehaviour b = c as MonoBehaviour;
@@ -438,13 +404,14 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> list) where T : Component
+        // The components of type T of the active objects from go down, in hierarchy order.
+        internal static void CollectInChildren<T>(GameObject go, List<T> list) where T : Component
         {
-            if (!includeInactive && !go.activeInHierarchy) return;
+            if (!go.activeInHierarchy) return;
             foreach (Component c in go.m_Components)
                 if (!c.m_Destroyed && c is T t) list.Add(t);
             foreach (Transform child in go.m_Transform.m_Children)
-                CollectInChildren(child.m_GameObject, includeInactive, list);
+                CollectInChildren(child.m_GameObject, list);
         }
 
         // ---- finding ----
@@ -452,8 +419,7 @@ namespace UnityEngine
         internal static GameObject Find(string name)
         {
             if (name == null) throw new ArgumentNullException("name");
-            bool anchored = name.StartsWith("/");
-            string[] parts = name.Trim('/').Split('/');
+            string[] parts = name.Split('/');
             string last = parts[parts.Length - 1];
             foreach (GameObject go in s_Objects)
             {
@@ -465,7 +431,6 @@ namespace UnityEngine
                     t = t.m_Parent;
                     match = t != null && t.m_GameObject.m_Name == parts[i];
                 }
-                if (match && anchored && t.m_Parent != null) match = false;
                 if (match) return go;
             }
             return null;
@@ -474,80 +439,34 @@ namespace UnityEngine
         // ---- types by name ----
 
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
-        static bool s_ReferencesLoaded;
 
         // A UnityEngine type by simple name, or a type of any loaded assembly by full name (simple name for the
-        // global namespace).
+        // global namespace). The host loads the game assembly before the first layout.
         internal static Type ResolveType(string name)
         {
             Type t;
             if (s_Types.TryGetValue(name, out t)) return t;
-            t = typeof(Object).Assembly.GetType("UnityEngine." + name, false) ?? SearchLoaded(name);
-            if (t == null && !s_ReferencesLoaded)
+            t = typeof(Object).Assembly.GetType("UnityEngine." + name, false);
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
-                s_ReferencesLoaded = true;
-                LoadReferencedAssemblies();
-                t = SearchLoaded(name);
+                if (t == null) t = a.GetType(name, false);
             }
             if (t != null) s_Types[name] = t;
             return t;
         }
 
-        static Type SearchLoaded(string name)
-        {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = null;
-                try { t = a.GetType(name, false); } catch { }
-                if (t != null) return t;
-            }
-            return null;
-        }
-
-        // The game assembly may not be loaded yet when the first layout names its classes.
-        static void LoadReferencedAssemblies()
-        {
-            HashSet<string> seen = new HashSet<string>();
-            Queue<Assembly> queue = new Queue<Assembly>();
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                seen.Add(a.GetName().Name);
-                queue.Enqueue(a);
-            }
-            while (queue.Count > 0)
-            {
-                Assembly a = queue.Dequeue();
-                AssemblyName[] refs;
-                try { refs = a.GetReferencedAssemblies(); } catch { continue; }
-                foreach (AssemblyName r in refs)
-                {
-                    string n = r.Name;
-                    if (n == null || n.StartsWith("System") || n.StartsWith("Microsoft") || n == "netstandard" || n == "mscorlib") continue;
-                    if (!seen.Add(n)) continue;
-                    try { queue.Enqueue(Assembly.Load(r)); } catch { }
-                }
-            }
-        }
-
         // ---- destroying ----
 
+        // The game destroys whole objects only (it always passes a GameObject).
         internal static void Destroy(Object obj)
         {
-            if (!Object.IsAlive(obj)) return;
-            s_DestroyQueue.Add(obj);
+            GameObject go = obj as GameObject;
+            if (Object.IsAlive(go)) s_DestroyQueue.Add(go);
         }
 
-        internal static void DestroyNow(Object obj)
+        internal static void DestroyNow(GameObject go)
         {
-            if (!Object.IsAlive(obj)) return;
-            if (obj is GameObject go) DestroyGameObject(go);
-            else if (obj is Transform t) Debug.LogError("Can't destroy Transform component of '" + t.name + "'. Destroy the game object instead.");
-            else if (obj is Component c) DestroyComponent(c);
-            else obj.m_Destroyed = true;
-        }
-
-        static void DestroyGameObject(GameObject go)
-        {
+            if (!Object.IsAlive(go)) return;
             if (go.m_InScene)
             {
                 if (go.activeInHierarchy) Deactivate(go);
@@ -581,33 +500,13 @@ namespace UnityEngine
             foreach (Transform child in go.m_Transform.m_Children.ToArray()) MarkDestroyed(child.m_GameObject);
         }
 
-        static void DestroyComponent(Component c)
-        {
-            GameObject go = c.m_GameObject;
-            MonoBehaviour b = c as MonoBehaviour;
-            if (b != null)
-            {
-                if (b.m_Live) Disable(b, true);
-                if (b.m_Awoken && !b.m_Destroyed) Call(b, "OnDestroy");
-                StopCoroutines(b, null);
-            }
-            if (go != null) go.m_Components.Remove(c);
-            c.m_Destroyed = true;
-        }
-
         // ---- cloning ----
 
+        // The game instantiates prefabs and other GameObjects only.
         internal static Object Instantiate(Object original, bool placed, Vector3 position, Quaternion rotation)
         {
-            if (!Object.IsAlive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject;
-            if (source == null && original is Component oc) source = oc.m_GameObject;
-            if (source == null)
-            {
-                Object copy = original.ShallowCopy();
-                copy.m_Name = original.name + "(Clone)";
-                return copy;
-            }
+            if (!Object.IsAlive(source)) throw new ArgumentException("The Object you want to instantiate is null.");
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<Component> sources = new List<Component>();
             GameObject root;
@@ -626,7 +525,7 @@ namespace UnityEngine
             {
                 EndSuspend();
             }
-            return original is Component ? map[original] : root;
+            return root;
         }
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map, List<Component> sources)
@@ -756,11 +655,10 @@ namespace UnityEngine
             CoroutineRun run = new CoroutineRun();
             run.Owner = owner;
             run.MethodName = methodName;
-            run.Stack.Push(routine);
-            run.Handle = new Coroutine(run);
+            run.Routine = routine;
             s_Coroutines.Add(run);
             Step(run);
-            return run.Handle;
+            return new Coroutine();
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, string methodName, object value, bool hasArg)
@@ -800,51 +698,30 @@ namespace UnityEngine
             }
         }
 
+        // Runs the routine to its next yield (null, WaitForSeconds, AsyncOperation or WWW) or its end.
         static void Step(CoroutineRun run)
         {
-            while (!run.Finished)
+            bool moved;
+            try
             {
-                IEnumerator top = run.Stack.Peek();
-                bool moved;
-                try
-                {
-                    moved = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    Simulation.LogException(e);
-                    run.Finished = true;
-                    return;
-                }
-                if (run.Finished) return;
-                if (!moved)
-                {
-                    run.Stack.Pop();
-                    if (run.Stack.Count == 0)
-                    {
-                        run.Finished = true;
-                        ResumeWaiters(run);
-                        return;
-                    }
-                    continue;
-                }
-                object current = top.Current;
-                if (current is IEnumerator nested) { run.Stack.Push(nested); continue; }
-                run.Wait = current;
-                run.LastStepFrame = s_Frame;
-                if (current is WaitForSeconds w) run.ResumeAt = s_Time + w.m_Seconds;
+                moved = run.Routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Simulation.LogException(e);
+                run.Finished = true;
                 return;
             }
-        }
-
-        // A coroutine waiting on one that just finished goes on at once, in the same frame.
-        static void ResumeWaiters(CoroutineRun finished)
-        {
-            foreach (CoroutineRun run in s_Coroutines.ToArray())
+            if (run.Finished) return;
+            if (!moved)
             {
-                Coroutine c = run.Wait as Coroutine;
-                if (c != null && ReferenceEquals(c.m_Run, finished) && !run.Finished && run.LastStepFrame < s_Frame) Step(run);
+                run.Finished = true;
+                return;
             }
+            object current = run.Routine.Current;
+            run.Wait = current;
+            run.LastStepFrame = s_Frame;
+            if (current is WaitForSeconds w) run.ResumeAt = s_Time + w.m_Seconds;
         }
 
         static bool Ready(CoroutineRun run)
@@ -854,7 +731,6 @@ namespace UnityEngine
             if (wait is WaitForSeconds) return s_Time >= run.ResumeAt - 1e-6;
             if (wait is AsyncOperation op) return op.isDone;
             if (wait is WWW www) return www.isDone;
-            if (wait is Coroutine c) return c.m_Run == null || c.m_Run.Finished;
             return true;
         }
 
@@ -876,35 +752,31 @@ namespace UnityEngine
     {
         internal MonoBehaviour Owner;
         internal string MethodName;                      // set when started by name
-        internal readonly Stack<IEnumerator> Stack = new Stack<IEnumerator>();
+        internal IEnumerator Routine;
         internal object Wait;
         internal double ResumeAt;
         internal int LastStepFrame;
         internal bool Finished;
-        internal Coroutine Handle;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    // What StartCoroutine returns; the game never waits on one.
+    public sealed class Coroutine
     {
-        internal CoroutineRun m_Run;
-        internal Coroutine(CoroutineRun run) { m_Run = run; }
+        internal Coroutine() { }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         internal bool m_Done;
         internal AsyncOperation() { }
         internal AsyncOperation(bool done) { m_Done = done; }
         internal void Complete() { m_Done = true; }
         public bool isDone { get { return m_Done; } }
-        public float progress { get { return m_Done ? 1f : 0f; } }
     }
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
         {
             public string Name;
             public bool Active = true;
-            public int Line;
             public readonly List<CompNode> Components = new List<CompNode>();
             public readonly List<ObjNode> Children = new List<ObjNode>();
         }
@@ -53,9 +52,9 @@ namespace UnityEngine
         }
 
         // The scene's root objects, in the scene; Awake and OnEnable run on the active ones once all fields are set.
-        internal static List<GameObject> BuildScene(string file)
+        internal static void BuildScene(string file)
         {
-            return Construct(file, Parse(file), true).Roots;
+            Construct(file, Parse(file), true);
         }
 
         // A prefab: the first root object, outside the scene (no callbacks), named after the asset.
@@ -112,7 +111,7 @@ namespace UnityEngine
                 {
                     if (existing.GetType() == type && !build.Claimed.Contains(existing)) { c = existing; break; }
                 }
-                if (c == null) c = Engine.AddComponent(go, type, true);
+                if (c == null) c = Engine.AddComponent(go, type);
                 if (c == null) continue;
                 build.Claimed.Add(c);
                 build.Pending.Add(new KeyValuePair<Component, CompNode>(c, comp));
@@ -180,24 +179,16 @@ namespace UnityEngine
         {
             value = null;
             error = null;
-            Type underlying = Nullable.GetUnderlyingType(type);
-            if (underlying != null)
-            {
-                if (v.Kind == Kind.Null) return true;
-                type = underlying;
-            }
             switch (v.Kind)
             {
                 case Kind.Null:
                     if (type.IsValueType) { error = "null for a " + type.Name; return false; }
                     return true;
                 case Kind.Bool:
-                    if (type == typeof(bool) || type == typeof(object)) { value = v.Bool; return true; }
+                    if (type == typeof(bool)) { value = v.Bool; return true; }
                     break;
                 case Kind.String:
-                    if (type == typeof(string) || type == typeof(object)) { value = v.Text; return true; }
-                    if (type == typeof(char) && v.Text.Length == 1) { value = v.Text[0]; return true; }
-                    if (type.IsEnum) return ParseEnum(type, v.Text, out value, out error);
+                    if (type == typeof(string)) { value = v.Text; return true; }
                     break;
                 case Kind.Ident:
                     if (type.IsEnum) return ParseEnum(type, v.Text, out value, out error);
@@ -245,29 +236,23 @@ namespace UnityEngine
             }
         }
 
+        // The number kinds that layouts set: float, int and uint.
         static bool ConvertNumber(string text, Type type, out object value, out string error)
         {
             value = null;
             error = null;
             CultureInfo inv = CultureInfo.InvariantCulture;
-            double d = double.Parse(text, NumberStyles.Float, inv);
-            bool integral = text.IndexOfAny(new[] { '.', 'e', 'E' }) < 0;
             try
             {
-                if (type == typeof(float)) value = (float)d;
-                else if (type == typeof(double) || type == typeof(object)) value = d;
-                else if (type == typeof(decimal)) value = decimal.Parse(text, NumberStyles.Float, inv);
-                else if (!integral) { error = text + " is not a whole number for a " + type.Name; return false; }
-                else if (type.IsEnum) value = Enum.ToObject(type, long.Parse(text, inv));
-                else if (type == typeof(int)) value = int.Parse(text, inv);
-                else if (type == typeof(long)) value = long.Parse(text, inv);
-                else if (type == typeof(short)) value = short.Parse(text, inv);
-                else if (type == typeof(sbyte)) value = sbyte.Parse(text, inv);
-                else if (type == typeof(byte)) value = byte.Parse(text, inv);
-                else if (type == typeof(ushort)) value = ushort.Parse(text, inv);
-                else if (type == typeof(uint)) value = uint.Parse(text, inv);
-                else if (type == typeof(ulong)) value = ulong.Parse(text, inv);
+                if (type == typeof(float)) value = float.Parse(text, NumberStyles.Float, inv);
+                else if (type == typeof(int)) value = int.Parse(text, NumberStyles.AllowLeadingSign, inv);
+                else if (type == typeof(uint)) value = uint.Parse(text, NumberStyles.AllowLeadingSign, inv);
                 else { error = "a number doesn't fit a " + type.Name; return false; }
+            }
+            catch (FormatException)
+            {
+                error = text + " is not a whole number for a " + type.Name;
+                return false;
             }
             catch (OverflowException)
             {
@@ -277,20 +262,18 @@ namespace UnityEngine
             return true;
         }
 
+        // (x, y[, z]) for a Vector3; (x, y, z, w) for a Vector4, (r, g, b, a) for a Color, (x, y, width, height) for a
+        // Rect.
         static bool ConvertTuple(double[] n, Type type, out object value, out string error)
         {
             value = null;
             error = null;
-            float a = n.Length > 0 ? (float)n[0] : 0f, b = n.Length > 1 ? (float)n[1] : 0f;
+            float a = (float)n[0], b = (float)n[1];
             float c = n.Length > 2 ? (float)n[2] : 0f, d = n.Length > 3 ? (float)n[3] : 0f;
-            if (type == typeof(Vector2) && n.Length == 2) value = new Vector2(a, b);
-            else if (type == typeof(Vector3) && (n.Length == 2 || n.Length == 3)) value = new Vector3(a, b, c);
-            else if (type == typeof(Vector4) && n.Length >= 2) value = new Vector4(a, b, c, d);
-            else if (type == typeof(Color) && n.Length == 3) value = new Color(a, b, c, 1f);
+            if (type == typeof(Vector3) && n.Length <= 3) value = new Vector3(a, b, c);
+            else if (type == typeof(Vector4) && n.Length == 4) value = new Vector4(a, b, c, d);
             else if (type == typeof(Color) && n.Length == 4) value = new Color(a, b, c, d);
             else if (type == typeof(Rect) && n.Length == 4) value = new Rect(a, b, c, d);
-            else if (type == typeof(Quaternion) && n.Length == 3) value = Quaternion.Euler(a, b, c);
-            else if (type == typeof(Quaternion) && n.Length == 4) value = new Quaternion(a, b, c, d);
             else
             {
                 error = "a tuple of " + n.Length + " numbers doesn't fit a " + type.Name;
@@ -303,33 +286,19 @@ namespace UnityEngine
         {
             value = null;
             error = null;
-            Type element;
-            if (type.IsArray && type.GetArrayRank() == 1) element = type.GetElementType();
-            else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) element = type.GetGenericArguments()[0];
-            else
+            if (!type.IsGenericType || type.GetGenericTypeDefinition() != typeof(List<>))
             {
                 error = "a list doesn't fit a " + type.Name;
                 return false;
             }
-            List<object> items = new List<object>();
+            IList list = (IList)Activator.CreateInstance(type);
             foreach (Val item in v.Items)
             {
                 object converted;
-                if (!Convert(build, item, element, line, out converted, out error)) return false;
-                items.Add(converted);
+                if (!Convert(build, item, type.GetGenericArguments()[0], line, out converted, out error)) return false;
+                list.Add(converted);
             }
-            if (type.IsArray)
-            {
-                Array array = Array.CreateInstance(element, items.Count);
-                for (int i = 0; i < items.Count; i++) array.SetValue(items[i], i);
-                value = array;
-            }
-            else
-            {
-                IList list = (IList)Activator.CreateInstance(type);
-                foreach (object item in items) list.Add(item);
-                value = list;
-            }
+            value = list;
             return true;
         }
 
@@ -422,7 +391,6 @@ namespace UnityEngine
             public ObjNode ReadObject()
             {
                 ObjNode node = new ObjNode();
-                node.Line = line;
                 if (Peek == '-') { node.Active = false; Pos++; }
                 if (Peek == '"') node.Name = ReadString();
                 else
@@ -534,7 +502,7 @@ namespace UnityEngine
                     if (path.Length == 0) throw Error("path expected");
                     return new Val { Kind = c == '@' ? Kind.Ref : Kind.Resource, Text = path };
                 }
-                if (char.IsDigit(c) || c == '-' || c == '+' || c == '.') return new Val { Kind = Kind.Number, Text = ReadNumber() };
+                if (char.IsDigit(c) || c == '-' || c == '.') return new Val { Kind = Kind.Number, Text = ReadNumber() };
                 if (char.IsLetter(c) || c == '_')
                 {
                     string ident = ReadIdent();
@@ -546,24 +514,17 @@ namespace UnityEngine
                 throw Error("value expected");
             }
 
-            // [+-]digits[.digits][e[+-]digits], an optional f suffix dropped.
+            // [-]digits[.digits]
             string ReadNumber()
             {
                 int start = Pos;
-                if (Peek == '-' || Peek == '+') Pos++;
+                if (Peek == '-') Pos++;
                 while (!End && char.IsDigit(s[Pos])) Pos++;
                 if (Peek == '.') { Pos++; while (!End && char.IsDigit(s[Pos])) Pos++; }
-                if (Peek == 'e' || Peek == 'E')
-                {
-                    Pos++;
-                    if (Peek == '-' || Peek == '+') Pos++;
-                    while (!End && char.IsDigit(s[Pos])) Pos++;
-                }
                 string text = s.Substring(start, Pos - start);
-                if (Peek == 'f' || Peek == 'F') Pos++;
                 double ignored;
                 if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out ignored)) throw Error("number expected");
-                return text.StartsWith("+") ? text.Substring(1) : text;
+                return text;
             }
 
             string ReadString()
@@ -581,16 +542,8 @@ namespace UnityEngine
                     switch (e)
                     {
                         case 'n': sb.Append('\n'); break;
-                        case 't': sb.Append('\t'); break;
-                        case 'r': sb.Append('\r'); break;
-                        case '0': sb.Append('\0'); break;
                         case '"': sb.Append('"'); break;
                         case '\\': sb.Append('\\'); break;
-                        case 'u':
-                            if (Pos + 4 > s.Length) throw Error("bad \\u escape");
-                            sb.Append((char)int.Parse(s.Substring(Pos, 4), NumberStyles.HexNumber));
-                            Pos += 4;
-                            break;
                         default: throw Error("unknown escape \\" + e);
                     }
                 }

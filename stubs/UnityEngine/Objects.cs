@@ -36,22 +36,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object x, Object y) { return !(x == y); }
 
-        public override bool Equals(object other)
-        {
-            if (other == null) return !IsAlive(this);
-            Object o = other as Object;
-            return !ReferenceEquals(o, null) && this == o;
-        }
-
-        public override int GetHashCode() { return base.GetHashCode(); }
-
-        public override string ToString()
-        {
-            return IsAlive(this) ? name + " (" + GetType().FullName + ")" : "null";
-        }
-
-        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
-
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
         public static Object Instantiate(Object original) { return Engine.Instantiate(original, false, Vector3.zero, Quaternion.identity); }
@@ -61,17 +45,16 @@ namespace UnityEngine
             return Engine.Instantiate(original, true, position, rotation);
         }
 
+        // The game keeps whole objects (a GameObject is always passed).
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject;
-            if (ReferenceEquals(go, null) && target is Component c) go = c.m_GameObject;
             if (!ReferenceEquals(go, null)) go.m_Kept = true;
         }
     }
 
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
         DontRequireReceiver = 1,
     }
 
@@ -127,13 +110,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>() where T : Component
         {
             List<T> list = new List<T>();
@@ -142,22 +118,15 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        // The first one on this object or below it, among the active objects.
         public T GetComponentInChildren<T>() where T : Component
         {
-            T[] all = GetComponentsInChildren<T>(false);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component
-        {
             List<T> list = new List<T>();
-            Engine.CollectInChildren(this, includeInactive, list);
-            return list.ToArray();
+            Engine.CollectInChildren(this, list);
+            return list.Count > 0 ? list[0] : null;
         }
 
-        public T AddComponent<T>() where T : Component { return (T)Engine.AddComponent(this, typeof(T), true); }
-
-        public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType, true); }
+        public T AddComponent<T>() where T : Component { return (T)Engine.AddComponent(this, typeof(T)); }
 
         public Component AddComponent(string className)
         {
@@ -167,20 +136,14 @@ namespace UnityEngine
                 Debug.LogError("AddComponent: the script class '" + className + "' could not be found");
                 return null;
             }
-            return Engine.AddComponent(this, type, true);
+            return Engine.AddComponent(this, type);
         }
 
-        public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, value, true, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, false, options); }
+        // The callers pass DontRequireReceiver: an object without a receiver is not an error.
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, value, true); }
+        public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, false); }
 
-        public void BroadcastMessage(string methodName) { Engine.BroadcastMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { Engine.BroadcastMessage(this, methodName, parameter, true, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Engine.BroadcastMessage(this, methodName, parameter, true, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.BroadcastMessage(this, methodName, null, false, options); }
-
-        // Active objects only, by name or by "a/b" path (a leading '/' anchors the path at a root object).
+        // Active objects only, by name or by "a/b" path (the path's last names).
         public static GameObject Find(string name) { return Engine.Find(name); }
     }
 
@@ -196,24 +159,10 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_GameObject; } }
         public Transform transform { get { return m_GameObject != null ? m_GameObject.m_Transform : null; } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
 
         public T GetComponent<T>() where T : Component { return m_GameObject != null ? m_GameObject.GetComponent<T>() : null; }
-        public Component GetComponent(Type type) { return m_GameObject != null ? m_GameObject.GetComponent(type) : null; }
-        public Component GetComponent(string type) { return m_GameObject != null ? m_GameObject.GetComponent(type) : null; }
         public T[] GetComponents<T>() where T : Component { return m_GameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-
-        public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
-
-        public void BroadcastMessage(string methodName) { m_GameObject.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { m_GameObject.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, options); }
     }
 
     public class Behaviour : Component
@@ -246,7 +195,7 @@ namespace UnityEngine
         public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
     }
 
-    public sealed class Transform : Component, IEnumerable
+    public sealed class Transform : Component
     {
         internal Vector3 m_LocalPosition = Vector3.zero;
         internal Quaternion m_LocalRotation = Quaternion.identity;
@@ -262,7 +211,7 @@ namespace UnityEngine
         public Transform parent
         {
             get { return m_Parent; }
-            set { SetParent(value, true); }
+            set { SetParent(value); }
         }
 
         public Vector3 position
@@ -337,9 +286,7 @@ namespace UnityEngine
 
         public Transform FindChild(string name) { return Find(name); }
 
-        public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
-
-        internal void SetParent(Transform newParent, bool keepWorld)
+        void SetParent(Transform newParent)
         {
             if (ReferenceEquals(newParent, m_Parent)) return;
             for (Transform t = newParent; t != null; t = t.m_Parent)
@@ -357,15 +304,12 @@ namespace UnityEngine
             if (m_Parent != null) m_Parent.m_Children.Remove(this);
             m_Parent = newParent;
             if (newParent != null) newParent.m_Children.Add(this);
-            if (keepWorld)
-            {
-                position = worldPosition;
-                rotation = worldRotation;
-                Vector3 ps = newParent == null ? Vector3.one : newParent.lossyScale;
-                m_LocalScale = new Vector3(ps.x == 0f ? worldScale.x : worldScale.x / ps.x,
-                                           ps.y == 0f ? worldScale.y : worldScale.y / ps.y,
-                                           ps.z == 0f ? worldScale.z : worldScale.z / ps.z);
-            }
+            position = worldPosition;
+            rotation = worldRotation;
+            Vector3 ps = newParent == null ? Vector3.one : newParent.lossyScale;
+            m_LocalScale = new Vector3(ps.x == 0f ? worldScale.x : worldScale.x / ps.x,
+                                       ps.y == 0f ? worldScale.y : worldScale.y / ps.y,
+                                       ps.z == 0f ? worldScale.z : worldScale.z / ps.z);
             Engine.ActiveChanged(m_GameObject, wasActive);
         }
     }
@@ -373,16 +317,9 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
+        internal readonly Type m_Type;
 
-        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3;
-        }
+        public RequireComponent(Type requiredComponent) { m_Type = requiredComponent; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         static RuntimePlatform s_Platform = RuntimePlatform.WindowsEditor;
         internal static string s_LoadedLevelName = "";
-        static int s_TargetFrameRate = -1;
 
         // Settable (stand-in only): WindowsEditor by default, as when the game is played in the editor.
         public static RuntimePlatform platform
@@ -60,21 +59,15 @@ namespace UnityEngine
 
         public static int streamedBytes { get { return 0; } }
 
-        public static int targetFrameRate
-        {
-            get { return s_TargetFrameRate; }
-            set { s_TargetFrameRate = value; }
-        }
+        public static int targetFrameRate { get; set; }
 
         public static NetworkReachability internetReachability
         {
             get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
         }
 
-        // Applied at the end of the frame: every root not kept is destroyed, then Assets/Scenes/<name>.layout is built.
-        public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }
-
-        // Done once the load at the end of this frame has happened.
+        // Applied at the end of the frame: every root not kept is destroyed, then Assets/Scenes/<name>.layout is built;
+        // the operation is done once that has happened.
         public static AsyncOperation LoadLevelAsync(string levelName)
         {
             AsyncOperation op = new AsyncOperation();
@@ -88,7 +81,7 @@ namespace UnityEngine
         {
             if (Simulation.QuitRequested) return;
             Simulation.QuitRequested = true;
-            Engine.CallAll("OnApplicationQuit", false, null);
+            Engine.CallAll("OnApplicationQuit");
         }
     }
 
@@ -98,17 +91,12 @@ namespace UnityEngine
         public static float deltaTime { get { return Engine.s_DeltaTime; } }
         // The simulated clock too, so runs are repeatable.
         public static float realtimeSinceStartup { get { return (float)Engine.s_Time; } }
-        public static int frameCount { get { return Engine.s_Frame; } }
     }
 
     public static class Screen
     {
-        static int s_Width = 1136;
-        static int s_Height = 768;
-
-        // Settable (stand-in only).
-        public static int width { get { return s_Width; } set { s_Width = value; } }
-        public static int height { get { return s_Height; } set { s_Height = value; } }
+        public static int width { get { return 1136; } }
+        public static int height { get { return 768; } }
     }
 
     // Fed by Simulation.PressKey and Simulation.Swipe.
@@ -123,10 +111,8 @@ namespace UnityEngine
         static readonly Queue<Vector2[]> s_Swipes = new Queue<Vector2[]>();
         static Vector2[] s_Swipe;            // from, to
         static int s_SwipeStep;
-        static Vector2 s_TouchPosition;
         static Touch[] s_Touches = new Touch[0];
         static Vector3 s_MousePosition = Vector3.zero;
-        static bool s_MouseDown, s_MouseHeld, s_MouseUp;
 
         const int SwipeMoves = 3;            // Began, 3 x Moved, Ended: five frames per swipe
 
@@ -146,7 +132,6 @@ namespace UnityEngine
             s_SwipeStep = 0;
             s_Touches = new Touch[0];
             s_MousePosition = Vector3.zero;
-            s_MouseDown = s_MouseHeld = s_MouseUp = false;
         }
 
         internal static void BeginFrame()
@@ -168,7 +153,6 @@ namespace UnityEngine
             s_KeyQueue.Clear();
             s_KeyQueue.AddRange(later);
 
-            s_MouseDown = s_MouseUp = false;
             if (s_Swipe == null && s_Swipes.Count > 0)
             {
                 s_Swipe = s_Swipes.Dequeue();
@@ -177,34 +161,21 @@ namespace UnityEngine
             if (s_Swipe == null)
             {
                 s_Touches = new Touch[0];
-                s_MouseHeld = false;
                 return;
             }
             Vector2 from = s_Swipe[0], to = s_Swipe[1];
             Touch touch = new Touch();
             touch.fingerId = 0;
-            touch.tapCount = 1;
             if (s_SwipeStep == 0)
             {
                 touch.phase = TouchPhase.Began;
                 touch.position = from;
-                touch.deltaPosition = Vector2.zero;
-                s_MouseDown = true;
-                s_MouseHeld = true;
             }
             else
             {
-                Vector2 position = s_SwipeStep > SwipeMoves ? to : from + (to - from) * ((float)s_SwipeStep / SwipeMoves);
                 touch.phase = s_SwipeStep > SwipeMoves ? TouchPhase.Ended : TouchPhase.Moved;
-                touch.position = position;
-                touch.deltaPosition = position - s_TouchPosition;
-                if (s_SwipeStep > SwipeMoves)
-                {
-                    s_MouseHeld = false;
-                    s_MouseUp = true;
-                }
+                touch.position = s_SwipeStep > SwipeMoves ? to : from + (to - from) * ((float)s_SwipeStep / SwipeMoves);
             }
-            s_TouchPosition = touch.position;
             s_MousePosition = new Vector3(touch.position.x, touch.position.y, 0f);
             s_Touches = new[] { touch };
             if (s_SwipeStep > SwipeMoves) s_Swipe = null;
@@ -215,17 +186,12 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
 
-        public static bool GetMouseButton(int button) { return button == 0 && s_MouseHeld; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && s_MouseDown; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && s_MouseUp; }
-
-        // Every key and button reads as released for the rest of this frame.
+        // Every key reads as released for the rest of this frame.
         public static void ResetInputAxes()
         {
             s_Down.Clear();
             s_Up.Clear();
             s_Held.Clear();
-            s_MouseDown = s_MouseHeld = s_MouseUp = false;
         }
 
         public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
@@ -328,9 +294,6 @@ namespace UnityEngine
         }
 
         public bool isDone { get { return m_Loopback; } }
-
-        // Round trip in milliseconds; -1 while there is no answer.
-        public int time { get { return m_Loopback ? 0 : -1; } }
     }
 
     // Immediate-mode GUI draws nothing here (OnGUI is never called); controls return their input unchanged.
@@ -344,9 +307,7 @@ namespace UnityEngine
     // No Java VM on a desktop player: calls do nothing and return default values.
     public class AndroidJavaObject
     {
-        internal readonly string m_ClassName;
-
-        internal AndroidJavaObject(string className) { m_ClassName = className; }
+        internal AndroidJavaObject() { }
 
         public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
@@ -355,6 +316,6 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) : base(className) { }
+        public AndroidJavaClass(string className) { }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in only (not Unity API): the host's handle on the engine stand-in. It starts scenes, runs frames on a
-// simulated clock, feeds input and collects the log.
+// simulated clock, feeds input and passes on the log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +10,6 @@ namespace UnityEngine
     public static class Simulation
     {
         static string s_AssetsRoot;
-        static readonly List<string> s_Log = new List<string>();
 
         // The folder with Resources/, Scenes/, AssetBundle/. Default: the first "Assets" folder found walking up from
         // the current directory, then from AppContext.BaseDirectory.
@@ -43,7 +42,7 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         // Destroys every object (kept ones too, with OnDisable/OnDestroy), sets time and frame count to 0, clears input,
-        // UI commands, coroutines, pending loads, the log and the Resources cache, and reloads PlayerPrefs.
+        // UI commands, coroutines, pending loads and the Resources cache, and reloads PlayerPrefs.
         public static void Reset()
         {
             Engine.Reset();
@@ -53,7 +52,6 @@ namespace UnityEngine
             Application.s_LoadedLevelName = "";
             Resources.ClearCache();
             PlayerPrefs.Reload();
-            lock (s_Log) s_Log.Clear();
         }
 
         // Reset(), then build Assets/Scenes/<scene>.layout, then run one frame.
@@ -81,14 +79,11 @@ namespace UnityEngine
             return Engine.s_Objects.Where(go => !go.m_Destroyed && go.m_Transform.m_Parent == null).ToList();
         }
 
-        // Every Debug.Log*/exception line, also kept in Log.
+        // Every Debug.Log*/exception line.
         public static event Action<string> Logged;
-
-        public static List<string> Log { get { return s_Log; } }
 
         internal static void Write(string line)
         {
-            lock (s_Log) s_Log.Add(line);
             Action<string> handler = Logged;
             if (handler != null) handler(line);
         }
@@ -106,16 +101,9 @@ namespace UnityEngine
         // GetKeyDown/GetKey in the next frame, GetKeyUp in the one after.
         public static void PressKey(KeyCode key) { Input.QueueKey(key); }
 
-        // A touch (and mouse button 0) over the next five frames: Began at from, Moved three times, Ended at to
-        // (screen pixels, origin bottom left).
+        // A touch (the mouse position follows it) over the next five frames: Began at from, Moved three times, Ended
+        // at to (screen pixels, origin bottom left).
         public static void Swipe(Vector2 from, Vector2 to) { Input.QueueSwipe(from, to); }
-
-        // The application loses (true) or regains (false) the foreground: OnApplicationPause(paused) on every active
-        // script.
-        public static void Pause(bool paused) { Engine.CallAll("OnApplicationPause", true, paused); }
-
-        // The window gains (true) or loses (false) focus: OnApplicationFocus(focused) on every active script.
-        public static void Focus(bool focused) { Engine.CallAll("OnApplicationFocus", true, focused); }
     }
 
     // One typed UI command for UICamera (stand-in only).

@@ -4,7 +4,7 @@
 // and waits until the user answers it there, which calls the stand-in-only members AnswerLogin /
 // FailLogin / CancelLogin (a host or test may call them as well).
 // The other stand-in-only members (PascalCase) let the host or a test play the platform's part:
-// FireGetAward, FireCallback, RequestSessionKeyUpdate (also pressed on the platform's Menubar), and the menubar state.
+// FireGetAward, RequestSessionKeyUpdate (also pressed on the platform's Menubar), and the menubar state.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -54,7 +54,6 @@ namespace muse
         static string m_sLoginExtraInfo;
         static CancelableResultCallback m_PendingLogin;
         static LogoutListener m_LogoutListener;
-        static CallbackListener m_CallbackListener;
         static GetAwardListener m_GetAwardListener;
         static SessionKeyUpdator m_SessionKeyUpdator;
 
@@ -71,7 +70,6 @@ namespace muse
         /// <summary>Puts up the platform's menubar (Menubar, the prefab Resources "Muse/Menubar").</summary>
         public static void attachMenubar()
         {
-            MenubarAttached = true;
             MenubarVisible = true;
             GameObject bar = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(MENUBAR));
             bar.name = "MuseMenubar";
@@ -146,9 +144,9 @@ namespace muse
             m_LogoutListener = l;
         }
 
+        /// <summary>The platform here sends no events, so the listener is not kept.</summary>
         public static void setOnCallbackListener(CallbackListener l)
         {
-            m_CallbackListener = l;
         }
 
         /// <summary>Only stored: the purchase event comes from FireGetAward alone.</summary>
@@ -164,29 +162,22 @@ namespace muse
 
         // ---- stand-in only (the host or a test plays the platform) ----
 
-        public static bool MenubarAttached { get; private set; }
         public static bool MenubarVisible { get; private set; }
 
-        /// <summary>True while a doLogin waits for its answer.</summary>
-        public static bool LoginPending
-        {
-            get { return m_PendingLogin != null; }
-        }
-
         /// <summary>
-        /// Signs in account/password on server group serverNumber: sets the session key
+        /// Signs in account/password on the platform's one server group: sets the session key
         /// (domain code + the account and password as 17 + 15 NUL-padded bytes in upper-case hex)
-        /// and the extra info {"sn":"serverNumber"}, then answers the pending doLogin with SUCCESS.
+        /// and the extra info {"sn":"1"}, then answers the pending doLogin with SUCCESS.
         /// False when no doLogin is pending.
         /// </summary>
-        public static bool AnswerLogin(string account, string password, int serverNumber = 1)
+        public static bool AnswerLogin(string account, string password)
         {
             string sKey = DOMAIN_CODE + ToHex(account, ACCOUNT_BYTES) + ToHex(password, PASSWORD_BYTES);
             CancelableResultCallback cb = TakePendingLogin();
             if (cb == null)
                 return false;
             m_sSessionKey = sKey;
-            m_sLoginExtraInfo = "{\"sn\":\"" + serverNumber + "\"}";
+            m_sLoginExtraInfo = "{\"sn\":\"1\"}";
             cb(CancelableResult.SUCCESS, null);
             return true;
         }
@@ -220,15 +211,6 @@ namespace muse
             return true;
         }
 
-        /// <summary>The platform sends an event (e.g. "AccountQualityChanged"). False when no listener is set.</summary>
-        public static bool FireCallback(string name, string param)
-        {
-            if (m_CallbackListener == null)
-                return false;
-            m_CallbackListener(name, param);
-            return true;
-        }
-
         /// <summary>
         /// The platform asks for a fresh session key: calls the updator with a callback that stores
         /// the key it is given as the session key. False when no updator is set.
@@ -250,13 +232,10 @@ namespace muse
             return cb;
         }
 
-        // Each character is one byte (the decoder turns each hex pair back into one char).
+        // Each character is one byte (the decoder turns each hex pair back into one char); the sign-in
+        // dialog lets through no text longer than width.
         static string ToHex(string s, int width)
         {
-            if (s == null)
-                s = string.Empty;
-            if (s.Length > width)
-                throw new ArgumentException("longer than " + width + " characters: " + s);
             StringBuilder sb = new StringBuilder(width * 2);
             for (int i = 0; i < width; ++i)
             {
