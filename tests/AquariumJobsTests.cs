@@ -17,7 +17,7 @@ public class AquariumJobsTests
         AquariumFish first = player.Aquarium.AddFish(1101, false, 0, 3600);
         AquariumFish second = player.Aquarium.AddFish(1201, false, 1, 7200);
         AquariumFish stored = player.Aquarium.AddFish(1101, true, 0, 3600);
-        Aquarium.LogIn(s, "keeper");
+        s.LogIn("keeper");
 
         s.Do("click 03_aquaBtn");
         Assert.Contains("LoadingPage", s.Do("show"));

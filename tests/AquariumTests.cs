@@ -17,18 +17,9 @@ public static class Aquarium
         return account;
     }
 
-    public static void LogIn(Session s, string name)
-    {
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count " + name);
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
-    }
-
     public static string Enter(Session s, string name)
     {
-        LogIn(s, name);
+        s.LogIn(name);
         s.Do("click 03_aquaBtn");
         return Ready(s);
     }

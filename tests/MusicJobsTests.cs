@@ -25,11 +25,7 @@ public class MusicJobsTests
     {
         Account account = s.Servers.Accounts.Add(name, "pw");
         account.Nickname = char.ToUpper(name[0]) + name.Substring(1);
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count " + name);
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
+        s.LogIn(name);
         return account;
     }
 

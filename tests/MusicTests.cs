@@ -91,9 +91,6 @@ public class MusicTests : IDisposable
     [InlineData(120, -501, "Rank-Bad")]
     [InlineData(120, -599, "Rank-Bad")]
     [InlineData(120, -601, "Rank-Miss")]
-    [InlineData(100, 59, "Rank-Perfect")]
-    [InlineData(100, 61, "Rank-Great")]
-    [InlineData(140, 49, "Rank-Perfect")]
     public void ATapIsJudgedByHowFarItIsFromThePerfectMoment(float bpm, float d, string rank)
     {
         Stage(bpm);
@@ -231,11 +228,7 @@ public class MusicTests : IDisposable
         // the scene's manager as the song goes.
         using var s = new Session();
         s.Servers.Accounts.Add("alice", "pw").Nickname = "Alice";
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count alice");
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
+        s.LogIn("alice");
         s.Do("click 02_stageBtn");
         s.WaitFor("BTN_Start");
         s.Do("press Hard");

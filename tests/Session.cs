@@ -75,6 +75,16 @@ public sealed class Session : IDisposable
         return screen;
     }
 
+    /// <summary>Types the account and password into the login screen and logs in; returns the screen once it shows `until`.</summary>
+    public string LogIn(string account, string password = "pw", string until = "Button-bot-home1")
+    {
+        WaitFor("BTN_Login");
+        Do("type Input_Count " + account);
+        Do("type Input_Pass " + password);
+        Do("click BTN_Login");
+        return WaitFor(until);
+    }
+
     public bool Exited(int milliseconds) => player.WaitForExit(milliseconds);
 
     public void Dispose()

@@ -16,7 +16,7 @@ public class ShellJobsTests
         using var s = new Session();
         Account bea = Player(s, "bea");
         bea.AttendanceBooks.Clear();   // no events: the server sends no stamp data
-        LogIn(s, "bea");
+        s.LogIn("bea");
         s.Do("wait 1");
 
         s.Do("click 06_AttandanceBtn");
@@ -66,7 +66,7 @@ public class ShellJobsTests
     {
         using var s = new Session();
         Player(s, "ned");
-        LogIn(s, "ned");
+        s.LogIn("ned");
         s.WaitFor("Btn_News spriteName=\"Bar");
         // Bar1, Bar2, Bar3 at five frames a second, over and over.
         var frames = Enumerable.Range(0, 8).Select(i => { s.Do("wait 0.1"); return Line(s.Do("show"), "Btn_News").Trim(); }).Distinct().ToList();
@@ -78,7 +78,7 @@ public class ShellJobsTests
     {
         using var s = new Session();
         Player(s, "nia");
-        LogIn(s, "nia");
+        s.LogIn("nia");
         s.Do("wait 1");
         s.Do("click 05_newsBtn");
         string screen = s.WaitFor("Sprite_Page3");
@@ -109,7 +109,7 @@ public class ShellJobsTests
         book.TokenNum = 2;
         book.LastTokenNum = 2;
         book.LastCheckIn = DateTime.Today.AddDays(-1);
-        LogIn(s, "cat");
+        s.LogIn("cat");
         string screen = s.WaitFor("Button-bot-Attandance1");
         Assert.Contains("NotifyNewStamp", screen);
 
@@ -146,7 +146,7 @@ public class ShellJobsTests
         Account rita = Player(s, "rita");
         Reward shells = rita.AddReward(27010002, ENUM_REWARD_TYPE.eShellMoney, 50, "50 Shells", "Welcome gift");
         Reward sticker = rita.AddReward(1, ENUM_REWARD_TYPE.ePCItem, 1, "Sticker Pack", "Event prize");
-        LogIn(s, "rita");
+        s.LogIn("rita");
         s.WaitFor("GiftBox_Normal");
         s.Do("press Gift(Clone)");
         string screen = s.WaitFor("RewardUI(Clone)");
@@ -182,7 +182,7 @@ public class ShellJobsTests
         using var s = new Session();
         Account gil = Player(s, "gil");
         gil.AddReward(27010002, ENUM_REWARD_TYPE.eShellMoney, 20, "20 Shells", "Welcome gift");
-        LogIn(s, "gil");
+        s.LogIn("gil");
         s.WaitFor("GiftBox_Normal");
 
         s.Do("press Gift(Clone)");
@@ -227,7 +227,7 @@ public class ShellJobsTests
     {
         using var s = new Session();
         Player(s, "deb");
-        LogIn(s, "deb");
+        s.LogIn("deb");
         Assert.DoesNotContain("Label_DebugMsg", s.Do("show"));
 
         s.Do("click Button_DebugMsg");
@@ -246,7 +246,7 @@ public class ShellJobsTests
     {
         using var s = new Session(verbose: true);
         Player(s, "tess");
-        LogIn(s, "tess");
+        s.LogIn("tess");
         string output = s.Output;
         // Test, as the Game scene sets it: "idiot" is a whole-word filter entry, not a portion one.
         Assert.Contains("[log] IDIOT -Portion Result: False", output);
@@ -263,16 +263,6 @@ public class ShellJobsTests
         Account account = s.Servers.Accounts.Add(name, "pw");
         account.Nickname = name;
         return account;
-    }
-
-    // Typed into the login screen, the account reaches the Game scene.
-    static void LogIn(Session s, string account)
-    {
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count " + account);
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
     }
 
     // The screen's first line naming this object.

@@ -158,10 +158,6 @@ public class ShellTests
 
     static void LogIn(Session s, string account)
     {
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count " + account);
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-Attandance1");   // the books' prizes have come: the attendance button is unlocked
+        s.LogIn(account, "pw", "Button-bot-Attandance1");   // the books' prizes have come: the attendance button is unlocked
     }
 }

@@ -32,18 +32,9 @@ public class SocialJobsTests
         return alice;
     }
 
-    static void LogIn(Session s)
-    {
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count alice");
-        s.Do("type Input_Pass pw");
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
-    }
-
     static string OpenICallCall(Session s)
     {
-        LogIn(s);
+        s.LogIn("alice");
         s.Do("click 04_iCallCallBtn");
         s.WaitFor("Name text=\"Alice\"");
         return s.WaitFor("Name text=\"Bob\"");   // the last list the server sends
@@ -189,7 +180,7 @@ public class SocialJobsTests
         Account alice = Alice(s, out _);
         Account frank = Player(s, "Frank");
         Account gina = Player(s, "Gina");
-        LogIn(s);
+        s.LogIn("alice");
         Until(s, () => s.Servers.Game.Connections.Exists(c => c.Account == alice));
 
         s.Servers.Game.Social.AskFriend(frank, alice);   // waits for the social scene

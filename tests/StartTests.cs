@@ -13,11 +13,7 @@ public class StartTests
     static void LogIn(Session s, string account, string password = "pw")
     {
         s.Servers.Accounts.Add(account, password).Nickname = account;
-        s.WaitFor("BTN_Login");
-        s.Do("type Input_Count " + account);
-        s.Do("type Input_Pass " + password);
-        s.Do("click BTN_Login");
-        s.WaitFor("Button-bot-home1");
+        s.LogIn(account, password);
     }
 
     // A copy of Assets whose ServerInfo has these rows added, in a folder the player can be started from.
