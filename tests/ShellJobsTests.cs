@@ -11,6 +11,24 @@ using Xunit;
 public class ShellJobsTests
 {
     [Fact]
+    public void TheHomeScreensEntryButtonsEnterTheirScenes()
+    {
+        using var s = new Session();
+        Player(s, "hal");
+        s.LogIn("hal");
+        s.Do("wait 1");
+
+        s.Do("click GotoICallCall");
+        s.WaitFor("Name text=\"hal\"");
+        s.Do("wait 1");
+        s.Do("click 01_homeBtn");
+        s.WaitFor("GotoAquarium");
+        s.Do("wait 1");
+        s.Do("click GotoAquarium");
+        s.WaitFor("Label_ShellNumber");
+    }
+
+    [Fact]
     public void TheBottomBarSwitchesScenesIgnoresASecondPressAndKeepsAttendanceLockedWithoutStampData()
     {
         using var s = new Session();
