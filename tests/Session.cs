@@ -82,7 +82,9 @@ public sealed class Session : IDisposable
         Do("type Input_Count " + account);
         Do("type Input_Pass " + password);
         Do("click BTN_Login");
-        return WaitFor(until);
+        string screen = WaitFor(until);
+        Do("wait 1");   // a moment, as a user takes: the bottom bar takes no tap within a second of the last (or of the start)
+        return screen;
     }
 
     public bool Exited(int milliseconds) => player.WaitForExit(milliseconds);

@@ -75,6 +75,7 @@ public class ShellJobsTests
         Assert.DoesNotContain("LoadingPage", s.WaitFor("Button-bot-Attandance1"));
 
         // The attendance book keeps the page until its own art has loaded, then hides it.
+        s.Do("wait 1");   // past the bottom bar's debounce
         s.Do("click 06_AttandanceBtn");
         Assert.DoesNotContain("LoadingPage", s.WaitFor("Book1"));
     }
