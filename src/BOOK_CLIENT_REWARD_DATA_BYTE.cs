@@ -31,7 +31,7 @@ public class BOOK_CLIENT_REWARD_DATA_BYTE : StructGInterFace
 		tData.uiItemID = BitConverter.ToUInt32(_bytes, 8);
 		tData.ucTokenNum = _bytes[12];
 		tData.ucRewardType = _bytes[13];
-		tData.acItemName = GetText(ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
+		tData.acItemName = REWARD_DATA_BYTE.GetText(_bytes, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
 		return tData;
 	}
 
@@ -44,33 +44,11 @@ public class BOOK_CLIENT_REWARD_DATA_BYTE : StructGInterFace
 		BitConverter.GetBytes(tData.uiItemID).CopyTo(_bytes, 8);
 		_bytes[12] = tData.ucTokenNum;
 		_bytes[13] = tData.ucRewardType;
-		SetText(tData.acItemName, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
+		REWARD_DATA_BYTE.SetText(_bytes, tData.acItemName, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
 	}
 
 	/// <summary>
 	/// A zeroed record, not a copy of this one.
 	/// </summary>
 	public StructGInterFace Clone() { return new BOOK_CLIENT_REWARD_DATA_BYTE(); }
-
-	/// <summary>
-	/// The text up to the first zero byte of the field.
-	/// </summary>
-	private string GetText(int iOffset, int iLength)
-	{
-		byte[] bDt = new byte[iLength];
-		Array.Copy(_bytes, iOffset, bDt, 0, iLength);
-		return SAPI.Bytes2String(bDt, (byte)iLength);
-	}
-
-	/// <summary>
-	/// Writes the text's Big5 bytes into the (cleared) field, cut to the field's length; null
-	/// leaves it empty.
-	/// </summary>
-	private void SetText(string sText, int iOffset, int iLength)
-	{
-		if (sText == null)
-			return;
-		byte[] bDt = SAPI.String2Bytes(sText);
-		Array.Copy(bDt, 0, _bytes, iOffset, Math.Min(bDt.Length, iLength));
-	}
 }

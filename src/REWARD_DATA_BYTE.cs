@@ -35,9 +35,9 @@ public class REWARD_DATA_BYTE : StructGInterFace
 		tData.ItemNum = BitConverter.ToUInt32(_bytes, 8);
 		tData.ucRewardType = _bytes[12];
 		tData.ucIsReceive = _bytes[13];
-		tData.EndTime = GetText(END_TIME_OFFSET, END_TIME_LENGTH);
-		tData.ItemName = GetText(ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
-		tData.acRewardMsg = GetText(REWARD_MSG_OFFSET, REWARD_MSG_LENGTH);
+		tData.EndTime = GetText(_bytes, END_TIME_OFFSET, END_TIME_LENGTH);
+		tData.ItemName = GetText(_bytes, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
+		tData.acRewardMsg = GetText(_bytes, REWARD_MSG_OFFSET, REWARD_MSG_LENGTH);
 		return tData;
 	}
 
@@ -50,9 +50,9 @@ public class REWARD_DATA_BYTE : StructGInterFace
 		BitConverter.GetBytes(tData.ItemNum).CopyTo(_bytes, 8);
 		_bytes[12] = tData.ucRewardType;
 		_bytes[13] = tData.ucIsReceive;
-		SetText(tData.EndTime, END_TIME_OFFSET, END_TIME_LENGTH);
-		SetText(tData.ItemName, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
-		SetText(tData.acRewardMsg, REWARD_MSG_OFFSET, REWARD_MSG_LENGTH);
+		SetText(_bytes, tData.EndTime, END_TIME_OFFSET, END_TIME_LENGTH);
+		SetText(_bytes, tData.ItemName, ITEM_NAME_OFFSET, ITEM_NAME_LENGTH);
+		SetText(_bytes, tData.acRewardMsg, REWARD_MSG_OFFSET, REWARD_MSG_LENGTH);
 	}
 
 	/// <summary>
@@ -61,12 +61,12 @@ public class REWARD_DATA_BYTE : StructGInterFace
 	public StructGInterFace Clone() { return new REWARD_DATA_BYTE(); }
 
 	/// <summary>
-	/// The text up to the first zero byte of the field.
+	/// The text up to the first zero byte of the field (also read by BOOK_CLIENT_REWARD_DATA_BYTE).
 	/// </summary>
-	private string GetText(int iOffset, int iLength)
+	internal static string GetText(byte[] bytes, int iOffset, int iLength)
 	{
 		byte[] bDt = new byte[iLength];
-		Array.Copy(_bytes, iOffset, bDt, 0, iLength);
+		Array.Copy(bytes, iOffset, bDt, 0, iLength);
 		return SAPI.Bytes2String(bDt, (byte)iLength);
 	}
 
@@ -74,11 +74,11 @@ public class REWARD_DATA_BYTE : StructGInterFace
 	/// Writes the text's Big5 bytes into the (cleared) field, cut to the field's length; null
 	/// leaves it empty.
 	/// </summary>
-	private void SetText(string sText, int iOffset, int iLength)
+	internal static void SetText(byte[] bytes, string sText, int iOffset, int iLength)
 	{
 		if (sText == null)
 			return;
 		byte[] bDt = SAPI.String2Bytes(sText);
-		Array.Copy(bDt, 0, _bytes, iOffset, Math.Min(bDt.Length, iLength));
+		Array.Copy(bDt, 0, bytes, iOffset, Math.Min(bDt.Length, iLength));
 	}
 }
