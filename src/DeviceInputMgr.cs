@@ -196,7 +196,7 @@ public class DeviceInputMgr : MonoBehaviour
     {
         if (TouchCallbackList != null)
         {
-            TouchCallbackList(touchPosition);
+            TouchCallbackList(UIMgr.GetInputPosition(touchPosition));
         }
     }
 

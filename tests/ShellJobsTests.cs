@@ -26,6 +26,18 @@ public class ShellJobsTests
         s.Do("wait 1");
         s.Do("click GotoAquarium");
         s.WaitFor("Label_ShellNumber");
+        s.Do("wait 1");
+        s.Do("click 01_homeBtn");
+        s.WaitFor("GotoMainStage");
+        s.Do("wait 1");
+        s.Do("click GotoMainStage");
+        s.WaitFor("Label_Name text=");
+        s.Do("wait 1");
+        s.Do("click 01_homeBtn");
+        s.WaitFor("Btn_News");
+        s.Do("wait 1");
+        s.Do("click Btn_News");
+        s.WaitFor("Sprite_Page1");
     }
 
     [Fact]
@@ -110,7 +122,9 @@ public class ShellJobsTests
         screen = s.Do("show");
         Assert.Contains("Sprite_PageCircle1 spriteName=\"PageCircle2\"", screen);
         Assert.Contains("Sprite_PageCircle2 spriteName=\"PageCircle1\"", screen);
-        s.Do("swipe 200 400 900 400");   // to the right: back
+        s.Do("swipe 600 400 600 400");   // a tap leaves the page
+        Assert.Contains("Sprite_PageCircle2 spriteName=\"PageCircle1\"", s.Do("show"));
+        s.Do("swipe 800 400 1100 400");  // to the right, from the right half: back
         Assert.Contains("Sprite_PageCircle1 spriteName=\"PageCircle1\"", s.Do("show"));
 
         s.Do("key Escape");
@@ -120,26 +134,22 @@ public class ShellJobsTests
     }
 
     [Fact]
-    public void CheckingInStampsTheBookAndAPrizeStampGivesItsPrizeOnce()
+    public void ANewPlayersFirstCheckInStampsTheBookAndGivesItsPrizeOnceWithTheGiftBox()
     {
         using var s = new Session();
         Account cat = Player(s, "cat");
-        AttendanceBook book = cat.AttendanceBooks[0];   // event 101: seven days, 50 Shells on the third
-        book.TokenNum = 2;
-        book.LastTokenNum = 2;
-        book.LastCheckIn = DateTime.Today.AddDays(-1);
         s.LogIn("cat");
-        string screen = s.WaitFor("Button-bot-Attandance1");
+        string screen = s.WaitFor("GiftBox_Normal");
         Assert.Contains("NotifyNewStamp", screen);
 
         s.Do("click 06_AttandanceBtn");
-        screen = s.WaitFor("You got 50 Shells!");
+        screen = s.WaitFor("You got 50 Shells!");   // event 101: seven days, 50 Shells on the first
         Assert.DoesNotContain("NotifyNewStamp", screen);
         string book1 = screen.Substring(screen.IndexOf("Book1"), screen.IndexOf("Book2") - screen.IndexOf("Book1"));
         Assert.Contains("Progress text=\"1 / 1\"", book1);
-        Assert.Contains("Sprite (Frame1) spriteName=\"Frame2\"", Part(book1, "Stamp02", "Stamp03"));
-        Assert.Contains("Sprite (Frame5)", Part(book1, "Stamp02", "Stamp03"));
-        Assert.DoesNotContain("Sprite (Frame5)", Part(book1, "Stamp03", "Stamp04"));
+        Assert.Contains("Sprite (Frame1) spriteName=\"Frame2\"", Part(book1, "Stamp00", "Stamp01"));
+        Assert.Contains("Sprite (Frame5)", Part(book1, "Stamp00", "Stamp01"));
+        Assert.DoesNotContain("Sprite (Frame5)", Part(book1, "Stamp01", "Stamp02"));
         lock (s.Servers.Sync)
         {
             Assert.Single(cat.Rewards, r => r.ItemName == "50 Shells" && !r.Received);
@@ -149,13 +159,16 @@ public class ShellJobsTests
         s.Do("wait 1");
         s.Do("click 01_homeBtn");
         s.WaitFor("HomeUI");
+        s.Do("press Gift(Clone)");
+        Assert.Contains("50 Shells", s.WaitFor("RewardUI(Clone)"));
+        s.Do("click Btn_Close");
         s.Do("wait 1");
         s.Do("click 06_AttandanceBtn");
         screen = s.WaitFor("Stamp06");
         s.Do("wait 1");
         screen = s.Do("show");
         Assert.DoesNotContain("You got", screen);
-        Assert.Contains("Sprite (Frame1) spriteName=\"Frame2\"", Part(screen.Substring(screen.IndexOf("Book1")), "Stamp02", "Stamp03"));
+        Assert.Contains("Sprite (Frame1) spriteName=\"Frame2\"", Part(screen.Substring(screen.IndexOf("Book1")), "Stamp00", "Stamp01"));
     }
 
     [Fact]
@@ -193,6 +206,13 @@ public class ShellJobsTests
         s.Do("wait 0.5");
         Assert.DoesNotContain("could not", s.Do("show"));
         Assert.DoesNotContain("already been received", s.Output);
+
+        // The shells went to the aquarium: 500, the welcome gift's 50 and the books' first prizes, 50 and 100.
+        s.Do("click Btn_OK");
+        s.Do("click Btn_Close");
+        s.Do("wait 1");
+        s.Do("click 03_aquaBtn");
+        s.WaitFor("Label_ShellNumber text=\"700\"");
     }
 
     [Fact]

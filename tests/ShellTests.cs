@@ -29,7 +29,7 @@ public class ShellTests
         amy.AttendanceBooks.Add(new AttendanceBook
         {
             EventID = 102, Stamps = 10, TokenNum = 4, LastTokenNum = 4, Progress = 1, LastCheckIn = DateTime.Today,
-            Prizes = { new StampPrize { RewardID = 3, TokenNum = 5, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
+            Prizes = { new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
                        new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
         });
         amy.AttendanceBooks.Add(new AttendanceBook

@@ -68,7 +68,7 @@ namespace StandIn
                     EventID = 101, Stamps = 7,
                     Prizes =
                     {
-                        new StampPrize { RewardID = 1, TokenNum = 3, ItemID = 27010002, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 50, ItemName = "50 Shells" },
+                        new StampPrize { RewardID = 1, TokenNum = 1, ItemID = 27010002, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 50, ItemName = "50 Shells" },
                         new StampPrize { RewardID = 2, TokenNum = 7, ItemID = 1, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Sticker Pack" },
                     },
                 },
@@ -77,7 +77,7 @@ namespace StandIn
                     EventID = 102, Stamps = 10,
                     Prizes =
                     {
-                        new StampPrize { RewardID = 3, TokenNum = 5, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
+                        new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
                         new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" },
                     },
                 },
@@ -292,7 +292,8 @@ namespace StandIn
 
         /// <summary>
         /// Receives one reward: not in the box, already received or expired are refused; a reward for the
-        /// PC game goes to the PC game (eToWe5Online), the others to the aquarium (eToAquariem).
+        /// PC game goes to the PC game (eToWe5Online), the others to the aquarium (eToAquariem), where shell money
+        /// is added to the tank's.
         /// </summary>
         void ReceiveReward(Connection connection, byte[] payload)
         {
@@ -314,6 +315,10 @@ namespace StandIn
             else
             {
                 reward.Received = true;
+                if (reward.Type == ENUM_REWARD_TYPE.eShellMoney)
+                {
+                    connection.Account.Aquarium.ShellMoney += (int)reward.ItemNum;
+                }
                 result = reward.Type == ENUM_REWARD_TYPE.ePCItem
                     ? ENUM_REWARD_RECEIVE_RESULT.eToWe5Online
                     : ENUM_REWARD_RECEIVE_RESULT.eToAquariem;
