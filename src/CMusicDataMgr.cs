@@ -73,6 +73,17 @@ public class CMusicDataMgr
     }
 
     /// <summary>
+    /// Forgets every song's stars, which belong to the player who earned them.
+    /// </summary>
+    public void ClearData()
+    {
+        foreach (CMusicData oData in m_aoMusicData)
+        {
+            oData.ClearData();
+        }
+    }
+
+    /// <summary>
     /// The song with this ID, or null when the table has none (or hides it).
     /// </summary>
     public CMusicData GetMusicDataByID(uint uiID)

@@ -174,9 +174,14 @@ public class CSelectMusicMgr
         Application.OpenURL(MARKET_URL);
     }
 
+    /// <summary>
+    /// The player's stars and best scores go with the connection; the next login sends them again.
+    /// </summary>
     private void OnDisconnect()
     {
         IsDisconnect = true;
+        m_oBestScoreMap.Clear();
+        MD.MusicDataMgr.ClearData();
     }
 
     private void OnChangeScene(ENUM_SCENE eSourceScene, ENUM_SCENE eTargetScene)

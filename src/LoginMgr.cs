@@ -169,6 +169,7 @@ public class LoginMgr : MonoBehaviour
 	
 	public void OnNetworkTestDone(bool HasNetwork)
 	{	
+		CMsgBoxUI.CloseCurrentMessageBox();
 		StartLogin();
 	}
 	

@@ -256,6 +256,7 @@ public class SceneMgr : MonoBehaviour
 	
 	void OnNetworkTestDone(bool HasNetwork)
 	{	
+		CMsgBoxUI.CloseCurrentMessageBox();
 		if(HasNetwork)
 		{
 			// With a network present, reconnecting means going through Login again from the

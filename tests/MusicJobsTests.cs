@@ -241,6 +241,30 @@ public class MusicJobsTests
     }
 
     [Fact]
+    public void AfterALogOutTheNextAccountSeesNoneOfTheStarsAndItsFirstPlayIsItsTopRecord()
+    {
+        using var s = new Session();
+        Account alice = LogIn(s, "alice");
+        lock (s.Servers.Sync) alice.MusicRecords[(1, 0)] = new MusicRecord { Score = 9000, Star = 3 };
+        OpenSongSelection(s);
+        Until(s, sc => sc.Contains("Star3"));
+        s.Do("wait 1");
+        s.Do("click 01_homeBtn");
+        s.WaitFor("Btn_SystemMenu");
+        s.Do("click Btn_SystemMenu");
+        s.Do("click Btn_Logout");
+
+        LogIn(s, "bob");
+        OpenSongSelection(s);
+        s.Do("wait 1");
+        Assert.DoesNotContain("Star1", s.Do("show"));
+        s.Do("click BTN_Start");
+        Play(s, 120, Song1Taps, new int?[] { -120, 250, null, null, null, null, null, null, null, null }, Song1Holds, new[] { true, false });
+        Result(s);
+        Assert.Contains("Label_Score text=\"2667\"", s.WaitFor("TopRecord spriteName="));
+    }
+
+    [Fact]
     public void RecordsRankMyFriendsOnTheSongAndByStarsAndWithoutFriendsTheNoticeShows()
     {
         using (var s = new Session())

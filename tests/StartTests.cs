@@ -123,9 +123,12 @@ public class StartTests
         using var s = new Session();
         LogIn(s, "carol");
         foreach (var connection in s.Servers.Game.Connections) connection.Close();
-        s.WaitFor("The network is not stable");
-        string screen = s.WaitFor("BTN_Login");
+        string screen = s.Do("show");
+        for (int frame = 0; frame < 300 && !screen.Contains("The network is not stable"); frame++) screen = s.Do("show");
+        Assert.Contains("The network is not stable", screen);   // while the network test runs
+        screen = s.WaitFor("BTN_Login");
         Assert.DoesNotContain("Button-bot-home1", screen);
+        Assert.DoesNotContain("The network is not stable", screen);
     }
 
     [Fact]
@@ -189,7 +192,7 @@ public class StartTests
         s.Do("type Muse_Account frank");
         s.Do("type Muse_Password pw");
         s.Do("click Muse_OK");
-        s.WaitFor("Button-bot-home1");
+        Assert.DoesNotContain("The network is not stable", s.WaitFor("Button-bot-home1"));
     }
 
     [Fact]
