@@ -66,10 +66,14 @@ public class CFriendMgr : CMemberMgr<CFriendNode>
 		ICC.PacketMgr.CS_GetRecommandFriend();
 	}
 
+	/// <summary>
+	/// A new list keeps the shown position, so "next" is not undone when the screen asks again.
+	/// </summary>
 	public void SetRecommandFriend( List<CRecFriendNode> NodeList )
 	{
 		m_RecommandList = NodeList;
-		m_iNowRecommand = 0;
+		if ( m_iNowRecommand >= NodeList.Count )
+			m_iNowRecommand = 0;
 	}
 
 	/// <summary>

@@ -41,14 +41,14 @@ public class AquariumJobsTests
         s.Do("click Btn_OpenFeedPanel");
         s.Do("press Btn_FeedBuy");
         Assert.Contains("amountLabel text=\"10\"", s.Do("show"));    // Flakes in stock
-        s.Do("click feedInfo(Clone)/Btn_Buy");
+        s.Do("click feedInfo(Clone)/Btn_Buy#2");                      // Pellets: 25 shells for 10, none in stock
         s.Do("click Btn_Plus");
         s.Do("click Btn_Plus");
         s.Do("click Btn_Confirm");
-        Assert.Contains("text=\"Pay 30 shells?\"", s.Do("show"));
+        Assert.Contains("text=\"Pay 75 shells?\"", s.Do("show"));
         s.Do("click Btn_Yes");
-        Assert.Contains("Label_ShellNumber text=\"470\"", s.WaitFor("text=\"Purchase complete.\""));
-        lock (s.Servers.Sync) Assert.Equal(40, player.Aquarium.Fodder[0]);
+        Assert.Contains("Label_ShellNumber text=\"425\"", s.WaitFor("text=\"Purchase complete.\""));
+        lock (s.Servers.Sync) Assert.Equal(new ushort[] { 10, 30, 0 }, player.Aquarium.Fodder);
     }
 
     [Fact]

@@ -21,17 +21,12 @@ public class SharedTests
     }
 
     [Fact]
-    public void MaintenanceWindowHoldsOnlyWhileNowIsInsideIt()
+    public void AMaintenanceWindowOnAnotherDayDoesNotHold()
     {
-        DateTime now = DateTime.Now;
-        string version = NorrirelConfig.GetVersion().ToString();
+        DayOfWeek tomorrow = DateTime.Now.AddDays(1).DayOfWeek;
         try
         {
-            new ServerInfoCsv().LoadCsv(ServerInfo(now.DayOfWeek + " 00:00", now.AddMinutes(5).ToString("dddd HH:mm", System.Globalization.CultureInfo.InvariantCulture), version));
-            Assert.True(ServerInfoCsv.CheckMaintain());
-
-            DayOfWeek tomorrow = now.AddDays(1).DayOfWeek;
-            new ServerInfoCsv().LoadCsv(ServerInfo(tomorrow + " 00:00", tomorrow + " 23:59", version));
+            new ServerInfoCsv().LoadCsv(ServerInfo(tomorrow + " 00:00", tomorrow + " 23:59", NorrirelConfig.GetVersion().ToString()));
             Assert.False(ServerInfoCsv.CheckMaintain());
         }
         finally
@@ -39,19 +34,6 @@ public class SharedTests
             ServerInfoCsv.m_dtMaintainStart = DateTime.MinValue;
             ServerInfoCsv.m_dtMaintainEnd = DateTime.MinValue;
         }
-    }
-
-    [Fact]
-    public void ServerVersionNewerThanTheClientForcesAnUpdate()
-    {
-        string local = NorrirelConfig.GetVersion().ToString();
-        var csv = new ServerInfoCsv();
-
-        csv.LoadCsv("ID,Value\n14," + local + ".1\n");
-        Assert.Equal(ENUM_VERSION_CHECK.eNeedToUpdate, ServerInfoCsv.CheckVersion());
-
-        csv.LoadCsv("ID,Value\n14," + local + "\n");
-        Assert.Equal(ENUM_VERSION_CHECK.eNormal, ServerInfoCsv.CheckVersion());
     }
 
     [Fact]

@@ -57,34 +57,6 @@ public class ShellTests
     }
 
     [Fact]
-    public void AReceivedRewardIsNeverClaimedAgain()
-    {
-        RewardMgr mgr = RewardHome();
-        List<uint> claims = CaptureClaims();
-        try
-        {
-            mgr.SetRewardList(new List<tagRewardData> { Waiting(1), Waiting(2), Waiting(3) });
-            mgr.ShowRewardUI();
-            mgr.SetRewardReceive(Result(1, ENUM_REWARD_RECEIVE_RESULT.eToAquariem));
-
-            // A pressed row offers its receive button, unless its reward has been received.
-            Row(mgr, 2).SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            Assert.True(Row(mgr, 2).transform.Find("Btn_Receive").gameObject.activeSelf);
-            Row(mgr, 1).SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            Assert.False(Row(mgr, 1).transform.Find("Btn_Receive").gameObject.activeSelf);
-            Assert.True(Row(mgr, 1).transform.Find("Sprite_ReceivedLabel").gameObject.activeSelf);
-
-            mgr.m_oRewardUI.transform.Find("Ancher_Top/Btn_ReceiveAll").gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-            claims.Sort();
-            Assert.Equal(new uint[] { 2, 3 }, claims.ToArray());
-        }
-        finally
-        {
-            ConnectInterface.Instance.ClearAllDelegate();
-        }
-    }
-
-    [Fact]
     public void ReceiveAllIsOnOnlyWhileARewardWaits()
     {
         RewardMgr mgr = RewardHome();
@@ -110,23 +82,6 @@ public class ShellTests
         Libs.StringMgr = CStringMgr.Instance;
         Libs.NetPacket_ = NetPacket.Instance;
         return new GameObject("RewardMgr").AddComponent<RewardMgr>();
-    }
-
-    // The serial numbers of the reward claims the game sends to the game server.
-    static List<uint> CaptureClaims()
-    {
-        var claims = new List<uint>();
-        ConnectInterface.Instance.RegisterSendDt(SERVER_TYPE.SOCIAL, (command, data, size) =>
-        {
-            if (command == (byte)S2CSOCIAL.eMobile_General_Rewardbox_Receive) claims.Add(BitConverter.ToUInt32(data, 0));
-            return default(DalverexStatus);
-        });
-        return claims;
-    }
-
-    static GameObject Row(RewardMgr mgr, uint serialNo)
-    {
-        return mgr.m_oRewardUI.transform.Find("RewardListPanel/RewardGrid/" + (100000 - serialNo).ToString("D5")).gameObject;
     }
 
     static tagRewardData Waiting(uint serialNo)

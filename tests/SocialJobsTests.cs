@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using StandIn;
 using Xunit;
 
@@ -49,6 +53,23 @@ public class SocialJobsTests
         return screen.Substring(at, (end < 0 ? screen.Length : end) - at);
     }
 
+    // The rows' Name labels from the top of the screen down, as `where` places the rows.
+    static string[] TopToBottom(Session s, params string[] rows)
+    {
+        string screen = s.Do("show");
+        var placed = new List<(float Y, string Name)>();
+        foreach (string row in rows)
+        {
+            MatchCollection names = Regex.Matches(screen, "\\s" + Regex.Escape(row) + "\\n\\s+Name text=\"([^\"]*)\"");
+            for (int i = 0; i < names.Count; i++)
+            {
+                string y = s.Do("where " + row + "#" + (i + 1)).Split(' ')[1];
+                placed.Add((float.Parse(y, CultureInfo.InvariantCulture), names[i].Groups[1].Value));
+            }
+        }
+        return placed.OrderByDescending(p => p.Y).Select(p => p.Name).ToArray();
+    }
+
     static void Until(Session s, Func<bool> condition)
     {
         bool met = condition();
@@ -64,18 +85,17 @@ public class SocialJobsTests
     public void TheFriendListShowsMyCardTheGroupsLoversFirstAndTheFriendCount()
     {
         using var s = NewSession();
-        Account alice = Alice(s, out _);
+        Account alice = Player(s, "Alice", bot: false);
+        Account dan = Player(s, "Dan");   // a friend before Bob, but offline
+        dan.BotOnline = false;
+        alice.Befriend(dan);
+        alice.Befriend(Player(s, "Bob"));
         Account carol = Player(s, "Carol");
         alice.Lovers.Add(carol.Idx);
         carol.Lovers.Add(alice.Idx);
-        Account dan = Player(s, "Dan");
-        dan.BotOnline = false;
-        alice.Befriend(dan);
 
         string screen = OpenICallCall(s);
-        int lovers = screen.IndexOf("Name text=\"Lovers(1)\"");
-        Assert.InRange(lovers, 0, screen.IndexOf("Name text=\"Friends(2)\""));
-        Assert.Contains("Name text=\"Carol\"", screen);
+        Assert.Equal(new[] { "Lovers(1)", "Carol", "Friends(2)", "Bob", "Dan" }, TopToBottom(s, "FriendNodeUI(Clone)", "GroupNodeUI(Clone)"));
         Assert.Contains("Server text=\"Server 1\"", Block(screen, "Name text=\"Bob\"", "Background"));
         Assert.Contains("Server text=\"Offline\"", Block(screen, "Name text=\"Dan\"", "Background"));
         Assert.Contains("Name text=\"Friends (2)\"", screen);
@@ -227,8 +247,8 @@ public class SocialJobsTests
     {
         using var s = NewSession();
         Account alice = Alice(s, out _);
-        Account eve = Player(s, "Eve");
-        Player(s, "Frank");
+        Player(s, "Eve");
+        Account frank = Player(s, "Frank");
         OpenICallCall(s);
 
         s.Do("click Standard/Button");
@@ -237,14 +257,14 @@ public class SocialJobsTests
         Assert.Contains("Name text=\"Eve\"", screen);
         Assert.DoesNotContain("Frank", screen);
 
+        s.Do("click RecFriendUI/Anchor_Top/Btn_Back");   // the next one, Eve not added
+        s.Do("click Btn_Recommand");
+        s.Do("wait 1");                                 // the server's answer has come
+        Assert.Contains("Name text=\"Frank\"", s.Do("show"));
         s.Do("click RecFriendNodeUI(Clone)/Button");
         s.WaitFor("Friend added.");
         s.Do("click Btn_OK");
-        Assert.True(alice.Friends.ContainsKey(eve.Idx));
-
-        s.Do("click RecFriendUI/Anchor_Top/Btn_Back");
-        s.Do("click Btn_Recommand");
-        s.WaitFor("Name text=\"Frank\"");
+        Assert.True(alice.Friends.ContainsKey(frank.Idx));
     }
 
     [Fact]
@@ -316,22 +336,29 @@ public class SocialJobsTests
     }
 
     [Fact]
-    public void AFriendGoingOfflineAndOnlineChangesTheRowAndTheChatInput()
+    public void AFriendWhoQuitsGoesOfflineAndComingBackOnlineChangesTheRowAndTheChatInput()
     {
         using var s = NewSession();
-        Alice(s, out Account bob);
-        OpenICallCall(s);
-
-        s.Servers.Game.Social.SetBotOnline(bob, false);
+        Account alice = Player(s, "Alice", bot: false);
+        alice.Befriend(Player(s, "Bob", bot: false));
+        using (var bob = new Session(servers: false))   // Bob's own player, which he then quits
+        {
+            bob.LogIn("bob");
+            OpenICallCall(s);
+            Assert.Contains("Server text=\"Server 1\"", s.Do("show"));
+        }
         s.WaitFor("Server text=\"Offline\"");
         s.Do("click FriendNodeUI(Clone)");
         s.Do("type TalkUI/Input hi");   // the input is off
         Assert.DoesNotContain("Input text=", s.Do("show"));
 
-        s.Servers.Game.Social.SetBotOnline(bob, true);
-        Until(s, () => { s.Do("type TalkUI/Input hi"); return s.Do("show").Contains("Input text=\"hi\""); });
-        s.Do("click Btn_Return");
-        s.WaitFor("Server text=\"Server 1\"");
+        using (var bob = new Session(servers: false))
+        {
+            bob.LogIn("bob");
+            Until(s, () => { s.Do("type TalkUI/Input hi"); return s.Do("show").Contains("Input text=\"hi\""); });
+            s.Do("click Btn_Return");
+            s.WaitFor("Server text=\"Server 1\"");
+        }
     }
 
     [Fact]

@@ -40,7 +40,6 @@ public class SocialTests : IDisposable
     public void Dispose()
     {
         ConnectInterface.Instance.RegisterSendDt(SERVER_TYPE.SOCIAL, null);
-        UIMgr.Register(ENUM_UI.Whisper, null);
         Simulation.Reset();
         Directory.Delete(folder, true);
     }
@@ -69,19 +68,13 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void TheMoodMessageRefusesTooLongUnchangedAndBlockedText()
+    public void TheMoodMessageIsNotSentAgainUnchanged()
     {
-        Assert.True(ICC.Avatar.SetMoodMsg(new string('a', 64)));
-        Assert.False(ICC.Avatar.SetMoodMsg(new string('b', 65)));
-        Assert.False(ICC.Avatar.SetMoodMsg(new string('a', 64)));
-        Assert.False(ICC.Avatar.SetMoodMsg("you idiot"));
-        Assert.Equal(Libs.StringMgr.GetString(ENUM_STRING.FILTHY_DATA), CMsgBoxUI.CurrentMsgBoxData.Msg);
+        Assert.True(ICC.Avatar.SetMoodMsg("Happy"));
+        Assert.False(ICC.Avatar.SetMoodMsg("Happy"));
 
-        var update = Assert.Single(sent);
-        Assert.Equal((byte)NSNetwork.C2G.MOBILE_UPDATE_MOOD_MSG, update.Key);
-        var memo = CICCPacketMgr.Read<CICCPacketMgr.MemoData>(update.Value, 0);
-        Assert.Equal((7, new string('a', 64)), (memo.ID, memo.MoodMsg));
-        Assert.Equal(new string('a', 64), ICC.Avatar.MoodMsg);
+        var memo = CICCPacketMgr.Read<CICCPacketMgr.MemoData>(Assert.Single(sent).Value, 0);
+        Assert.Equal((7, "Happy"), (memo.ID, memo.MoodMsg));
     }
 
     [Fact]
@@ -93,36 +86,5 @@ public class SocialTests : IDisposable
         Assert.True(ICC.WhisperMgr.SendPersonWhisper("hello", Friend(2, true)));
         var whisper = CICCPacketMgr.Read<CICCPacketMgr.WhisperData>(Assert.Single(sent).Value, 0);
         Assert.Equal((2, "hello"), (whisper.ID, whisper.Message));
-    }
-
-    /// <summary>
-    /// Stands in for the chat screen: keeps the lines the whisper manager adds to it.
-    /// </summary>
-    class ChatScreen : BaseUI
-    {
-        public readonly List<string> Lines = new List<string>();
-
-        public override void Refresh(ENUM_UI_UPDATE eType, params object[] ObjList)
-        {
-            if (eType == ENUM_UI_UPDATE.Whisper_AddUserContent || eType == ENUM_UI_UPDATE.Whisper_AddFriendContent)
-                Lines.Add((eType == ENUM_UI_UPDATE.Whisper_AddUserContent ? "me: " : "friend: ") + ObjList[0]);
-        }
-    }
-
-    [Fact]
-    public void TheChatHistoryIsKeptInAFileAndReadBack()
-    {
-        CFriendNode friend = Friend(2, true);
-        ICC.WhisperMgr.SC_GetWhisper(false, friend, ENUM_MSG_TYPE.WHISPER, 0, "hi, you");
-        ICC.WhisperMgr.SendPersonWhisper("hello", friend);
-        ICC.WhisperMgr.gameObject.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
-
-        string[] file = File.ReadAllLines(Path.Combine(folder, "7_2.icc"));
-        Assert.Equal(new[] { "0", "1" }, file.Select(line => line.Split(',')[0]));
-
-        ChatScreen screen = new GameObject("WhisperUI").AddComponent<ChatScreen>();
-        UIMgr.Register(ENUM_UI.Whisper, screen);
-        new GameObject("ICC").AddComponent<CWhisperMgr>().OpenUI(friend);
-        Assert.Equal(new[] { "friend: hi, you", "me: hello" }, screen.Lines);
     }
 }

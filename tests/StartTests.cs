@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -72,10 +73,12 @@ public class StartTests
     [Fact]
     public void AMaintenanceWindowOrARequiredUpdateShowsItsBoxAndDoesNotConnect()
     {
-        DateTime now = DateTime.Now;
-        string day = now.ToString("dddd", System.Globalization.CultureInfo.InvariantCulture);
-        string end = now.AddHours(1).ToString("dddd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
-        using (var s = new Session(workingDirectory: AssetsWithServerInfo("5," + day + " 00:00\n6," + end + "\n")))
+        // The week from today's start: the day before today names its end, six days on. Close to midnight the test
+        // first waits for the new day, so that the player reads the window on the day it was written for.
+        TimeSpan left = DateTime.Today.AddDays(1) - DateTime.Now;
+        if (left < TimeSpan.FromMinutes(1)) Thread.Sleep(left + TimeSpan.FromSeconds(1));
+        DateTime today = DateTime.Today;
+        using (var s = new Session(workingDirectory: AssetsWithServerInfo("5," + today.DayOfWeek + " 00:00\n6," + today.AddDays(-1).DayOfWeek + " 23:59\n")))
         {
             s.WaitFor("BTN_Login");
             s.Do("type Input_Count alice");

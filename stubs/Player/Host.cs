@@ -1,6 +1,7 @@
 // Stand-in for the Unity player (the host program): starts the engine stand-in at the Login scene, runs frames,
 // turns typed commands into touch-screen input and prints the screen as text. No game logic lives here.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -29,7 +30,7 @@ public static class Host
         {
             case "click": case "press": case "release": case "drag": case "type": case "submit":
                 if (words.Length < 2) return "usage: " + verb + " PATH";
-                GameObject target = GameObject.Find(words[1]);
+                GameObject target = Find(words[1]);
                 if (target == null) { Frames(1); return "no active object " + words[1]; }
                 var command = new UICommand { Verb = verb, Target = target };
                 if (verb == "drag" && words.Length >= 4) command.Delta = new Vector2(Number(words[2]), Number(words[3]));
@@ -52,8 +53,14 @@ public static class Host
                 return "";
             case "show":
                 return Show();
+            case "where":
+                if (words.Length < 2) return "usage: where PATH";
+                GameObject found = Find(words[1]);
+                if (found == null) return "no active object " + words[1];
+                Vector3 at = found.transform.position;
+                return string.Format(CultureInfo.InvariantCulture, "{0} {1}\n", at.x, at.y);
             default:
-                return "unknown command " + verb + " (click, press, release, drag, type, submit, swipe, key, wait, show, quit)";
+                return "unknown command " + verb + " (click, press, release, drag, type, submit, swipe, key, wait, show, where, quit)";
         }
     }
 
@@ -70,6 +77,31 @@ public static class Host
             Simulation.Frame();
             System.Threading.Thread.Sleep(2);
         }
+    }
+
+    // PATH names the first active object of that name or path; PATH#N the N-th of them as `show` lists them.
+    static GameObject Find(string path)
+    {
+        int mark = path.LastIndexOf('#');
+        if (mark < 0 || !int.TryParse(path.Substring(mark + 1), out int n)) return GameObject.Find(path);
+        string[] parts = path.Substring(0, mark).Split('/');
+        var found = new List<GameObject>();
+        foreach (GameObject root in Simulation.Roots())
+            Collect(root.transform, parts, found);
+        return n >= 1 && n <= found.Count ? found[n - 1] : null;
+    }
+
+    static void Collect(Transform node, string[] parts, List<GameObject> found)
+    {
+        if (!node.gameObject.activeSelf) return;
+        Transform t = node;
+        for (int i = parts.Length - 1; i >= 0 && t != null && t.name == parts[i]; i--)
+        {
+            if (i == 0) found.Add(node.gameObject);
+            t = t.parent;
+        }
+        for (int i = 0; i < node.childCount; i++)
+            Collect(node.GetChild(i), parts, found);
     }
 
     // The active objects, indented by depth, with the text, sprite and fill that the interface shows, and the sound

@@ -54,6 +54,11 @@ namespace StandIn
         {
             Social = new SocialServer(this);
         }
+
+        protected override void OnClosed(Connection connection)
+        {
+            Social.LogOut(connection.Account);
+        }
     }
 
     /// <summary>
@@ -85,19 +90,6 @@ namespace StandIn
         }
 
         // ---- what a test (or a bot) does ----
-
-        /// <summary>
-        /// A bot goes online or offline; its friends and lovers are told.
-        /// </summary>
-        public void SetBotOnline(Account bot, bool online)
-        {
-            lock (servers.Sync)
-            {
-                bot.BotOnline = online;
-                StateData data = new StateData { ID = (int)bot.Idx, State = State(bot), ServerName = online ? ServerName : string.Empty };
-                SendToFriends(bot, (byte)(online ? G2C.PLAYER_LOGIN : G2C.PLAYER_LOGOUT), data.ToBytes());
-            }
-        }
 
         /// <summary>
         /// One account asks another to be friends (a bot asking a player).
@@ -165,6 +157,23 @@ namespace StandIn
 
             StateData online = new StateData { ID = (int)me.Idx, State = State(me), ServerName = ServerName };
             SendToFriends(me, (byte)G2C.PLAYER_LOGIN, online.ToBytes());
+        }
+
+        /// <summary>
+        /// A player's client has gone: the player's friends learn that the player is offline, as they
+        /// learned of the login.
+        /// </summary>
+        internal void LogOut(Account me)
+        {
+            lock (servers.Sync)
+            {
+                if (me == null || IsOnline(me))
+                {
+                    return;
+                }
+                StateData offline = new StateData { ID = (int)me.Idx, State = State(me), ServerName = string.Empty };
+                SendToFriends(me, (byte)G2C.PLAYER_LOGOUT, offline.ToBytes());
+            }
         }
 
         /// <summary>

@@ -84,10 +84,22 @@ namespace StandIn
 
         internal void Remove(Connection connection)
         {
+            bool removed;
             lock (connections)
             {
-                connections.Remove(connection);
+                removed = connections.Remove(connection);
             }
+            if (removed)
+            {
+                OnClosed(connection);
+            }
+        }
+
+        /// <summary>
+        /// A connection has closed, from either end.
+        /// </summary>
+        protected virtual void OnClosed(Connection connection)
+        {
         }
 
         private void AcceptLoop()

@@ -4,7 +4,7 @@
 // and waits until the user answers it there, which calls the stand-in-only members AnswerLogin /
 // FailLogin / CancelLogin (a host or test may call them as well).
 // The other stand-in-only members (PascalCase) let the host or a test play the platform's part:
-// FireGetAward, RequestSessionKeyUpdate (also pressed on the platform's Menubar), and the menubar state.
+// RequestSessionKeyUpdate (also pressed on the platform's Menubar), and the menubar state.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -54,7 +54,6 @@ namespace muse
         static string m_sLoginExtraInfo;
         static CancelableResultCallback m_PendingLogin;
         static LogoutListener m_LogoutListener;
-        static GetAwardListener m_GetAwardListener;
         static SessionKeyUpdator m_SessionKeyUpdator;
 
         static readonly object m_QueueLock = new object();
@@ -149,10 +148,9 @@ namespace muse
         {
         }
 
-        /// <summary>Only stored: the purchase event comes from FireGetAward alone.</summary>
+        /// <summary>The platform here reports no purchases, so the listener is not kept.</summary>
         public static void setOnGetAwardListener(GetAwardListener l)
         {
-            m_GetAwardListener = l;
         }
 
         public static void setSessionKeyUpdator(SessionKeyUpdator u)
@@ -199,15 +197,6 @@ namespace muse
             if (cb == null)
                 return false;
             cb(CancelableResult.CANCELED, null);
-            return true;
-        }
-
-        /// <summary>The platform reports a completed purchase. False when no listener is set.</summary>
-        public static bool FireGetAward()
-        {
-            if (m_GetAwardListener == null)
-                return false;
-            m_GetAwardListener();
             return true;
         }
 
