@@ -192,8 +192,10 @@ public class AquariumJobsTests
 
         s.WaitFor("Status_Spawn");
         s.Do("click Fish_" + fish.Id);
-        string screen = s.WaitFor("LevelUp(Clone)", 10);
+        string screen = s.WaitFor("LevelUp(Clone)", 10);   // the spawn's 10 experience, taken after its time
         Assert.Contains("LevelUp(Clone)\n          Label_LvNumber text=\"2\"", screen);
+        Assert.Contains("Label_ExpNumber text=\"109\"", screen);
+        Assert.Contains("Label_ShellNumber text=\"600\"", screen);   // 500 and level 2's prize of 100
         s.Do("click Btn_CloseLevelUp");
         Assert.DoesNotContain("LevelUp(Clone)", s.Do("show"));
         s.Do("click AquaTank");

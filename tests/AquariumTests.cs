@@ -105,22 +105,4 @@ public class AquariumTests
         Assert.DoesNotContain("Fish_" + waiting.Id, screen);
         lock (s.Servers.Sync) Assert.True(waiting.InDepot);
     }
-
-    [Fact]
-    public void ExperienceReachingTheEndOfTheLevelRaisesTheLevel()
-    {
-        using var s = new Session();
-        Account player = Aquarium.Player(s, "climber");
-        player.Aquarium.Experience = 95;                                    // level 1 ends at 100
-        AquariumFish fish = player.Aquarium.AddFish(1101, false, 0, 3600);  // a spawn gives 10
-        fish.BreedTime = 0;
-        Aquarium.Enter(s, "climber");
-
-        s.WaitFor("Status_Spawn");
-        s.Do("click Fish_" + fish.Id);
-        s.Do("wait 6");                              // not picked up: the prize is taken after its time
-        string screen = s.WaitFor("Label_ExpNumber text=\"105\"");
-        Assert.Contains("Label_LvNumber text=\"2\"", screen);
-        Assert.Contains("Label_ShellNumber text=\"600\"", screen);      // 500 and level 2's prize of 100
-    }
 }
