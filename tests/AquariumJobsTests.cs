@@ -14,6 +14,7 @@ public class AquariumJobsTests
         Account player = Aquarium.Player(s, "keeper");
         player.Aquarium.ShellMoney = 321;
         player.Aquarium.Experience = 42;
+        player.Aquarium.Popularity = 1234;
         AquariumFish first = player.Aquarium.AddFish(1101, false, 0, 3600);
         AquariumFish second = player.Aquarium.AddFish(1201, false, 1, 7200);
         AquariumFish stored = player.Aquarium.AddFish(1101, true, 0, 3600);
@@ -29,6 +30,8 @@ public class AquariumJobsTests
         Assert.Contains("Label_ShellNumber text=\"321\"", screen);
         Assert.Contains("Label_ExpNumber text=\"42\"", screen);
         Assert.Contains("Label_TankNumber text=\"2/6\"", screen);
+        Assert.Contains("Aqua_Exp_Num0 spriteName=\"Aqua_Exp_Num4\"", screen);
+        Assert.Contains("Aqua_Exp_Num3 spriteName=\"Aqua_Exp_Num1\"", screen);
     }
 
     [Fact]
