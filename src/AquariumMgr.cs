@@ -656,6 +656,7 @@ public class AquariumMgr : MonoBehaviour
         if (CAquariumUIMgr.Instance.IsAnyUIPopup())
         {
             m_bClickFlag = false;
+            StartCoroutine("DisableClickFlag");
             return;
         }
 

@@ -61,6 +61,11 @@ public class AquariumJobsTests
         Account player = Aquarium.Player(s, "feeder");
         AquariumFish hungry = player.Aquarium.AddFish(1101, false, 0, 1800);
         Aquarium.Enter(s, "feeder");
+        s.Do("click ScaleFishUI");
+        s.Do("click Btn_BuyFish");
+        s.WaitFor("Sprite_Fish spriteName=\"11\"");
+        s.Do("click Aqua_Touch");                   // a tap behind the open fry list
+        s.Do("key Escape");
 
         s.Do("click Btn_OpenFeedPanel");
         s.Do("press feedUseBtn(Clone)");            // Flakes
