@@ -653,10 +653,9 @@ public class AttandanceUIMgr : MonoBehaviour
                     else if (i < dicTokenData[m_poAttandanceCSV.GetEventID()[ipage]].TokenNum && ipage != 0)
                     {
                         // On the first entry, the view jumps to the lowest page that has new
-                        // stamps. A break here ends the stamp loop for this page when an earlier
-                        // page has already claimed the jump, so the stamps left on that page are
-                        // not reset.
-                        if (JumpToPage1 == false)
+                        // stamps. When an earlier page has already claimed the jump, this page
+                        // skips it and its new stamps are reset like the rest.
+                        if (JumpToPage1 == false && !(ipage == 2 && JumpToPage2) && !(ipage == 3 && (JumpToPage2 || JumpToPage3)))
                         {
                             UIMgr.BottomMenuUI.DisableUI();
                             if (ipage == 1)
