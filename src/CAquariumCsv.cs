@@ -360,13 +360,12 @@ public class CAquariumCsv : CCsv
         int iRandomNumber = 0;
         if (fAppearTime > (float)uiBonusTime)
         {
-            // Random.Range with ints excludes its upper bound. For min 2 and max 5, Range(0,3)
-            // gives 0 to 2, and adding 1 + 2 yields 3 to 5. When min equals max, the result is max
-            // + 1.
-            iRandomNumber = Random.Range(0, m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMaxCount - m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMinCount) + 1 + m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMinCount;
+            // Random.Range with ints excludes its upper bound. For min 2 and max 5, Range(0,4)
+            // gives 0 to 3, and adding 2 yields 2 to 5. When min equals max, the result is max.
+            iRandomNumber = Random.Range(0, m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMaxCount - m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMinCount + 1) + m_tMapMonsterRewardInfo[uiIndex].ucBonusPrizeMinCount;
         }else
         {
-            iRandomNumber = Random.Range(0, m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMaxCount - m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMinCount) + 1 + m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMinCount;
+            iRandomNumber = Random.Range(0, m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMaxCount - m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMinCount + 1) + m_tMapMonsterRewardInfo[uiIndex].ucNormalPrizeMinCount;
         }
         return iRandomNumber;
     }
