@@ -42,7 +42,8 @@ public class CAquariumFeed : MonoBehaviour
     void Start()
     {
         // Every feed starts hidden, so Refresh does nothing until SetVisible(true) is called.
-        SetVisible(false);
+        if (!bIsVisible)
+            SetVisible(false);
     }
 
     /// <summary>
