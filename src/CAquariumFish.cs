@@ -190,11 +190,11 @@ public class CAquariumFish : MonoBehaviour
 		{
 			case eAquaFishAction.AQUA_WAIT:
 			
-				// While waiting, diagonal frames step toward level each frame. RIGHT_0, RIGHT_18
-				// and RIGHT_198 swap with each other frame to frame, and LEFT_0 is left as is.
+				// While waiting, diagonal frames step toward level each frame. RIGHT_0 and
+				// LEFT_0 are left as is.
 				if(m_ucDirec == eAquaFishDirection.AQUA_ANGLE_RIGHT_54_DEGREE)
 					m_ucDirec = eAquaFishDirection.AQUA_ANGLE_RIGHT_18_DEGREE;
-				else if(m_ucDirec == eAquaFishDirection.AQUA_ANGLE_RIGHT_0_DEGREE)
+				else if(m_ucDirec == eAquaFishDirection.AQUA_ANGLE_RIGHT_234_DEGREE)
 					m_ucDirec = eAquaFishDirection.AQUA_ANGLE_RIGHT_198_DEGREE;
 				else if((m_ucDirec == eAquaFishDirection.AQUA_ANGLE_RIGHT_18_DEGREE) ||
 					(m_ucDirec == eAquaFishDirection.AQUA_ANGLE_RIGHT_198_DEGREE))
