@@ -990,9 +990,11 @@ public class CAquariumUIMgr : MonoBehaviour
             SaleFishDetailUI.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(false);
         break;
         case eAQUA_FISH_TRAITS.AQUA_TRAITS_LUMINOUS:
+            SaleFishDetailUI.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(true);
             SaleFishDetailUI.transform.FindChild("Sprite (Icon-Light1)").GetComponent<UISprite>().spriteName = "Icon-Light1";
             break;
         case eAQUA_FISH_TRAITS.AQUA_TRAITS_GHOST:
+            SaleFishDetailUI.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(true);
             SaleFishDetailUI.transform.FindChild("Sprite (Icon-Light1)").GetComponent<UISprite>().spriteName = "Icon-Light2";
             break;
         }
@@ -1056,9 +1058,11 @@ public class CAquariumUIMgr : MonoBehaviour
             SaleFishDetailUI2.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(false);
             break;
         case eAQUA_FISH_TRAITS.AQUA_TRAITS_LUMINOUS:
+            SaleFishDetailUI2.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(true);
             SaleFishDetailUI2.transform.FindChild("Sprite (Icon-Light1)").GetComponent<UISprite>().spriteName = "Icon-Light1";
             break;
         case eAQUA_FISH_TRAITS.AQUA_TRAITS_GHOST:
+            SaleFishDetailUI2.transform.FindChild("Sprite (Icon-Light1)").gameObject.SetActive(true);
             SaleFishDetailUI2.transform.FindChild("Sprite (Icon-Light1)").GetComponent<UISprite>().spriteName = "Icon-Light2";
             break;
         }
