@@ -71,6 +71,11 @@ public class CFilterMgr
         // Only the input is upper-cased, so a portion entry matches only if it is stored in upper
         // case.
         string Word = rWord.ToUpper();
+        if (m_asPortionFilthy == null)
+        {
+            return false;
+        }
+
         for (int i = 0; i < m_asPortionFilthy.Length; ++i)
         {
             if (Word.Contains(m_asPortionFilthy[i]))
@@ -92,6 +97,11 @@ public class CFilterMgr
         int iWordLength = rWord.Length;
         // Case-sensitive, with no upper-casing. It is searched again from iCur + 1, so every
         // occurrence of an entry gets tested.
+        if (m_asIdentifyFilthy == null)
+        {
+            return false;
+        }
+
         for (int i = 0; i < m_asIdentifyFilthy.Length; ++i)
         {
             int iCur = -1;
