@@ -211,14 +211,15 @@ public class CPoint : MonoBehaviour
 		PointRank.GetComponent<TweenScale>().Play(true);	
 		PointRank.GetComponent<TweenAlpha>().Reset();
 		PointRank.GetComponent<TweenAlpha>().Play(true);		
-		// PointSpec is not activated on this path, so Update's "effect finished" check never
-		// recycles an autohit point.
+		// PointSpec is activated on this path, so Update's "effect finished" check recycles an
+		// autohit point.
 		PointRank.GetComponent<UISprite>().spriteName = "Rank-Perfect";
 		
 		int addNum = 1000;
 		addNum = (int)(addNum *(1f + DianDianMgr.Instance.combo_num*0.02f));
 		DianDianMgr.Instance.SetRecord(addNum);
 		DianDianMgr.Instance.AddPerfectNum();
+		PointSpec.SetActive(true);
 		PointSpec.GetComponent<UISpriteAnimation>().Reset();
 		// Combo tiers are below 20 blue, 20–39 green, 40–59 red, and 60 or more multicolour.
 		if(DianDianMgr.Instance.combo_num<20)
