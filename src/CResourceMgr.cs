@@ -256,6 +256,12 @@ public class CResourceMgr : MonoBehaviour
         {
             ResourcePack Pack = ResourcePool[BundleName];
             StopCoroutine("DownLoadFromWWW");
+            if (WWWPool.ContainsKey(BundleName))
+            {
+                WWWPool[BundleName].Dispose();
+                WWWPool.Remove(BundleName);
+            }
+            Pack.SetDLChannel(null);
             Pack.DLStatus = DL_STATUS.DL_ABORT;
             Pack.LoadComplete();
         } 
@@ -281,6 +287,11 @@ public class CResourceMgr : MonoBehaviour
         WWWPool.Add(ResPack.BundleName, www);
 
         yield return www;
+
+        if (!WWWPool.ContainsKey(ResPack.BundleName) || WWWPool[ResPack.BundleName] != www)
+        {
+            yield break;
+        }
 
         WWWPool.Remove(ResPack.BundleName);
 
@@ -321,6 +332,7 @@ public class CResourceMgr : MonoBehaviour
             catch
             {
                 StaticMethods.DebugLog("LoadFromRemoteAsset fail, assetbundle not exist");
+                ResPack.DLStatus = DL_STATUS.DL_FAIL;
             }
         }
 
@@ -337,7 +349,8 @@ public class CResourceMgr : MonoBehaviour
 
         if (ResourcePool.ContainsKey(BundleName))
         {
-            ResPack = ResourcePool[BundleName];
+            ResPack = new ResourcePack(BundleName, Version, Resource, DownloadStatis, CB, IsAutoUnload);
+            ResourcePool[BundleName] = ResPack;
         }
         else
         {
@@ -419,6 +432,7 @@ public class CResourceMgr : MonoBehaviour
                     else if ((Time.time - resPack.DLTime) > DL_TIME_OUT_LIMIT)
                     {
                         StaticMethods.DebugLog("Download fail! time out!");
+                        resPack.DLStatus = DL_STATUS.DL_FAIL;
                         ShowWarningMsgBox();
                         return;
                     }
