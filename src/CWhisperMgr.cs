@@ -316,7 +316,8 @@ public class CWhisperMgr : MonoBehaviour
 		{
 			AddWhisper( IsSelf, CurrentTime, rContent );
 			UIMgr.Refresh( ENUM_UI.Whisper, ENUM_UI_UPDATE.Whisper_RePosition );
-			m_iCurrentShowCount++;
+			if ( m_iCurrentShowCount < GetContentSize( oNode.ID ) )
+				m_iCurrentShowCount++;
 		}
 		else
 			oNode.MsgNotify++;

@@ -328,11 +328,18 @@ public class SocialJobsTests
         s.WaitFor("Label text=\"Hi Alice\"");
         s.Servers.Game.Social.SendWhisper(bob, alice, "Still here?");
         s.WaitFor("Label text=\"Still here?\"");
+        for (int i = 3; i <= 51; i++) s.Servers.Game.Social.SendWhisper(bob, alice, "Line " + i);
+        s.WaitFor("Label text=\"Line 51\"");      // the 51st line writes the buffer to the history file
 
         s.Do("click Btn_Return");
         screen = s.Do("show");
         Assert.DoesNotContain("MsgNumber", screen);
         Assert.DoesNotContain("Label_ICCNum", screen);
+
+        s.Servers.Game.Social.SendWhisper(bob, alice, "Back soon");
+        s.WaitFor("MsgNumber text=\"1\"");
+        s.Do("click FriendNodeUI(Clone)");
+        s.WaitFor("Label text=\"Back soon\"");
     }
 
     [Fact]
