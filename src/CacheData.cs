@@ -504,8 +504,11 @@ public class ServerInfoCsv
             return false;
 
         // Both bounds are inclusive. Because both dates are resolved to the coming week
-        // independently, an end weekday earlier than the start weekday can fall before the start.
-        if ( DateTime.Compare(DateTime.Now, m_dtMaintainStart) >= 0 && DateTime.Compare(DateTime.Now, m_dtMaintainEnd) <= 0)
+        // independently, a start that falls after the end is taken from the week before.
+        DateTime dtStart = m_dtMaintainStart;
+        if (DateTime.Compare(m_dtMaintainEnd, dtStart) < 0)
+            dtStart = dtStart.AddDays(-7);
+        if ( DateTime.Compare(DateTime.Now, dtStart) >= 0 && DateTime.Compare(DateTime.Now, m_dtMaintainEnd) <= 0)
         {
             return true;
         }
@@ -515,9 +518,10 @@ public class ServerInfoCsv
 
     public static ENUM_VERSION_CHECK CheckVersion()
     {
-        // Only the Android version from the table is compared against the local version, whatever
-        // the platform.
+        // The iPhone version from the table is compared on iOS, the Android version elsewhere.
         VersionNumber newVersion = m_oAndroidVersion;
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+            newVersion = m_oIphoneVersion;
         if (newVersion > m_oLocalVersion)
         {
             return ENUM_VERSION_CHECK.eNeedToUpdate;

@@ -21,13 +21,16 @@ public class SharedTests
     }
 
     [Fact]
-    public void AMaintenanceWindowOnAnotherDayDoesNotHold()
+    public void AMaintenanceWindowOnAnotherDayDoesNotHoldAndOneFromYesterdayToTodayDoes()
     {
         DayOfWeek tomorrow = DateTime.Now.AddDays(1).DayOfWeek;
+        DayOfWeek yesterday = DateTime.Now.AddDays(-1).DayOfWeek;
         try
         {
             new ServerInfoCsv().LoadCsv(ServerInfo(tomorrow + " 00:00", tomorrow + " 23:59", NorrirelConfig.GetVersion().ToString()));
             Assert.False(ServerInfoCsv.CheckMaintain());
+            new ServerInfoCsv().LoadCsv(ServerInfo(yesterday + " 00:00", DateTime.Now.DayOfWeek + " 23:59", NorrirelConfig.GetVersion().ToString()));
+            Assert.True(ServerInfoCsv.CheckMaintain() || DateTime.Now.TimeOfDay >= new TimeSpan(23, 59, 0));
         }
         finally
         {
