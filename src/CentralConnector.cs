@@ -89,8 +89,8 @@ public class CentralConnector : NSNetwork.Transmitter
 			LogOut();
 			Disconnect();
 
-			// The loss is reported under GAME_INDEX rather than CENTRAL_INDEX.
-			ConnectInterface.Instance.OnDisconnect(_Transmitter_Index_.GAME_INDEX);
+			// The loss is reported under CENTRAL_INDEX.
+			ConnectInterface.Instance.OnDisconnect(_Transmitter_Index_.CENTRAL_INDEX);
 		}
 			break;
 		default:
