@@ -315,13 +315,13 @@ public class ControlAttandancePage : MonoBehaviour
 		}
 
 		int PageNumber = page;
-		// Checked in order 2, 3, 4, so the first event that matches the page wins.
-		if(PageNumber == Event2PageNum)
-			PageNumber = 2;
+		// Checked in order 4, 3, 2, so the first event that matches the page wins.
+		if(PageNumber == Event4PageNum)
+			PageNumber = 4;
 		else if(PageNumber == Event3PageNum)
 			PageNumber = 3;
-		else if(PageNumber == Event4PageNum)
-			PageNumber = 4;
+		else if(PageNumber == Event2PageNum)
+			PageNumber = 2;
 
 		// Only this step tells AttandanceUIMgr which event's data to show.
 		switch(PageNumber)
