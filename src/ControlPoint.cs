@@ -71,6 +71,7 @@ public class ControlPoint : MonoBehaviour
 
             gameObject.GetComponent<TweenPosition>().Reset();
             gameObject.GetComponent<TweenPosition>().Play(true);
+            posIndex++;
 
             yield return new WaitForSeconds(3.5f);
         }
