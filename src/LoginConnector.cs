@@ -216,9 +216,9 @@ public class LoginConnector : NSNetwork.Transmitter
 			LogOut();
 			Disconnect();
 
-			// The disconnect is reported under GAME_INDEX, not LOGIN_INDEX, so game-side
+			// The disconnect is reported under LOGIN_INDEX, so login-side
 			// disconnect handling runs when a login send fails.
-			ConnectInterface.Instance.OnDisconnect(_Transmitter_Index_.GAME_INDEX);
+			ConnectInterface.Instance.OnDisconnect(_Transmitter_Index_.LOGIN_INDEX);
 		}
 			break;
 		default:
