@@ -105,6 +105,9 @@ public class LoginMgr : MonoBehaviour
                     break;
                 case muse.CancelableResult.CANCELED:
                     StaticMethods.DebugLog("Login canceled");
+					CMsgBoxUI.CreateMessageBox(new CMsgBoxData(MessageBoxStyle.Retry, CStringMgr.Instance.GetString(ENUM_STRING.LOGIN_NETWORK_NOT_AVAILABLE)
+						, MessageBoxType.eNotification, new MessageBoxCallback[]{OnRetryLogin}));
+					UIMgr.HideLoadingPage();
                     break;
                 }
             });
