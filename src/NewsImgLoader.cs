@@ -33,6 +33,10 @@ public class NewsImgLoader : MonoBehaviour {
 	// downloaded done
 	public void DownloadNewsImgDone( ResourcePack res )
 	{
+		if (m_oNewsImgSprite == null)
+		{
+			return;
+		}
 		UIAtlas oAtlas = res.GetAtlas(NewsAtlas);
 		
 		if (oAtlas != null)
