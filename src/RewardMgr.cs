@@ -60,8 +60,8 @@ public class RewardMgr : MonoBehaviour  {
 
     public void OnChangeScene(ENUM_SCENE eSourceScene, ENUM_SCENE eTargetScene)
     {
-        // Assumes SetRewardList has already run; with no list yet this would throw.
-        if (eSourceScene == ENUM_SCENE.Home )
+        // Nothing to clear until SetRewardList has run.
+        if (eSourceScene == ENUM_SCENE.Home && m_listRewardData != null)
             m_listRewardData.Clear();
     }
 
@@ -268,9 +268,9 @@ public class RewardMgr : MonoBehaviour  {
             }
         }
 
-        // The batch summary shows only once RecieveNum is zero. A single claim also gets here when
-        // the count is zero, so it may show the all-success box too.
-        if(bAllReceive && RecieveNum==0) CMsgBoxUI.CreateMessageBox(StringMgr.GetString(ENUM_STRING.REWARD_MSG_ALLSUCCESS), MessageBoxType.eDisplayOnly);
+        // The batch summary shows only once RecieveNum is zero. A single claim shows only its own
+        // message above.
+        if(btnAllOrSingle && bAllReceive && RecieveNum==0) CMsgBoxUI.CreateMessageBox(StringMgr.GetString(ENUM_STRING.REWARD_MSG_ALLSUCCESS), MessageBoxType.eDisplayOnly);
         else if(!bAllReceive && RecieveNum==0)
         {
             Debug.Log("REWARD_MSG_PARTFAIL");
