@@ -243,7 +243,7 @@ public class RouteBall : MonoBehaviour
             // Accepts a press only once at least 10 s minus entrance time minus the early window
             // remains; for example with an entrance of 1 s and a window of 0.5 s, fTimeCount must
             // be above 8.0.
-            if ((10.0 - DianDianMgr.Instance.fPointComeoutTime * 1.5f - MissTime_front / 1000.0f) < fTimeCount && IsPressed_)
+            if ((10.0 - DianDianMgr.Instance.fPointComeoutTime * 1.5f - MissTime_front / 1000.0f) < fTimeCount && IsPressed_ && !bIsPointPressed[iStartPos])
             {
                 bIsPointPressed[iStartPos] = true;
                 DianDianMgr.Instance.SetRecord((int)(300 * (1 + DianDianMgr.Instance.combo_num * 0.02f)));
