@@ -17,9 +17,9 @@ public class SetFishItems : MonoBehaviour {
         {
             if (data.Value.ucFishPeriod_ucOnSale != 0)
             {
-                // Frames are created only on the first call; later calls reuse them, so a key
-                // absent the first time has no frame and the lookups below would fail.
-                if (flag == false)
+                // Frames are created on the first call and for any key that has no frame yet;
+                // later calls reuse existing frames.
+                if (flag == false || !CAquariumUIMgr.Instance.oFry_Data_UI.ContainsKey(data.Key))
                 {
                     CAquariumUIMgr.Instance.oFry_Data_UI.Add(data.Key, (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Aquarium/FishFrame")));
                     CAquariumUIMgr.Instance.oFry_Data_UI[data.Key].transform.parent = CAquariumUIMgr.Instance.FryGrid.transform;
@@ -83,7 +83,7 @@ public class SetFishItems : MonoBehaviour {
         // Sorting by name plus a reposition puts the frames in level order after names change.
         CAquariumUIMgr.Instance.FryGrid.GetComponent<UIGrid>().sorted = true;
         CAquariumUIMgr.Instance.FryGrid.GetComponent<UIGrid>().repositionNow = true;        
-        // Marks frames as created so later calls only update them.
+        // Marks frames as created so later calls update them and add only missing ones.
         flag = true;
     }
 }
