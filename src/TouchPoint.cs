@@ -8,9 +8,9 @@ public class TouchPoint : MonoBehaviour {
 	void Start () {
         clip = Resources.Load("Music/hitsound") as AudioClip;
 	}
-    private void OnPress()
+    private void OnPress(bool isPressed)
     {
-        if (enabled)
+        if (enabled && isPressed)
         {
             // This expects a CPoint on its grandparent in the hierarchy.
             transform.parent.parent.GetComponent<CPoint>().SpecAnimation();
