@@ -43,6 +43,8 @@ public class FeedImgLoader : MonoBehaviour
 
     public void DownloadFeedImgDone(ResourcePack res)
     {
+        if (null == m_oFeedImgSprite)
+            return;
         string bundleName = FEED_BUNDLE + m_iFeedPicIndex.ToString();
 
         UIAtlas atlas = res.GetAtlas(bundleName);
@@ -71,6 +73,8 @@ public class FeedImgLoader : MonoBehaviour
 
     public void DownloadFodderImgDone(ResourcePack res)
     {
+        if (null == m_oFeedImgSprite)
+            return;
         string bundleName = FEED_BUNDLE + m_iFeedPicIndex.ToString();
 
         UIAtlas atlas = res.GetAtlas(bundleName);
@@ -96,6 +100,8 @@ public class FeedImgLoader : MonoBehaviour
 
     public void DownloadFodderIconImgDone(ResourcePack res)
     {
+        if (null == m_oFeedImgSprite)
+            return;
         string bundleName = FEED_BUNDLE + m_iFeedPicIndex.ToString();
 
         UIAtlas atlas = res.GetAtlas(bundleName);

@@ -35,6 +35,8 @@ public class FryImgLoader : MonoBehaviour
 
     public void DownloadFryImgDone(ResourcePack res)
     {
+        if (null == m_oFryImgSprite)
+            return;
         UIAtlas atlas = res.GetAtlas(FRY_BUNDLE);
         if (null != atlas)
         {
