@@ -5,7 +5,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The rhythm game's jobs (issue 12), each run from the start as a user runs it: log in, the bottom menu's stage
+/// The rhythm game's jobs, each run from the start as a user runs it: log in, the bottom menu's stage
 /// button, then the song selection, the song and its result, against the stand-in game server. The songs are the
 /// shipped ones: song 1 (120 BPM, 20 s) and song 2 (100 BPM, 18 s), whose charts are in Assets/AssetBundle/Music_00N.
 /// </summary>

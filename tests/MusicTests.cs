@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the rhythm game rests on (issue 7): a tap's judgement and points, a hold's steps, the result's hit
+/// The rules the rhythm game rests on: a tap's judgement and points, a hold's steps, the result's hit
 /// rate, stars and rank, and how a chart is read. The notes run in-process on the game's own prefabs, with a
 /// DianDianMgr as the DianDian scene has it while a song plays.
 /// </summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Rules of the shared game classes (issue 5) that the login and the tables rest on, run in-process.
+/// Rules of the shared game classes that the login and the tables rest on, run in-process.
 /// </summary>
 public class SharedTests
 {

@@ -4,7 +4,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The home screen's jobs (issue 14): bottom bar, loading page, news banner and board, attendance books, reward
+/// The home screen's jobs: bottom bar, loading page, news banner and board, attendance books, reward
 /// box, gift box, session key and debug panel, each run from the start as a user runs it, against the stand-in
 /// servers.
 /// </summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the home screen's attendance books and reward box rest on (issue 9). The reward rules run the
+/// The rules that the home screen's attendance books and reward box rest on. The reward rules run the
 /// reward manager and its screen in-process; the attendance rule lives in the book scene, so it runs in the player.
 /// </summary>
 public class ShellTests

@@ -8,7 +8,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The social jobs (issue 13), each run from the start as a user runs it: Alice logs in and opens ICallCall
+/// The social jobs, each run from the start as a user runs it: Alice logs in and opens ICallCall
 /// from the bottom menu; her friends are bots, second players the stand-in game server plays.
 /// </summary>
 public class SocialJobsTests

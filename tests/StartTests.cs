@@ -5,7 +5,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// The start and the login jobs (issue 10), each run from the start as a user runs it: commands typed into the
+/// The start and the login jobs, each run from the start as a user runs it: commands typed into the
 /// player, against the stand-in servers.
 /// </summary>
 public class StartTests
