@@ -52,97 +52,97 @@ public class SceneGame
 			// The analyzer fills the host data by ref, and it must run before
 			// SetAquariumForOpenAqua reads it.
 			tagAQUARIUM_HOST_DATA _tagAQUARIUM_HOST_DATA = new tagAQUARIUM_HOST_DATA();
-			C_STRUCT c_STRUCT = new C_STRUCT(new CSOCIAL2C_AQUARIUM_OPEN_ACK_STRUCT(), content, beginIdx);
-			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_OPEN_ACK(c_STRUCT, oAQUARIUM_INTERACT_RECORD_List, ref _tagAQUARIUM_HOST_DATA);
+			C_STRUCT msgParam = new C_STRUCT(new CSOCIAL2C_AQUARIUM_OPEN_ACK_STRUCT(), content, beginIdx);
+			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_OPEN_ACK(msgParam, oAQUARIUM_INTERACT_RECORD_List, ref _tagAQUARIUM_HOST_DATA);
 			Libs.AquariumMgr_.SetAquariumForOpenAqua(_tagAQUARIUM_HOST_DATA);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_LEVEL_UP_ACK:
 		{
-			C_STRUCT c_STRUCT2 = new C_STRUCT(new CAQUARIUM_LEVEL_UP_ACK(), content, beginIdx);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_LEVEL_UP_ACK(), content, beginIdx);
 			// The reply is parsed straight into the manager's own field. That same field is then
 			// passed to SetLevelUpData, so parsing must come first.
-			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_LEVEL_UP_ACK(c_STRUCT2, ref Libs.AquariumMgr_._tagAQUARIUM_LEVEL_UP_ACK);
+			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_LEVEL_UP_ACK(msgParam, ref Libs.AquariumMgr_._tagAQUARIUM_LEVEL_UP_ACK);
 			Libs.AquariumMgr_.SetLevelUpData(Libs.AquariumMgr_._tagAQUARIUM_LEVEL_UP_ACK);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_SINGLE_EXPAND_SETTING_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT3 = new C_STRUCT(new CAQUARIUM_EXPAND_SETTING_DATA(), content, beginIdx);
-			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_SINGLE_EXPAND_SETTING_DATA_ACK(c_STRUCT3);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_EXPAND_SETTING_DATA(), content, beginIdx);
+			NetPacket.Instance.AnalyzeSOCIAL2C_AQUARIUM_SINGLE_EXPAND_SETTING_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_FISH_SETTING_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT16 = new C_STRUCT(new CAQUARIUM_FISHES_DATA(), content, beginIdx);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_FISHES_DATA(), content, beginIdx);
 			// Unlike HOST_FISH_DATA_ADDITION, this case does not clear the shared fish list before
 			// parsing into it.
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FISH_SETTING_DATA_ACK(c_STRUCT16, Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FISH_SETTING_DATA_ACK(msgParam, Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List);
 			Libs.AquariumMgr_.SetFryData(Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT26 = new C_STRUCT(new CSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK_STRUCT(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK(c_STRUCT26);
+			C_STRUCT msgParam = new C_STRUCT(new CSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK_STRUCT(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_REFRESH_BASE_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT25 = new C_STRUCT(new CAQUARIUM_HOST_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_REFRESH_BASE_DATA_ACK(c_STRUCT25);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_HOST_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_REFRESH_BASE_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_REFRESH_SINGLE_FISH_ACK:
 		{
-			C_STRUCT c_STRUCT23 = new C_STRUCT(new CAQUARIUM_FISH_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_REFRESH_SINGLE_FISH_ACK(c_STRUCT23);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_FISH_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_REFRESH_SINGLE_FISH_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_PICK_UP_TREASURE_ACK:
 		{
-			C_STRUCT c_STRUCT8 = new C_STRUCT(new CAQUARIUM_PRIZE_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_PICK_UP_TREASURE_ACK(c_STRUCT8);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_PRIZE_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_PICK_UP_TREASURE_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_FODDER_SETTING_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT6 = new C_STRUCT(new CAQUARIUM_FODDER_SETTING_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FODDER_SETTING_DATA_ACK(c_STRUCT6);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_FODDER_SETTING_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FODDER_SETTING_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_USER_FODDER_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT13 = new C_STRUCT(new CAQUARIUM_USER_FODDER_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_USER_FODDER_DATA_ACK(c_STRUCT13);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_USER_FODDER_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_USER_FODDER_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_FEED_ACK:
 		{
-			C_STRUCT c_STRUCT4 = new C_STRUCT(new C_UINT_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FEED_ACK(c_STRUCT4);
+			C_STRUCT msgParam = new C_STRUCT(new C_UINT_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_FEED_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_USER_TREASURE_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT18 = new C_STRUCT(new CAQUARIUM_USER_TREASURE_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_USER_TREASURE_DATA_ACK(c_STRUCT18);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_USER_TREASURE_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_USER_TREASURE_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_DELETE_SINGLE_FISH_ACK:
 		{
-			// fish_issue2 is filled by ref. If the analyzer leaves it unset, DeleteFish receives
+			// uiFishID is filled by ref. If the analyzer leaves it unset, DeleteFish receives
 			// 0.
-			uint fish_issue2 = 0u;
+			uint uiFishID = 0u;
 			C_STRUCT msgParam = new C_STRUCT(new C_UINT_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_DELETE_SINGLE_FISH_ACK(msgParam, ref fish_issue2);
-			Libs.AquariumMgr_.DeleteFish(fish_issue2);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_DELETE_SINGLE_FISH_ACK(msgParam, ref uiFishID);
+			Libs.AquariumMgr_.DeleteFish(uiFishID);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_MESSAGE:
 		{
-			C_STRUCT c_STRUCT17 = new C_STRUCT(new C_BYTE_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_MESSAGE(c_STRUCT17);
+			C_STRUCT msgParam = new C_STRUCT(new C_BYTE_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_MESSAGE(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_AQUARIUM_HOST_FISH_DATA_ADDITION:
@@ -151,8 +151,8 @@ public class SceneGame
 			// from this message. It is the same list that the FISH_SETTING_DATA case fills and
 			// hands to SetFryData.
 			Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List.Clear();
-			C_STRUCT c_STRUCT15 = new C_STRUCT(new CAQUARIUM_FISHES_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ADDITION(c_STRUCT15, Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List);
+			C_STRUCT msgParam = new C_STRUCT(new CAQUARIUM_FISHES_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_AQUARIUM_HOST_FISH_DATA_ADDITION(msgParam, Libs.AquariumMgr_.oAQUARIUM_FISH_DATA_List);
 			break;
 		}
 		// From here to the star cases, the raw buffer and offset are passed on directly, with no
@@ -228,38 +228,38 @@ public class SceneGame
 			break;
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_TOKEN_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT28 = new C_STRUCT(new CListTokenData(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_TOKEN_DATA_ACK(c_STRUCT28);
+			C_STRUCT msgParam = new C_STRUCT(new CListTokenData(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_TOKEN_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_REWARD_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT29 = new C_STRUCT(new CBookClientRewardData(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_REWARD_DATA_ACK(c_STRUCT29);
+			C_STRUCT msgParam = new C_STRUCT(new CBookClientRewardData(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_GET_REWARD_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_ATTENDANCEBOOK_RECEIVE_NOTIFY:
 		{
-			C_STRUCT c_STRUCT27 = new C_STRUCT(new C_UINT_DATA(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_RECEIVE_NOTIFY(c_STRUCT27);
+			C_STRUCT msgParam = new C_STRUCT(new C_UINT_DATA(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_ATTENDANCEBOOK_RECEIVE_NOTIFY(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_REWARD_GET_DATA_ACK:
 		{
-			C_STRUCT c_STRUCT30 = new C_STRUCT(new CListRewardData(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_REWARD_GET_DATA_ACK(c_STRUCT30);
+			C_STRUCT msgParam = new C_STRUCT(new CListRewardData(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_REWARD_GET_DATA_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_REWARD_RECEIVE_ACK:
 		{
-			C_STRUCT c_STRUCT31 = new C_STRUCT(new CReceiveResultData(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_REWARD_RECEIVE_ACK(c_STRUCT31);
+			C_STRUCT msgParam = new C_STRUCT(new CReceiveResultData(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_REWARD_RECEIVE_ACK(msgParam);
 			break;
 		}
 		case NSNetwork.G2C.SOCIAL2C_MOBILE_LCCODE_GENERATE_ACK:
 		{
-			C_STRUCT c_STRUCT32 = new C_STRUCT(new CLCCodeData(), content, beginIdx);
-			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_LCCODE_GENERATE_ACK(c_STRUCT32);
+			C_STRUCT msgParam = new C_STRUCT(new CLCCodeData(), content, beginIdx);
+			Libs.NetPacket_.AnalyzeSOCIAL2C_MOBILE_LCCODE_GENERATE_ACK(msgParam);
 			break;
 		}
 		default:
