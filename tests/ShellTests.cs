@@ -57,6 +57,41 @@ public class ShellTests
     }
 
     [Fact]
+    public void AtTheFirstEntryTheFirstBookWithANewStampIsShownAndALaterOneKeepsAllItsStamps()
+    {
+        using var s = new Session();
+        Account amy = s.Servers.Accounts.Add("amy", "pw");
+        amy.Nickname = "Amy";
+        amy.AttendanceBooks.Clear();
+        // Books 2 and 3 each have a second stamp that has not been shown yet.
+        amy.AttendanceBooks.Add(new AttendanceBook
+        {
+            EventID = 102, Stamps = 10, TokenNum = 2, LastTokenNum = 1, Progress = 1, LastCheckIn = DateTime.Today,
+            Prizes = { new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
+                       new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
+        });
+        amy.AttendanceBooks.Add(new AttendanceBook
+        {
+            EventID = 103, Stamps = 5, TokenNum = 2, LastTokenNum = 1, Progress = 1, LastCheckIn = DateTime.Today,
+            Prizes = { new StampPrize { RewardID = 5, TokenNum = 5, ItemID = 3, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Spring Gift" } },
+        });
+        LogIn(s, "amy");
+
+        s.Do("click 06_AttandanceBtn");
+        s.WaitFor("Book3");
+        s.Do("wait 2");
+        string screen = s.Do("show");
+        // Two books, and the first, book 2, is shown with its new stamp; book 3's new stamp waits for its page.
+        Assert.Contains("Sprite_PageCircle1 spriteName=\"PageCircle1\"", screen);
+        string book2 = screen.Substring(screen.IndexOf("Book2"), screen.IndexOf("Book3") - screen.IndexOf("Book2"));
+        Assert.Contains("Sprite (Frame5)", Stamp(book2, "Stamp01"));
+        string book3 = screen.Substring(screen.IndexOf("Book3"));
+        Assert.Contains("Sprite (Frame5)", Stamp(book3, "Stamp00"));
+        Assert.DoesNotContain("Sprite (Frame5)", Stamp(book3, "Stamp01"));
+        Assert.Contains("Stamp04", book3);
+    }
+
+    [Fact]
     public void ReceiveAllIsOnOnlyWhileARewardWaits()
     {
         RewardMgr mgr = RewardHome();
