@@ -88,14 +88,20 @@ public class AquariumJobsTests
     {
         using var s = new Session();
         Account player = Aquarium.Player(s, "seller");
-        AquariumFish swimming = player.Aquarium.AddFish(1201, false, 1, 7200);    // 150 x 0.75
+        AquariumFish swimming = player.Aquarium.AddFish(1201, false, 1, 7200);    // 150 x 0.75, luminous
+        AquariumFish plain = player.Aquarium.AddFish(1101, false, 0, 3600);
         AquariumFish stored = player.Aquarium.AddFish(1101, true, 0, 3600);       // 100 x 0.5
         Aquarium.Enter(s, "seller");
 
         s.Do("click ScaleFishUI");
         s.Do("click Btn_TankState");
+        s.Do("press " + plain.Id + "/Btn_Sell");
+        Assert.DoesNotContain("Icon-Light1", s.Do("show"));
+        s.Do("key Escape");                         // back to the list
         s.Do("press " + swimming.Id + "/Btn_Sell");
-        Assert.Contains("SaleCostNum text=\"113\"", s.Do("show"));
+        string detail = s.Do("show");
+        Assert.Contains("SaleCostNum text=\"113\"", detail);
+        Assert.Contains("Sprite (Icon-Light1) spriteName=\"Icon-Light1\"", detail);
         s.Do("press SaleFishBtn");
         s.Do("click Btn_Yes");
         string screen = s.WaitFor("Label_ShellNumber text=\"613\"");
@@ -109,7 +115,7 @@ public class AquariumJobsTests
         s.Do("press SaleFishBtn2");
         s.Do("click Btn_Yes");
         s.WaitFor("Label_ShellNumber text=\"663\"");
-        lock (s.Servers.Sync) Assert.Empty(player.Aquarium.Fish);
+        lock (s.Servers.Sync) Assert.Same(plain, player.Aquarium.Fish.Single());
     }
 
     [Fact]
