@@ -22,16 +22,9 @@ public class ShellTests
     public void ANewStampShowsInTheBookOfItsEventOnThePageAfterTheBooksShownBeforeIt()
     {
         using var s = new Session();
-        Account amy = s.Servers.Accounts.Add("amy", "pw");
-        amy.Nickname = "Amy";
-        amy.AttendanceBooks.Clear();
+        Account amy = Amy(s);
         // Events 102 and 104 are the profile's second and fourth books; only 104 has today's log-in still to come.
-        amy.AttendanceBooks.Add(new AttendanceBook
-        {
-            EventID = 102, Stamps = 10, TokenNum = 4, LastTokenNum = 4, Progress = 1, LastCheckIn = DateTime.Today,
-            Prizes = { new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
-                       new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
-        });
+        amy.AttendanceBooks.Add(SecondBook(4, 4));
         amy.AttendanceBooks.Add(new AttendanceBook
         {
             EventID = 104, Stamps = 5, TokenNum = 1, LastTokenNum = 1, LastCheckIn = DateTime.Today.AddDays(-1),
@@ -60,16 +53,9 @@ public class ShellTests
     public void AtTheFirstEntryTheFirstBookWithANewStampIsShownAndALaterOneKeepsAllItsStamps()
     {
         using var s = new Session();
-        Account amy = s.Servers.Accounts.Add("amy", "pw");
-        amy.Nickname = "Amy";
-        amy.AttendanceBooks.Clear();
+        Account amy = Amy(s);
         // Books 2 and 3 each have a second stamp that has not been shown yet.
-        amy.AttendanceBooks.Add(new AttendanceBook
-        {
-            EventID = 102, Stamps = 10, TokenNum = 2, LastTokenNum = 1, Progress = 1, LastCheckIn = DateTime.Today,
-            Prizes = { new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
-                       new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
-        });
+        amy.AttendanceBooks.Add(SecondBook(2, 1));
         amy.AttendanceBooks.Add(new AttendanceBook
         {
             EventID = 103, Stamps = 5, TokenNum = 2, LastTokenNum = 1, Progress = 1, LastCheckIn = DateTime.Today,
@@ -144,6 +130,26 @@ public class ShellTests
         Assert.True(from >= 0, name + " not in " + book);
         int next = book.IndexOf("Stamp", from + name.Length);
         return next < 0 ? book.Substring(from) : book.Substring(from, next - from);
+    }
+
+    // Amy, in no attendance book yet.
+    static Account Amy(Session s)
+    {
+        Account amy = s.Servers.Accounts.Add("amy", "pw");
+        amy.Nickname = "Amy";
+        amy.AttendanceBooks.Clear();
+        return amy;
+    }
+
+    // Event 102, the profile's second book, with its prizes, today's log-in already counted.
+    static AttendanceBook SecondBook(byte tokenNum, byte lastTokenNum)
+    {
+        return new AttendanceBook
+        {
+            EventID = 102, Stamps = 10, TokenNum = tokenNum, LastTokenNum = lastTokenNum, Progress = 1, LastCheckIn = DateTime.Today,
+            Prizes = { new StampPrize { RewardID = 3, TokenNum = 1, ItemID = 27010003, Type = ENUM_REWARD_TYPE.eShellMoney, ItemNum = 100, ItemName = "100 Shells" },
+                       new StampPrize { RewardID = 4, TokenNum = 10, ItemID = 2, Type = ENUM_REWARD_TYPE.ePCItem, ItemNum = 1, ItemName = "Party Hat" } },
+        };
     }
 
     static void LogIn(Session s, string account)
