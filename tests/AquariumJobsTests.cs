@@ -72,7 +72,7 @@ public class AquariumJobsTests
         s.Do("wait 0.3");
         s.Do("swipe 568 600 568 600");              // the finger on the tank
         s.Do("click Aqua_Touch");
-        Assert.Contains("feed(Clone) spriteName=\"FeedImg_1\"", s.WaitFor("Label_FeedAmount text=\"9\""));
+        Assert.Contains("feed(Clone) spriteName=\"FeedImg_1\"", s.WaitFor("Label_FeedAmount text=\"9\"", 30, 0.05f));    // the fish eats it within a second
         s.WaitFor("Status_Love");                   // it has eaten
         s.Do("wait 0.5");
         lock (s.Servers.Sync)

@@ -62,14 +62,14 @@ public sealed class Session : IDisposable
     }
 
     /// <summary>Lets simulated time run until `show` holds the text; returns that screen.</summary>
-    public string WaitFor(string text, float seconds = 30)
+    public string WaitFor(string text, float seconds = 30, float step = 0.5f)
     {
         string screen = "";
-        for (float waited = 0; waited <= seconds; waited += 0.5f)
+        for (float waited = 0; waited <= seconds; waited += step)
         {
             screen = Do("show");
             if (screen.Contains(text)) return screen;
-            Do("wait 0.5");
+            Do(FormattableString.Invariant($"wait {step}"));
         }
         Assert.Fail("never showed \"" + text + "\"; last screen:\n" + screen + "\noutput:\n" + Output);
         return screen;
