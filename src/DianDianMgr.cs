@@ -491,8 +491,9 @@ public class DianDianMgr : MonoBehaviour {
             // A target spawns once its chart time, minus the offset, minus a 1.5-beat travel lead,
             // plus 50 ms, has passed the playback position in ms. HeadTime is 0 or negative here,
             // so it moves the position back during the lead-in. Only one target spawns per frame,
-            // because uiCurrentPoint advances by one each time.
-            if ((Newbiepoint[uiCurrentPoint].timing - offset - fPointComeoutTime * 1000 * 1.5f + 50 < Libs.AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource) * 1000 + HeadTime * 1000) &&
+            // because uiCurrentPoint advances by one each time. Past the chart's last entry nothing
+            // more spawns.
+            if (uiCurrentPoint < Newbiepoint.Count && (Newbiepoint[uiCurrentPoint].timing - offset - fPointComeoutTime * 1000 * 1.5f + 50 < Libs.AudioMgr.GetNowPlayTime(eAudioType.eAT_BGSource) * 1000 + HeadTime * 1000) &&
                 bStartPlay == true &&
                  AudioMgr.Instance.GetIsPlaying(eAudioType.eAT_BGSource))
             {
@@ -508,10 +509,9 @@ public class DianDianMgr : MonoBehaviour {
                         NumInCurrentSection = 1;
                         ColorNow++;
                         ColorNow = (byte)(ColorNow % 4);
-                        // This reads the entry before the current one, so it relies on the first
-                        // solo target not being the first chart entry. The next start area comes
-                        // from where the previous solo target sat.
-                        if (Newbiepoint[uiCurrentPoint - 1].pointcode == ePointCodeType.SoloHit)
+                        // The next start area comes from where the previous solo target sat; the
+                        // chart's first entry has none before it.
+                        if (uiCurrentPoint > 0 && Newbiepoint[uiCurrentPoint - 1].pointcode == ePointCodeType.SoloHit)
                         {
                             switch (PointStartArea)
                             {
@@ -648,8 +648,8 @@ public class DianDianMgr : MonoBehaviour {
                     {
                         NumInCurrentSection = 1;
                     }
-                    // DrawPressPoint moves uiCurrentPoint past the whole hold run itself; the
-                    // increment below then moves one step further.
+                    // DrawPressPoint moves uiCurrentPoint to the last entry of the hold run; the
+                    // increment below then moves to the entry after it.
                     DrawPressPoint();
                     uiCurrentPressPointOnScreen++;
                 }
@@ -663,8 +663,7 @@ public class DianDianMgr : MonoBehaviour {
     public byte ColorNow;
     /// <summary>
     /// Spawns a hold target on a random drag route. It consumes every consecutive chart entry of
-    /// the same hold type, and leaves uiCurrentPoint one past the run when it returns early, or two
-    /// past it when a target was placed.
+    /// the same hold type, and leaves uiCurrentPoint on the last entry of the run.
     /// </summary>
     private void DrawPressPoint()
     {
@@ -696,12 +695,11 @@ public class DianDianMgr : MonoBehaviour {
         if (Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.PressHit)
         {
             // This steps forward while entries keep the same hold type, then steps back one, so
-            // uiDragEndPoint is the last entry of the run. It needs a different entry after the
-            // run, or the dictionary lookup goes past the end.
+            // uiDragEndPoint is the last entry of the run, which may end the chart.
             do
             {
                 uiCurrentPoint++;
-            } while(Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.PressHit);
+            } while(uiCurrentPoint < Newbiepoint.Count && Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.PressHit);
             uiCurrentPoint--;
             uiDragEndPoint = uiCurrentPoint;
         }
@@ -710,7 +708,7 @@ public class DianDianMgr : MonoBehaviour {
             do
             {
                 uiCurrentPoint++;
-            } while (Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.CotinuousHit);
+            } while (uiCurrentPoint < Newbiepoint.Count && Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.CotinuousHit);
             uiCurrentPoint--;
             uiDragEndPoint = uiCurrentPoint;
         }
@@ -732,8 +730,6 @@ public class DianDianMgr : MonoBehaviour {
         {
             m_PressOnScreen[(int)uiCurrentPressPointOnScreen % 5] = PressPoint.CreatePoint(DraggingRoute.RoutePoints[0], (int)(uiDragEndPoint - uiDragStartPoint) + 1, false);
         }
-
-        uiCurrentPoint++;
 
     }
 
@@ -793,7 +789,7 @@ public class DianDianMgr : MonoBehaviour {
             {
                 uiCurrentPoint++;
                 IndexTemp++;
-            } while ((Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.PressHit) && 
+            } while (uiCurrentPoint < Newbiepoint.Count && (Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.PressHit) && 
                      (IndexTemp == Newbiepoint[uiCurrentPoint].index) && 
                      (Newbiepoint[uiCurrentPoint].index % 16 != 0));
             uiCurrentPoint--;
@@ -805,7 +801,7 @@ public class DianDianMgr : MonoBehaviour {
             {
                 uiCurrentPoint++;
                 IndexTemp++;
-            } while ((Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.CotinuousHit) && 
+            } while (uiCurrentPoint < Newbiepoint.Count && (Newbiepoint[uiCurrentPoint].pointcode == ePointCodeType.CotinuousHit) && 
                      (IndexTemp == Newbiepoint[uiCurrentPoint].index) && 
                      (Newbiepoint[uiCurrentPoint].index % 16 != 0));
             uiCurrentPoint--;
@@ -933,7 +929,6 @@ public class DianDianMgr : MonoBehaviour {
 
         // The next section starts from the area where this route ended.
         PointStartArea = BezierRoute.EndSection;
-        uiCurrentPoint++;
     }
 
     public void playgame()

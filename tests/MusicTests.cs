@@ -220,6 +220,26 @@ public class MusicTests : IDisposable
         Assert.Equal(300.5f, easy[2].timing);
     }
 
+    /// <summary>
+    /// Lets the song that is starting play to its result untouched; returns how many hold notes showed.
+    /// </summary>
+    static int HoldsShownPlayingUntouched(Session s)
+    {
+        int holds = 0;
+        bool showing = false;
+        bool playing = false;
+        for (int frame = 0; frame < 40 * 30; frame++)   // each "show" lets a frame run
+        {
+            string screen = s.Do("show");
+            if (screen.Contains("ResultUI")) break;
+            playing |= screen.Contains("PointNum text=");   // the unused notes made at the start are not holds
+            bool now = playing && screen.Contains("PressStar");
+            if (now && !showing) holds++;
+            showing = now;
+        }
+        return holds;
+    }
+
     [Fact]
     public void AHoldRunOfFewerThanThreeEntriesMakesNoHoldNote()
     {
@@ -234,20 +254,27 @@ public class MusicTests : IDisposable
         s.Do("press Hard");
         s.Do("click BTN_Start");
 
-        int holds = 0;
-        bool showing = false;
-        bool playing = false;
-        for (int frame = 0; frame < 40 * 30; frame++)   // each "show" lets a frame run
-        {
-            string screen = s.Do("show");
-            if (screen.Contains("ResultUI")) break;
-            playing |= screen.Contains("PointNum text=");   // the unused notes made at the start are not holds
-            bool now = playing && screen.Contains("PressStar");
-            if (now && !showing) holds++;
-            showing = now;
-        }
-
-        Assert.Equal(3, holds);
+        Assert.Equal(3, HoldsShownPlayingUntouched(s));
         s.WaitFor("Label_Miss text=\"14\"");
+    }
+
+    [Fact]
+    public void AChartMayOpenWithATapAndEndOnAHoldAndTheTapRightAfterAHoldShows()
+    {
+        // Song 1 with a chart of four tap notes (the first opens a section) and two holds of three entries on EASY:
+        // the second tap follows the first hold at once, and the second hold ends the chart. Untouched, all six miss.
+        string chart = "Key,A,B,C\nParameter,,,Offset\nParam,,,0\nChangeTempo,,BPM,\nTempo,,120,\nEvent,Count,,\nEvents,10,,\n" +
+                       "Index,Timing,Value\n48,6000,34\n52,6500,32\n56,7000,64\n57,7125,64\n58,7250,64\n60,7500,32\n" +
+                       "64,8000,34\n68,8500,128\n69,8625,128\n70,8750,128\n";
+        using var s = new Session(workingDirectory: Session.AssetsWith(Path.Combine("AssetBundle", "Music_001_android.unity3d", "Cw.csv"), _ => chart));
+        s.Servers.Accounts.Add("alice", "pw").Nickname = "Alice";
+        s.LogIn("alice");
+        s.Do("click 02_stageBtn");
+        s.WaitFor("BTN_Start");
+        s.Do("click BTN_Start");
+
+        Assert.Equal(2, HoldsShownPlayingUntouched(s));
+        s.WaitFor("Label_Miss text=\"6\"");
+        Assert.DoesNotContain("[exception]", s.Output);   // nothing is read past the chart's end
     }
 }

@@ -87,6 +87,22 @@ public sealed class Session : IDisposable
         return screen;
     }
 
+    /// <summary>A copy of the Assets folder, in a new folder to start the player from, with one file's text changed.</summary>
+    public static string AssetsWith(string file, Func<string, string> change)
+    {
+        string root = Directory.CreateTempSubdirectory("assets").FullName;
+        string source = Path.Combine(Root, "Assets");
+        foreach (string each in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(root, "Assets", Path.GetRelativePath(source, each));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(each, copy);
+        }
+        string target = Path.Combine(root, "Assets", file);
+        File.WriteAllText(target, change(File.ReadAllText(target)));
+        return root;
+    }
+
     public bool Exited(int milliseconds) => player.WaitForExit(milliseconds);
 
     public void Dispose()

@@ -20,16 +20,7 @@ public class StartTests
     // A copy of Assets whose ServerInfo has these rows added, in a folder the player can be started from.
     static string AssetsWithServerInfo(string rows)
     {
-        string root = Directory.CreateTempSubdirectory("assets").FullName;
-        string source = Path.Combine(Session.Root, "Assets");
-        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(root, "Assets", Path.GetRelativePath(source, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        File.AppendAllText(Path.Combine(root, "Assets", "AssetBundle", "ServerInfo_android.unity3d", "ServerInfo.csv"), rows);
-        return root;
+        return Session.AssetsWith(Path.Combine("AssetBundle", "ServerInfo_android.unity3d", "ServerInfo.csv"), text => text + rows);
     }
 
     [Fact]
