@@ -103,13 +103,13 @@ public class FeedBtn : MonoBehaviour {
     {
         if (m_dictFeedUseBtnObjDict.ContainsKey(uiFeedID))       // 如果已经创建过喂食按钮
         {
-            // Moving the button under the grid before Reposition lets UIGrid lay it out with the
-            // other visible buttons.
+            // Moving the button under the grid and activating it before Reposition lets UIGrid lay
+            // it out with the other visible buttons.
             m_dictFeedUseBtnObjDict[uiFeedID].transform.parent = m_tfmFeedWindowGrid;          // 先把父对象设置为喂食按钮的容器
             // Reparenting keeps the world scale, so local scale is reset to 1 to match the grid.
             m_dictFeedUseBtnObjDict[uiFeedID].transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            m_tfmFeedWindowGrid.GetComponent<UIGrid>().Reposition();
             m_dictFeedUseBtnObjDict[uiFeedID].SetActive(true);              // 设置成活动对象
+            m_tfmFeedWindowGrid.GetComponent<UIGrid>().Reposition();
         }
         if (m_dictFeedUseBtnDict.ContainsKey(uiFeedID))
         {

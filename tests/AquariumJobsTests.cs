@@ -55,6 +55,33 @@ public class AquariumJobsTests
     }
 
     [Fact]
+    public void AFodderBoughtAgainAfterItRanOutTakesItsOwnPlaceOnThePanel()
+    {
+        using var s = new Session();
+        Account player = Aquarium.Player(s, "shopper");
+        player.Aquarium.Fodder[2] = 1;
+        Aquarium.Enter(s, "shopper");
+
+        s.Do("click Btn_OpenFeedPanel");
+        s.Do("press feedUseBtn(Clone)#2");          // the last of the third fodder
+        s.Do("wait 0.3");
+        s.Do("swipe 568 600 568 600");
+        s.Do("click Aqua_Touch");
+        s.Do("wait 1");
+        s.Do("click Btn_OpenFeedPanel");            // leaves feeding
+        s.Do("wait 1");
+        s.Do("click Btn_OpenFeedPanel");
+        s.Do("press Btn_FeedBuy");
+        s.Do("click feedInfo(Clone)/Btn_Buy#3");
+        s.Do("click Btn_Confirm");
+        s.Do("click Btn_Yes");
+        s.WaitFor("text=\"Purchase complete.\"");
+
+        Assert.Equal("-80 385\n", s.Do("where feedUseBtn(Clone)#1"));
+        Assert.Equal("-80 290\n", s.Do("where feedUseBtn(Clone)#2"));
+    }
+
+    [Fact]
     public void FeedFish()
     {
         using var s = new Session();
