@@ -14,8 +14,11 @@ public struct AQUARIUM_USER_FUNISH_DATA_BYTE : StructGInterFace
 
     #region - MemBer - 
 
+	/// <summary>
+	/// The time takes the four bytes before uiItemID; GetValue widens it to the record's long.
+	/// </summary>
 	[FieldOffset(0)]
-    public long lTime;
+    public uint lTime;
 	[FieldOffset(4)]
     public uint uiItemID;
 	[FieldOffset(8)]
@@ -76,11 +79,10 @@ public struct AQUARIUM_USER_FUNISH_DATA_BYTE : StructGInterFace
 		Byte0=Byte1=Byte2=Byte3=Byte4=Byte5=Byte6=Byte7=Byte8=Byte9=Byte10=Byte11=Byte12=Byte13=Byte14=Byte15
 		= 0;
 		 
-		// Each later assignment overwrites the bytes at its own offset. The final bytes are those
-		// of the last field written to each offset, so the order of these assignments matters.
+		// Each assignment then writes the bytes at its own offset; the named fields do not overlap.
 		this.bIsUsed = value.bIsUsed;
 
-		this.lTime = value.lTime;
+		this.lTime = (uint)value.lTime;
 
 		this.ucType = value.ucType;
 
@@ -144,13 +146,12 @@ public struct AQUARIUM_USER_FUNISH_DATA_BYTE : StructGInterFace
 
     public void SetValue(object value)
     {
-        // value must be a tagAQUARIUM_USER_FUNISH_DATA or the cast throws. Fields are written in
-        // the same order as in the constructor, so any shared bytes end up the same.
+        // value must be a tagAQUARIUM_USER_FUNISH_DATA or the cast throws.
         tagAQUARIUM_USER_FUNISH_DATA __value = (tagAQUARIUM_USER_FUNISH_DATA)value;
   		
         bIsUsed = __value.bIsUsed;
 
-        lTime = __value.lTime;
+        lTime = (uint)__value.lTime;
 
         ucType = __value.ucType;
 
