@@ -385,9 +385,9 @@ public struct AQUARIUM_GUESTBOOK_BASIC_BYTE : StructGInterFace
 {
 	/// <summary>
 	/// Layout is a 4-byte index, 15 name bytes, one byte at offset 19 and an 8-byte time at offset
-	/// 20: 4 + 15 + 1 + 4... that is 4 + 16 + ... giving 20 + 8 = 24.
+	/// 20: 4 + 15 + 1 + 8 = 28.
 	/// </summary>
-	private const int BYTESIZE = 24;
+	private const int BYTESIZE = 28;
 
 	[FieldOffset(0)] public uint uiDBIdx;
 	/// <summary>
@@ -439,6 +439,10 @@ public struct AQUARIUM_GUESTBOOK_BASIC_BYTE : StructGInterFace
 	[FieldOffset(21)] public byte Byte21;
 	[FieldOffset(22)] public byte Byte22;
 	[FieldOffset(23)] public byte Byte23;
+	[FieldOffset(24)] public byte Byte24;
+	[FieldOffset(25)] public byte Byte25;
+	[FieldOffset(26)] public byte Byte26;
+	[FieldOffset(27)] public byte Byte27;
 	//**********************************
 
 	public int GetSize()
@@ -447,7 +451,7 @@ public struct AQUARIUM_GUESTBOOK_BASIC_BYTE : StructGInterFace
 	}
     
 	/// <summary>
-	/// Needs at least 24 bytes; a shorter array throws.
+	/// Needs at least 28 bytes; a shorter array throws.
 	/// </summary>
 	public void SetByte(byte[] bDt)
 	{
@@ -475,6 +479,10 @@ public struct AQUARIUM_GUESTBOOK_BASIC_BYTE : StructGInterFace
 		Byte21 = bDt[21];
 		Byte22 = bDt[22];
 		Byte23 = bDt[23];
+		Byte24 = bDt[24];
+		Byte25 = bDt[25];
+		Byte26 = bDt[26];
+		Byte27 = bDt[27];
 	} 
 	
 	public byte[] GetBytes()
@@ -482,7 +490,8 @@ public struct AQUARIUM_GUESTBOOK_BASIC_BYTE : StructGInterFace
 		return new byte[] { 
 			Byte0, Byte1, Byte2, Byte3, Byte4, Byte5, Byte6, Byte7, 
 			Byte8, Byte9, Byte10, Byte11, Byte12, Byte13, Byte14, Byte15, 
-			Byte16, Byte17, Byte18, Byte19, Byte20, Byte21, Byte22, Byte23
+			Byte16, Byte17, Byte18, Byte19, Byte20, Byte21, Byte22, Byte23,
+			Byte24, Byte25, Byte26, Byte27
 		};
 	}
 	
